@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Builds every project and runs the tests under Mono and Xvfb; prints "N passed, N failed".
+set -uo pipefail
+root=$(cd "$(dirname "$0")/.." && pwd)
+cd "$root"
+dotnet build NoiseSafe.slnx -c Release -nologo -v q || exit 1
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export HOME=$(mktemp -d)
+export MONO_IOMAP=all
+log=$(mktemp)
+xvfb-run -a mono "$runner" tests/NoiseSafe.Tests/bin/Release/net48/NoiseSafe.Tests.dll -noshadow "$@" 2>&1 | tee "$log"
+status=${PIPESTATUS[0]}
+total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
+failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
+errors=$(grep -oE 'Errors: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
+skipped=$(grep -oE 'Skipped: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+exit $status
