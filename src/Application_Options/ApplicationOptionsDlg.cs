@@ -485,7 +485,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 dlg.FilterIndex = 1;
                 dlg.InitialDirectory = Path.GetDirectoryName(path);
                 dlg.Multiselect = false;
-                dlg.Title = SRGeneral.InstrumentConfigOpenDlgTitle;
+                dlg.Title = SRGeneral.ViewConfigOpenDlgTitle;
 
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
@@ -539,7 +539,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 dlg.FilterIndex = 1;
                 dlg.InitialDirectory = Path.GetDirectoryName(path);
 
-                dlg.Title = SRGeneral.InstrumentConfigSaveAsDlgTitle;
+                dlg.Title = SRGeneral.ViewConfigSaveAsDlgTitle;
 
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;

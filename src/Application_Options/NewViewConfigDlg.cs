@@ -1,4 +1,4 @@
-using Lanrotia.NoiseSafe.Instrument_Interface.CumulativeRecord;
+using static Lanrotia.NoiseSafe.Instrument_Interface.CumulativeRecord;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using Lanrotia.NoiseSafe.Application_Helper;
-using Lanrotia.NoiseSafe.Document_Model;
 using Lanrotia.NoiseSafe.Instrument_Configuration;
 using System;
 using System.ComponentModel;

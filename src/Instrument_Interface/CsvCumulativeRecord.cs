@@ -1,4 +1,3 @@
-using Lanrotia.NoiseSafe.Document_Model;
 using System;
 
 namespace Lanrotia.NoiseSafe.Instrument_Interface

@@ -65,7 +65,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 					this.ReportProgress(progress, progressArgs);
 
 					// execute the command
-					if (Instrument.ExecuteUpdate(command) == EDeviceResponse.DR_VALID)
+					if (Instrument.ExecuteUpdate(command) == Instrument.EResultCode.OK)
 					{
 						successList.Add(true);
 						// Responses always holds null; it is kept index-aligned with Results.

@@ -6,7 +6,6 @@ using System.Threading;
 using ZedGraph;
 using Lanrotia.NoiseSafe.Instrument_Interface;
 using Lanrotia.NoiseSafe;
-using Lanrotia.NoiseSafe.Local_Data.JSON;
 using System.Windows.Forms;
 
 namespace Lanrotia.NoiseSafe.Instrument_Interface
@@ -133,7 +132,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             AmmendmentRecordJson ammendment = resultRecord.AmmendmentRecord;
             CumulativeRecord cumulativeRecord = ammendment.CumulativeRecord;
 
-            ViewConfigRecord view = MainForm.Instance.ViewConfig;
+            View_Configuration.ViewConfig view = MainForm.Instance.ViewConfig;
         }
     }   // Class ReadResultWorker
 }   // Namespace Lanrotia.NoiseSafe.Instrument_Interface
