@@ -1,6 +1,7 @@
 // Stands in for the vendor's flow-document library (Telerik document processing): reads and writes DOCX
 // through the Open XML SDK (DocumentFormat.OpenXml).
 
+using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -242,7 +243,7 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Docx
 
 			if (paragraph.TabStops.Items.Count > 0)
 			{
-				properties.AppendChild(new W.Tabs(paragraph.TabStops.Items.Select(tab => new W.TabStop { Val = new W.TabStopValues(tab.Alignment), Position = (int)(tab.Position * 15) })));
+				properties.AppendChild(new W.Tabs(paragraph.TabStops.Items.Select(tab => new W.TabStop { Val = new W.TabStopValues(tab.Alignment), Position = (int)Math.Round(tab.Position * 15) })));
 			}
 
 			if (paragraph.Spacing.SpacingBefore != null || paragraph.Spacing.SpacingAfter != null)
@@ -273,7 +274,7 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Docx
 
 		private static string TwipsText(double? value)
 		{
-			return value == null ? null : ((int)(value.Value * 15)).ToString(CultureInfo.InvariantCulture);
+			return value == null ? null : Math.Round(value.Value * 15).ToString(CultureInfo.InvariantCulture);
 		}
 
 		private static W.Run ExportRun(Run run)
@@ -298,7 +299,7 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Docx
 
 			if (properties.FontSize.LocalValue != null)
 			{
-				runProperties.AppendChild(new W.FontSize { Val = ((int)(properties.FontSize.LocalValue.Value * 1.5)).ToString(CultureInfo.InvariantCulture) });
+				runProperties.AppendChild(new W.FontSize { Val = Math.Round(properties.FontSize.LocalValue.Value * 1.5).ToString(CultureInfo.InvariantCulture) });
 			}
 
 			W.Run r = new W.Run(runProperties);
@@ -331,7 +332,7 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Docx
 
 			string id = _mainPart.GetIdOfPart(part);
 			uint number = (uint)_mainPart.ImageParts.Count();
-			long cx = (long)(image.Size.Width * 9525), cy = (long)(image.Size.Height * 9525);
+			long cx = (long)Math.Round(image.Size.Width * 9525), cy = (long)Math.Round(image.Size.Height * 9525);
 
 			return new W.Drawing(new DW.Inline(
 				new DW.Extent { Cx = cx, Cy = cy },
@@ -353,8 +354,8 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Docx
 				properties.AppendChild(new W.SectionType { Val = new W.SectionMarkValues(section.StartType) });
 			}
 
-			properties.AppendChild(new W.PageSize { Width = (uint)(section.PageWidth * 15), Height = (uint)(section.PageHeight * 15) });
-			properties.AppendChild(new W.PageMargin { Left = (uint)(section.MarginLeft * 15), Top = (int)(section.MarginTop * 15), Right = (uint)(section.MarginRight * 15), Bottom = (int)(section.MarginBottom * 15) });
+			properties.AppendChild(new W.PageSize { Width = (uint)Math.Round(section.PageWidth * 15), Height = (uint)Math.Round(section.PageHeight * 15) });
+			properties.AppendChild(new W.PageMargin { Left = (uint)Math.Round(section.MarginLeft * 15), Top = (int)Math.Round(section.MarginTop * 15), Right = (uint)Math.Round(section.MarginRight * 15), Bottom = (int)Math.Round(section.MarginBottom * 15) });
 
 			return properties;
 		}

@@ -45,6 +45,8 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Pdf
 
 		static PdfFormatProvider()
 		{
+			GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+
 			if (GlobalFontSettings.FallbackFontResolver == null)
 			{
 				GlobalFontSettings.FallbackFontResolver = new DejaVuFontResolver();
