@@ -58,7 +58,7 @@ namespace Telerik.Windows.Documents.Flow.Model
 	{
 		public List<InlineBase> Inlines { get; } = new List<InlineBase>();
 
-		public TabStopCollection TabStops { get; set; } = new TabStopCollection();
+		public TabStopCollection TabStops { get; internal set; } = new TabStopCollection();
 
 		public ParagraphSpacing Spacing { get; } = new ParagraphSpacing();
 
@@ -74,7 +74,7 @@ namespace Telerik.Windows.Documents.Flow.Model
 	/// </summary>
 	public class Run : InlineBase
 	{
-		public Run(string text)
+		internal Run(string text)
 		{
 			Text = text;
 		}

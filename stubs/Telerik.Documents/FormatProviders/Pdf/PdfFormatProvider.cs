@@ -56,6 +56,7 @@ namespace Telerik.Windows.Documents.Flow.FormatProviders.Pdf
 		public void Export(RadFlowDocument document, Stream output)
 		{
 			_pdf = new PdfDocument();
+			_graphics = null;
 
 			foreach (Section section in document.Sections)
 			{
