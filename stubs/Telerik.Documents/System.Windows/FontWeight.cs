@@ -1,5 +1,5 @@
-// Stands in for the font weight of the vendor's WPF base (PresentationCore), which Mono does not have; the
-// flow-document stand-in reads it.
+// Stands in for WPF's FontWeight and FontWeights (PresentationCore), which Mono does not have; the
+// flow-document stand-in for the vendor library reads them.
 
 namespace System.Windows
 {
