@@ -94,9 +94,11 @@ namespace Lanrotia.NoiseSafe.ApplicationTrace
         {
             // The switch is built once from the configured level on the first entry, so later
             // config changes are ignored until restart; MainForm.Instance must already exist by
-            // then.
+            // then. Entries made before MainForm has its Config, such as Config.Read's own, are
+            // dropped.
             if(traceSwitch == null)
             {
+                if (MainForm.Instance.Config == null) return;
                 traceSwitch = new TraceSwitch("DisplayName", "Description", 
                     MainForm.Instance.Config.TraceLogLevel.ToString());
             }
