@@ -20,7 +20,7 @@ namespace NoiseSafe.Tests
         public void StringTables_AnswerEveryKeyAndFillEveryFormat()
         {
             var tables = App.GetTypes().Where(t => t.Namespace == "Lanrotia.NoiseSafe.String_Resources" && t.Name.StartsWith("SR")).ToList();
-            Assert.Equal(13, tables.Count);
+            Assert.Equal(14, tables.Count);
             foreach (var table in tables)
             {
                 foreach (var p in table.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string)))
