@@ -115,7 +115,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         /// Asks the device on the port for its serial number, model, firmware and result list, and
         /// derives what it supports: octave bands and audio on the Pro, the second and third
         /// dosimeters on all but the Lite, and the one-minute profile, configuration menu and
-        /// Bluetooth from the current firmware on. Returns null when the port gives no identity.
+        /// Bluetooth from the current firmware on. Returns null when the port gives no identity or
+        /// an error.
         /// </summary>
         private static SearchWorkerTag IdentifyDevice(string portName, DataSet dataSet)
         {
@@ -124,10 +125,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             {
                 if (Instrument.OpenPort(portName))
                 {
+                    // Each reply must be data, not an error (ERR,n) or nothing; a port that does not
+                    // answer costs one read timeout, not three.
                     string serialNumber = Instrument.ReadSerialNumber();
-                    string model = Instrument.ReadModel();
-                    string firmware = Instrument.ReadFirmwareVersion();
-                    if (serialNumber != null && model != null && firmware != null)
+                    string model = (Instrument.ExtractResultCode(serialNumber) == Instrument.EResultCode.OK) ? Instrument.ReadModel() : null;
+                    string firmware = (Instrument.ExtractResultCode(model) == Instrument.EResultCode.OK) ? Instrument.ReadFirmwareVersion() : null;
+                    if (Instrument.ExtractResultCode(firmware) == Instrument.EResultCode.OK)
                     {
                         DataTable table = new DataTable(portName);
                         table.Columns.Add("ID", typeof(int));
