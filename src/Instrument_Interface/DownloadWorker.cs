@@ -103,6 +103,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                             // The instrument is given resultID - 1, so the IDs in the list are one
                             // above that index. The call returns the byte count of the result.
                             uint totalByteCount = Instrument.RequestResultDownload(resultID - 1);
+                            if (totalByteCount == 0)
+                            {
+                                // No result under that number, or no answer: nothing is stored.
+                                tmpWriter.Close();
+                                File.Delete(tmpPath);
+                                continue;
+                            }
                             uint remainingByteCount = totalByteCount;
                             // Data arrives in 512-byte packets, and a partial last packet counts
                             // as one more. Example: 1300 bytes give 2 full packets plus a
@@ -122,8 +129,6 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                             SnapProtocol.SnapPacket lastSnapPacket = null;
 
-                            // With a zero byte count no packet is read, the file gets only the
-                            // header record, and the percentage division below is never reached.
                             while (packetIndex < packetCount)
                             {
                                 // Cancelling only changes the message. The packets are still read,
