@@ -1,7 +1,12 @@
 namespace Lanrotia.NoiseSafe.Archive_Results
 {
+    using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Globalization;
+
+    using Lanrotia.NoiseSafe.Application_Helper;
+    using Lanrotia.NoiseSafe.String_Resources;
 
     /// <summary>
     /// Base for every archive column, so header and cell text are always centred.
@@ -114,6 +119,66 @@ namespace Lanrotia.NoiseSafe.Archive_Results
         public DataGridViewDateTimeColumn()
         {
             this.DataTypeConverter = new DateTimeConverter();
+        }
+    }
+
+    /// <summary>
+    /// Shows a bool as Yes or No.
+    /// </summary>
+    public class BooleanYesNoConverter : TypeConverter
+    {
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is bool)
+            {
+                return ApplicationHelper.TypeDependentTextSubstitution(value);
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    /// <summary>
+    /// Shows a number as Yes when it is 1 and as No otherwise.
+    /// </summary>
+    public class NumericYesNoConverter : TypeConverter
+    {
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is IConvertible && !(value is string))
+            {
+                return (Convert.ToDouble(value, CultureInfo.InvariantCulture) == 1.0) ? SRGeneral.Yes : SRGeneral.No;
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    /// <summary>
+    /// Shows an exchange rate as Q3 or Q5.
+    /// </summary>
+    public class ExchangeRateConverter : TypeConverter
+    {
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is Instrument_Interface.CumulativeRecord.EExchangeRate)
+            {
+                return ApplicationHelper.TypeDependentTextSubstitution(value);
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    /// <summary>
+    /// Shows a motion sensor state as Moving or Stationary.
+    /// </summary>
+    public class MotionConverter : TypeConverter
+    {
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is Instrument_Interface.ProfileRecord.EMotionSensor)
+            {
+                return ApplicationHelper.TypeDependentTextSubstitution(value);
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
         }
     }
 }

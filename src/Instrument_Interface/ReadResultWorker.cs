@@ -35,38 +35,15 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // e.Result is set only when the path exists and the amendment record can be read.
             // Otherwise the completed handler sees a null Result.
             ReadResultWorkerCompletedArguments resultOut = new ReadResultWorkerCompletedArguments();
-            ResultRecord resultRecord = new ResultRecord();
-            AmmendmentRecordJson ammendmentRecordIn;
+            ResultRecord resultRecord;
 
             ReadResultWorkerArguments args = e.Argument as ReadResultWorkerArguments;
             if (args != null && File.Exists(args.Path))
             {
-                // 1. Read the Ammendment Record
-                ammendmentRecordIn = AmmendmentRecordJson.Read(args.Path);
-                if (ammendmentRecordIn != null)
+                // 1. Read the Ammendment Record 2. Read the Profile Record
+                resultRecord = ResultRecord.Read(args.Path);
+                if (resultRecord != null)
                 {
-                    resultRecord.AmmendmentRecord = ammendmentRecordIn;
-                // 2. Read the Profile Record
-                    string pathProfile;
-                    // The profile file sits beside the result file with the same base name: .osb
-                    // for .osr results and .omb for anything else.
-                    if (Path.GetExtension(args.Path) == ".osr")
-                    {
-                        pathProfile = Path.Combine(Path.GetDirectoryName(args.Path), Path.GetFileNameWithoutExtension(args.Path) + ".osb");
-                    }
-                    else
-                    {
-                        pathProfile = Path.Combine(Path.GetDirectoryName(args.Path), Path.GetFileNameWithoutExtension(args.Path) + ".omb");
-                    }
-                    if (File.Exists(pathProfile))
-                    {
-                        List<ProfileRecord> profileRecords = ProfileRecord.ReadProfile(pathProfile);
-                        // The events read here are not kept on resultRecord.
-                        EventRecord.ReadEvents(pathProfile);
-                        List<PointPairList> tracePoints = ProfileRecord.BuildProfileLists(profileRecords);
-                        resultRecord.ProfileRecords = profileRecords;
-                        resultRecord.TraceList = tracePoints;
-                    }
                 // 3. Recalculate if required
                     if (resultRecord.IsRecalculationRequired(MainForm.Instance.ViewConfig))
                     {
