@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+using Lanrotia.NoiseSafe;
+using Lanrotia.NoiseSafe.Application_Helper;
+using Lanrotia.NoiseSafe.Archive_Results;
+using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.String_Resources;
+using Lanrotia.NoiseSafe.View_Configuration;
+using Xunit;
+
+namespace NoiseSafe.Tests
+{
+    public class CoreModelTests
+    {
+        private static readonly DateTime Start = new DateTime(2024, 3, 7, 9, 0, 0);
+
+        /// <summary>
+        /// Runs the worker's own read in this thread.
+        /// </summary>
+        private class ReadResult : ReadResultWorker
+        {
+            public ReadResultWorkerCompletedArguments Run(string path)
+            {
+                var e = new DoWorkEventArgs(new ReadResultWorkerArguments { Path = path });
+                OnDoWork(e);
+                return e.Result as ReadResultWorkerCompletedArguments;
+            }
+        }
+
+        /// <summary>
+        /// Writes a one-second result with the program's writers: 60 samples, 10 at 80 dB, 30 at
+        /// 90 dB, 20 at 100 dB. 09:00:10-09:00:20 is paused and 09:00:40-09:01:00 an exclusion
+        /// zone. The settings are those of the given view. Returns the .osr path.
+        /// </summary>
+        private static string WriteResult(ViewConfig settings)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string basePath = Path.Combine(folder, "2024-03-07-09-00-00 - 1234567");
+
+            var cumulative = new CumulativeRecord
+            {
+                SerialNumber = "1234567", cumulativeRecordSize = 708, profileSize = 60 * 16, eventSize = 12, ProfileRecordCount = 60,
+                PauseEventCount = 1, ProfileIntervalSeconds = 1, RangeOffset = 30.0, StartTime = Start, EndTime = Start.AddMinutes(1),
+                RunDuration = new OneDayTimeSpan(0, 1, 0), MeasurementDuration = new OneDayTimeSpan(0, 0, 50), UserTextLine1 = "", UserTextLine2 = "",
+                D1LasExceedance = new OneDayTimeSpan(), D2LasExceedance = new OneDayTimeSpan(), D3LasExceedance = new OneDayTimeSpan(),
+                OverloadDuration = new OneDayTimeSpan(), UnderRangeDuration = new OneDayTimeSpan(), Over140Duration = new OneDayTimeSpan(),
+                q5LavgHistogram = new HistogramRecord(), q3LavgHistogram = new HistogramRecord(),
+                CalBeforeRun = new CalibrationRecord(), CalAfterRun = new CalibrationRecord(), Valid = true
+            };
+            cumulative.UpdateTCQFromView(settings);
+            for (int i = 6; i < 9; i++)
+            {
+                cumulative.Octaves[i].Bands.AddRange(new double[9]);
+            }
+
+            var profile = Enumerable.Range(0, 60).Select(i => i < 10 ? 80.0 : (i < 40 ? 90.0 : 100.0)).Select(level => new ProfileRecord
+            {
+                Laeq = level, Lceq = level, LavgQ3 = level, LavgQ5 = level, LzPeak = level, LcPeak = level, LafMax = level, LasMax = level
+            }).ToList();
+            var pause = new PauseEventRecord { StartTime = Start.AddSeconds(10), EndTime = Start.AddSeconds(20) };
+
+            using (var writer = new BinaryWriter(File.Create(basePath + ".osb")))
+            {
+                cumulative.Write(writer);
+                ProfileRecord.WriteProfile(profile, writer, cumulative.RangeOffset);
+                EventRecord.WriteEvents(new List<EventRecord> { pause }, writer);
+                new BinaryFileHeaderRecordJson { SerialNumber = "1234567", Version = "207098.05.00" }.Write(writer);
+            }
+
+            var ammendment = new AmmendmentRecordJson { CumulativeRecord = cumulative, CumulativeRecordModified = cumulative.Clone() };
+            ammendment.PauseRecords.Add(pause);
+            ammendment.InsertExclusionZoneRecord(new ExclusionZoneRecord { StartTime = Start.AddSeconds(40), EndTime = Start.AddSeconds(60) });
+            Assert.True(ammendment.Write(basePath + ".osr"));
+            return basePath + ".osr";
+        }
+
+        private static T OnStaThread<T>(Func<T> function)
+        {
+            T result = default(T);
+            var thread = new Thread(() => result = function());
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            return result;
+        }
+
+        [Fact]
+        public void OpenResult_ReadsAmendmentAndProfile()
+        {
+            var view = new ViewConfig();
+            string path = WriteResult(view);
+            OnStaThread(() => MainForm.Instance.ViewConfig = view);
+
+            ResultRecord result = new ReadResult().Run(path).ResultRecord;
+
+            Assert.Equal(path, result.GetPath());
+            Assert.Equal(Start, result.AmmendmentRecord.CumulativeRecord.StartTime);
+            Assert.Equal(60, result.ProfileRecords.Count);
+            Assert.Equal(Start.AddSeconds(59), result.ProfileRecords[59].SampleTime);
+            Assert.Equal(100.0, result.ProfileRecords[59].Laeq, 2);
+            Assert.Equal(9, result.TraceList.Count);
+            Assert.False(result.IsModified);
+            Assert.Null(ResultRecord.Read(Path.ChangeExtension(path, ".omr")));
+        }
+
+        [Fact]
+        public void Recalculate_FollowsTheViewSettingsPausesAndZones()
+        {
+            var recorded = new ViewConfig();
+            ResultRecord result = ResultRecord.Read(WriteResult(recorded));
+            Assert.False(result.IsRecalculationRequired(recorded));
+
+            // ISO 9612: threshold 0, Q3, so Lavg equals LAeq.
+            var view = new ViewConfig();
+            view.DosimeterRecords[0].Setup = CumulativeRecord.ESetup.ISO_9612_LEQ;
+            Assert.True(result.IsRecalculationRequired(view));
+
+            // A disabled dosimeter's settings do not matter until it is shown.
+            var viewD2 = new ViewConfig();
+            viewD2.DosimeterRecords[1].Setup = CumulativeRecord.ESetup.ACGIH;
+            Assert.False(result.IsRecalculationRequired(viewD2));
+            viewD2.DosimeterRecords[1].Enabled = true;
+            Assert.True(result.IsRecalculationRequired(viewD2));
+
+            result.UpdateSettingsFromView(view);
+            Assert.True(result.IsModified);
+            Assert.False(result.IsRecalculationRequired(view));
+            result.Recalculate();
+
+            // Cumulative: every sample outside the pause; inclusion zone: outside the exclusion zone too.
+            CumulativeRecord cumulative = result.AmmendmentRecord.CumulativeRecord;
+            Assert.Equal(CumulativeRecord.EExchangeRate.Q3, cumulative.D1ExchangeRate);
+            Assert.Equal(96.5, cumulative.D1Laeq, 1);
+            Assert.Equal(96.5, cumulative.D1Lavg, 1);
+            Assert.Equal(100.0, cumulative.D1LcPeak, 1);
+            Assert.Equal(Start.AddSeconds(40), cumulative.D1LcPeakTime);
+            Assert.Equal(88.5, result.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq, 1);
+            Assert.Equal(100.0, result.AmmendmentRecord.ExclusionZoneRecords[0].D1Laeq, 1);
+            Assert.Equal(90.0, result.AmmendmentRecord.PauseRecords[0].D1Laeq, 1);
+
+            // A disabled pause counts again; a disabled zone stays in the inclusion zone.
+            result.AmmendmentRecord.PauseRecords[0].Enabled = false;
+            result.AmmendmentRecord.ExclusionZoneRecords[0].Enabled = false;
+            result.Recalculate();
+            Assert.Equal(95.9, cumulative.D1Laeq, 1);
+            Assert.Equal(95.9, result.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq, 1);
+            Assert.Equal(90.0, result.AmmendmentRecord.PauseRecords[0].D1Laeq, 1);
+
+            result.AmmendmentRecord.RecalculationRequired = true;
+            Assert.True(result.IsRecalculationRequired(view));
+        }
+
+        [Fact]
+        public void TextSubstitutionAndConverters_ShowValuesAsText()
+        {
+            Assert.Equal(SRGeneral.Yes, ApplicationHelper.TypeDependentTextSubstitution(true));
+            Assert.Equal(SRGeneral.No, ApplicationHelper.TypeDependentTextSubstitution(false));
+            Assert.Equal(SRInstrumentConfiguration.Q5, ApplicationHelper.TypeDependentTextSubstitution(CumulativeRecord.EExchangeRate.Q5));
+            Assert.Equal(SRArchive.Unknown, ApplicationHelper.TypeDependentTextSubstitution((CumulativeRecord.EExchangeRate)4));
+            Assert.Equal("OSHA HC", ApplicationHelper.TypeDependentTextSubstitution(CumulativeRecord.ESetup.OSHA_HC));
+            Assert.Equal(SRGeneral.None, ApplicationHelper.TypeDependentTextSubstitution(DateTime.MinValue));
+            Assert.Equal(Start.ToString(), ApplicationHelper.TypeDependentTextSubstitution(Start));
+            Assert.Equal("01:30:00", ApplicationHelper.TypeDependentTextSubstitution(new TimeSpan(1, 30, 0)));
+            Assert.Equal(85.25, ApplicationHelper.TypeDependentTextSubstitution(85.25));
+
+            Assert.Equal(SRGeneral.Yes, new BooleanYesNoConverter().ConvertToString(true));
+            Assert.Equal(SRGeneral.Yes, new NumericYesNoConverter().ConvertToString(1u));
+            Assert.Equal(SRGeneral.No, new NumericYesNoConverter().ConvertToString(90u));
+            Assert.Equal(SRInstrumentConfiguration.Q3, new ExchangeRateConverter().ConvertToString(CumulativeRecord.EExchangeRate.Q3));
+            Assert.Equal(SRGeneral.Moving, new MotionConverter().ConvertToString(ProfileRecord.EMotionSensor.EMS_MOVED));
+            Assert.Equal(SRGeneral.Stationary, new MotionConverter().ConvertToString(ProfileRecord.EMotionSensor.EMS_NOT_MOVED));
+
+            Assert.Equal("Run\nNumber", ApplicationHelper.InsertNewLine("Run Number", 1));
+            Assert.Equal("Over 140\ndB", ApplicationHelper.InsertNewLine("Over 140 dB", 2));
+            Assert.Equal("Overload", ApplicationHelper.InsertNewLine("Overload", -1));
+        }
+
+        [Fact]
+        public void MoveAndRecycle_TakeAFolderOrEveryFileOfAResult()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string source = Directory.CreateDirectory(Path.Combine(root, "Site A")).FullName;
+            string target = Directory.CreateDirectory(Path.Combine(root, "Site B")).FullName;
+            foreach (string name in new[] { "r1.osr", "r1.osb", "r2.osr" })
+            {
+                File.WriteAllText(Path.Combine(source, name), name);
+            }
+
+            Assert.True(ApplicationHelper.Move(Path.Combine(source, "r1.*"), target));
+            Assert.Equal(new[] { "r2.osr" }, Directory.GetFiles(source).Select(Path.GetFileName));
+            Assert.Equal(2, Directory.GetFiles(target, "r1.*").Length);
+            File.WriteAllText(Path.Combine(source, "r1.osr"), "again");
+            Assert.False(ApplicationHelper.Move(Path.Combine(source, "r1.*"), target));
+
+            Assert.True(ApplicationHelper.Move(source, target));
+            Assert.True(Directory.Exists(Path.Combine(target, "Site A")));
+
+            Assert.True(ApplicationHelper.SendToRecycleBin(Path.Combine(target, "r1.*")));
+            Assert.Empty(Directory.GetFiles(target));
+            Assert.True(ApplicationHelper.SendToRecycleBin(Path.Combine(target, "Site A")));
+            Assert.False(Directory.Exists(Path.Combine(target, "Site A")));
+            Assert.False(ApplicationHelper.SendToRecycleBin(Path.Combine(root, "missing", "r1.*")));
+        }
+    }
+}
