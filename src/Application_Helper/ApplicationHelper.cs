@@ -252,7 +252,8 @@ namespace Lanrotia.NoiseSafe.Application_Helper
         }
 
         /// <summary>
-        /// Tooltip text from an SRToolTip entry, without surrounding white space.
+        /// Tooltip text from an SRToolTip entry (a title line, then a description line), without
+        /// surrounding white space.
         /// </summary>
         public static string MakeToolTipText(string toolTip)
         {
