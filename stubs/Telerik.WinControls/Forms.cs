@@ -117,13 +117,36 @@ namespace Telerik.WinControls.UI
 
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
 
+    /// <summary>
+    /// A check box that raises CheckStateChanged and ToggleStateChanged once for every change of
+    /// its state, whether Checked or CheckState was set.
+    /// </summary>
     public class RadCheckBox : CheckBox, ISupportInitialize
     {
+        private CheckState _lastState;
+
+        public new event EventHandler CheckStateChanged;
+
         public event StateChangedEventHandler ToggleStateChanged;
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            StateChanged(e);
+        }
 
         protected override void OnCheckStateChanged(EventArgs e)
         {
             base.OnCheckStateChanged(e);
+            StateChanged(e);
+        }
+
+        private void StateChanged(EventArgs e)
+        {
+            if (CheckState == _lastState)
+                return;
+            _lastState = CheckState;
+            CheckStateChanged?.Invoke(this, e);
             ToggleState state = CheckState == CheckState.Checked ? ToggleState.On
                 : CheckState == CheckState.Unchecked ? ToggleState.Off : ToggleState.Indeterminate;
             ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(state));
@@ -155,15 +178,25 @@ namespace Telerik.WinControls.UI
 
         protected override void OnClick(EventArgs e)
         {
-            SetChecked(true);
+            // The base raises Click, and on some platforms also checks the button itself; that
+            // change is undone unseen so the siblings are un-checked first.
+            bool was = Checked;
+            _baseClick = true;
             base.OnClick(e);
+            if (Checked != was)
+                Checked = was;
+            _baseClick = false;
+            SetChecked(true);
         }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            CheckStateChanged?.Invoke(this, e);
+            if (!_baseClick)
+                CheckStateChanged?.Invoke(this, e);
         }
+
+        private bool _baseClick;
 
         private void SetChecked(bool value)
         {
