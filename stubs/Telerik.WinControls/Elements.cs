@@ -339,18 +339,12 @@ namespace Telerik.WinControls
             _start = Control.MousePosition;
             _dragging = false;
             _canDrop = false;
-            _source.MouseMove += Source_MouseMove;
             _source.MouseUp += Source_MouseUp;
         }
 
-        private void Source_MouseMove(object sender, MouseEventArgs e)
-        {
-            SourceMouseMove();
-        }
-
         /// <summary>
-        /// Follows the pointer; a source control that keeps its own mouse handling out of a drag
-        /// calls this itself.
+        /// Follows the pointer; the source control calls this on every mouse move and leaves its
+        /// own handling of the move out once the drag has begun.
         /// </summary>
         internal void SourceMouseMove()
         {
@@ -393,7 +387,6 @@ namespace Telerik.WinControls
         {
             object instance = _instance;
             _instance = null;
-            _source.MouseMove -= Source_MouseMove;
             _source.MouseUp -= Source_MouseUp;
             if (!_dragging)
                 return;

@@ -796,7 +796,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// The grid's DataGridView; it leaves its own mouse handling out of a row drag.
+        /// The grid's DataGridView; it drives the row drag and leaves its own mouse handling out of it.
         /// </summary>
         private sealed class GridSurface : DataGridView
         {
@@ -810,9 +810,8 @@ namespace Telerik.WinControls.UI
             protected override void OnMouseMove(MouseEventArgs e)
             {
                 RadGridViewDragDropService service = _owner._dragDropService;
-                if (service != null && service.IsDragging)
-                    service.SourceMouseMove();
-                else
+                service?.SourceMouseMove();
+                if (service == null || !service.IsDragging)
                     base.OnMouseMove(e);
             }
         }

@@ -269,9 +269,8 @@ namespace Telerik.WinControls.UI
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // While items are dragged the list must not extend its selection under the pointer.
-            if (ListElement.DragDropService.IsDragging)
-                ListElement.DragDropService.SourceMouseMove();
-            else
+            ListElement.DragDropService.SourceMouseMove();
+            if (!ListElement.DragDropService.IsDragging)
                 base.OnMouseMove(e);
         }
 
