@@ -5,6 +5,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Telerik.WinControls.Localization;
 using Telerik.WinForms.Documents;
@@ -242,7 +244,7 @@ namespace Telerik.WinControls.UI
     /// </summary>
     public class RadColorDialog : IDisposable
     {
-        private readonly ColorDialog _dialog = new ColorDialog { FullOpen = true, AnyColor = true };
+        private readonly CaptionedColorDialog _dialog = new CaptionedColorDialog { FullOpen = true, AnyColor = true };
 
         public Color SelectedColor
         {
@@ -252,9 +254,11 @@ namespace Telerik.WinControls.UI
 
         public DialogResult ShowDialog()
         {
-            string caption = LocalizationProvider<ColorDialogLocalizationProvider>.CurrentProvider.GetLocalizedString("ColorDialogCaption");
-            using (var owner = new CaptionOwner(caption))
-                return _dialog.ShowDialog(owner);
+            _dialog.Caption = LocalizationProvider<ColorDialogLocalizationProvider>.CurrentProvider.GetLocalizedString("ColorDialogCaption");
+            // Mono draws the dialog on a form of its own, which takes the caption directly.
+            if (typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(_dialog) is Form form)
+                form.Text = _dialog.Caption;
+            return _dialog.ShowDialog();
         }
 
         public void Dispose()
@@ -263,18 +267,22 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// An invisible owner window carrying the caption.
+        /// The system colour dialog, captioned when the window is first set up.
         /// </summary>
-        private sealed class CaptionOwner : NativeWindow, IWin32Window, IDisposable
+        private sealed class CaptionedColorDialog : ColorDialog
         {
-            internal CaptionOwner(string caption)
-            {
-                CreateHandle(new CreateParams { Caption = caption });
-            }
+            private const int WM_INITDIALOG = 0x0110;
 
-            public void Dispose()
+            internal string Caption;
+
+            [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+            private static extern bool SetWindowText(IntPtr hWnd, string text);
+
+            protected override IntPtr HookProc(IntPtr hWnd, int msg, IntPtr wparam, IntPtr lparam)
             {
-                DestroyHandle();
+                if (msg == WM_INITDIALOG && !string.IsNullOrEmpty(Caption))
+                    SetWindowText(hWnd, Caption);
+                return base.HookProc(hWnd, msg, wparam, lparam);
             }
         }
     }
