@@ -254,13 +254,10 @@ namespace Telerik.WinControls
 
     public class RadDragOverEventArgs : EventArgs
     {
-        internal RadDragOverEventArgs(object dragInstance, object hitTarget)
+        internal RadDragOverEventArgs(object hitTarget)
         {
-            DragInstance = dragInstance;
             HitTarget = hitTarget;
         }
-
-        public object DragInstance { get; }
 
         public object HitTarget { get; }
 
@@ -273,13 +270,10 @@ namespace Telerik.WinControls
 
     public class RadDropEventArgs : EventArgs
     {
-        internal RadDropEventArgs(object dragInstance, object hitTarget)
+        internal RadDropEventArgs(object hitTarget)
         {
-            DragInstance = dragInstance;
             HitTarget = hitTarget;
         }
-
-        public object DragInstance { get; }
 
         public object HitTarget { get; }
     }
@@ -378,7 +372,7 @@ namespace Telerik.WinControls
 
         private bool Over(Point screen)
         {
-            var overArgs = new RadDragOverEventArgs(_instance, HitTest(screen));
+            var overArgs = new RadDragOverEventArgs(HitTest(screen));
             PreviewDragOver?.Invoke(this, overArgs);
             return overArgs.CanDrop;
         }
@@ -399,7 +393,7 @@ namespace Telerik.WinControls
                 object target = HitTest(screen);
                 if (Over(screen))
                 {
-                    PreviewDragDrop?.Invoke(this, new RadDropEventArgs(instance, target));
+                    PreviewDragDrop?.Invoke(this, new RadDropEventArgs(target));
                     _defaultDrop?.Invoke(instance, target);
                 }
             }

@@ -130,26 +130,29 @@ namespace Telerik.WinControls.UI
         protected override void InsertItem(int index, GridViewDataColumn column)
         {
             base.InsertItem(index, column);
-            _owner.OnColumnsChanged();
+            _owner.OnColumnInserted(index, column);
         }
 
         protected override void SetItem(int index, GridViewDataColumn column)
         {
-            base.SetItem(index, column);
-            _owner.OnColumnsChanged();
+            RemoveItem(index);
+            InsertItem(index, column);
         }
 
         protected override void RemoveItem(int index)
         {
+            GridViewDataColumn column = this[index];
             base.RemoveItem(index);
-            _owner.OnColumnsChanged();
+            _owner.OnColumnRemoved(column);
         }
 
         protected override void ClearItems()
         {
+            List<GridViewDataColumn> columns = this.ToList();
             base.ClearItems();
             _owner.SortDescriptors.Clear();
-            _owner.OnColumnsChanged();
+            foreach (GridViewDataColumn column in columns)
+                _owner.OnColumnRemoved(column);
         }
     }
 
@@ -237,7 +240,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 _owner.Surface.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-                _owner.OnColumnsChanged();
+                _owner.RebuildColumns();
             }
         }
 
@@ -352,46 +355,37 @@ namespace Telerik.WinControls.UI
 
     public class GridViewCellEventArgs : EventArgs
     {
+        private readonly GridViewRowInfo _row;
+
         public GridViewCellEventArgs(GridViewRowInfo row, GridViewDataColumn column, object editor)
         {
-            Row = row;
-            Column = column;
+            _row = row;
         }
-
-        public GridViewRowInfo Row { get; }
-
-        public GridViewDataColumn Column { get; }
 
         /// <summary>
         /// The row's place in the data source; -1 without a row.
         /// </summary>
         public int RowIndex
         {
-            get { return Row != null ? Row.Index : -1; }
+            get { return _row != null ? _row.Index : -1; }
         }
     }
 
     public class GridDataCellElement : RadElement
     {
-        internal GridDataCellElement(GridViewRowInfo row, GridViewDataColumn column)
+        internal GridDataCellElement()
         {
-            RowInfo = row;
-            ColumnInfo = column;
         }
-
-        public GridViewRowInfo RowInfo { get; }
-
-        public GridViewDataColumn ColumnInfo { get; }
     }
 
     public class GridDataRowElement : RadElement
     {
+        internal readonly GridViewRowInfo RowInfo;
+
         internal GridDataRowElement(GridViewRowInfo row)
         {
             RowInfo = row;
         }
-
-        public GridViewRowInfo RowInfo { get; }
     }
 
     public class ContextMenuOpeningEventArgs : CancelEventArgs
@@ -680,12 +674,29 @@ namespace Telerik.WinControls.UI
             Surface.Invalidate();
         }
 
-        internal void OnColumnsChanged()
+        internal void OnColumnInserted(int index, GridViewDataColumn column)
         {
-            bool fill = MasterTemplate == null || MasterTemplate.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill;
+            Surface.Columns.Insert(index, column.CreateShown(MasterTemplate.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill));
+            if (Surface.RowCount != _view.Count)
+                SetRowCount();
+        }
+
+        internal void OnColumnRemoved(GridViewDataColumn column)
+        {
+            if (column.Shown != null)
+                Surface.Columns.Remove(column.Shown);
+            column.Shown = null;
+        }
+
+        /// <summary>
+        /// Shows the columns again, after a change of how they are sized.
+        /// </summary>
+        internal void RebuildColumns()
+        {
+            bool fill = MasterTemplate.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill;
             Surface.RowCount = 0;
             Surface.Columns.Clear();
-            foreach (GridViewDataColumn column in MasterTemplate?.Columns ?? Enumerable.Empty<GridViewDataColumn>())
+            foreach (GridViewDataColumn column in Columns)
                 Surface.Columns.Add(column.CreateShown(fill));
             SetRowCount();
         }
@@ -761,7 +772,7 @@ namespace Telerik.WinControls.UI
             object provider = null;
             if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < _view.Count)
             {
-                provider = new GridDataCellElement(_view[hit.RowIndex], Columns[hit.ColumnIndex]);
+                provider = new GridDataCellElement();
                 if (!Surface.Rows[hit.RowIndex].Selected)
                 {
                     Surface.ClearSelection();

@@ -189,11 +189,8 @@ namespace Telerik.WinControls.UI
                 form.MaximizeBox = false;
                 form.ShowInTaskbar = false;
                 form.StartPosition = owner != null ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
-                form.AutoSize = true;
-                form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                form.Padding = new Padding(12);
 
-                var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 2 };
+                var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 2, Location = new Point(12, 12) };
                 if (icon != null)
                     layout.Controls.Add(new PictureBox { Image = icon, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(0, 0, 12, 12) }, 0, 0);
                 layout.Controls.Add(new Label { Text = text, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(0, 4, 0, 12) }, 1, 0);
@@ -205,8 +202,11 @@ namespace Telerik.WinControls.UI
                 layout.Controls.Add(row, 0, 1);
                 layout.SetColumnSpan(row, 2);
                 form.Controls.Add(layout);
+                Size size = layout.PreferredSize;
+                form.ClientSize = new Size(size.Width + 24, size.Height + 24);
 
                 form.AcceptButton = row.Controls.Cast<Button>().Last();
+                form.ActiveControl = (Button)form.AcceptButton;
                 Button cancel = row.Controls.Cast<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Cancel || b.DialogResult == DialogResult.No);
                 if (cancel != null || results.Length == 1)
                     form.CancelButton = cancel ?? (Button)form.AcceptButton;

@@ -36,15 +36,6 @@ namespace Telerik.WinControls.UI
 
     public class RadTreeViewDragEventArgs : EventArgs
     {
-        public RadTreeViewDragEventArgs(RadTreeNode node, RadTreeNode targetNode)
-        {
-            Node = node;
-            TargetNode = targetNode;
-        }
-
-        public RadTreeNode Node { get; }
-
-        public RadTreeNode TargetNode { get; }
     }
 
     public class RadTreeViewDragCancelEventArgs : CancelEventArgs
@@ -88,12 +79,6 @@ namespace Telerik.WinControls.UI
 
     public class TreeNodeFormattingEventArgs : EventArgs
     {
-        public TreeNodeFormattingEventArgs(RadTreeNode node)
-        {
-            Node = node;
-        }
-
-        public RadTreeNode Node { get; }
     }
 
     public class NodesNeededEventArgs : EventArgs
@@ -525,7 +510,7 @@ namespace Telerik.WinControls.UI
         {
             node.TreeView = this;
             node.Native = new TreeNode(node.Text) { Tag = node };
-            NodeFormatting?.Invoke(this, new TreeNodeFormattingEventArgs(node));
+            NodeFormatting?.Invoke(this, new TreeNodeFormattingEventArgs());
             if (node.Nodes.Loaded || node.Nodes.RawCount > 0)
             {
                 node.Nodes.MarkLoaded();
@@ -687,7 +672,7 @@ namespace Telerik.WinControls.UI
                 }
                 SelectedNode = node;
             }
-            DragEnded?.Invoke(this, new RadTreeViewDragEventArgs(node, target));
+            DragEnded?.Invoke(this, new RadTreeViewDragEventArgs());
         }
 
         object IDragDropTarget.HitTest(Point screenPoint)
