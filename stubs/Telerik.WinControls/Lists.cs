@@ -215,7 +215,8 @@ namespace Telerik.WinControls.UI
     {
         private Predicate<RadListDataItem> _filter;
         private RadListDataItem _activeItem;
-        private bool _rebuilding;
+        private List<RadListDataItem> _pressedGroup;
+        private RadListDataItem _pressedItem;
 
         public RadListControl()
         {
@@ -223,6 +224,8 @@ namespace Telerik.WinControls.UI
             ListElement = new RadListElement(this);
             ElementTree = new RadElementTree(this, HitTestClient);
             ListElement.ElementTree = ElementTree;
+            // Runs after the list box's own selection on a press, before other handlers.
+            MouseDown += KeepGroupForDrag;
         }
 
         public new RadListDataItemCollection Items { get; }
@@ -255,15 +258,45 @@ namespace Telerik.WinControls.UI
             get { return base.SelectedItems.Cast<RadListDataItem>().ToList(); }
         }
 
+        /// <summary>
+        /// A plain press on an item of a multiple selection keeps the whole selection, so it can
+        /// be dragged; a release without a drag then selects that item alone.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            var visual = HitTestClient(e.Location) as RadListVisualItem;
+            _pressedItem = null;
+            _pressedGroup = AllowDragDrop && e.Button == MouseButtons.Left && ModifierKeys == Keys.None
+                && visual != null && visual.Data.Selected && base.SelectedItems.Count > 1 ? SelectedItems.ToList() : null;
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left && HitTestClient(e.Location) is RadListVisualItem visual)
+            if (e.Button == MouseButtons.Left && visual != null)
             {
                 _activeItem = visual.Data;
                 if (AllowDragDrop)
                     ListElement.DragDropService.Start(visual);
             }
+        }
+
+        private void KeepGroupForDrag(object sender, MouseEventArgs e)
+        {
+            if (_pressedGroup == null)
+                return;
+            foreach (RadListDataItem item in _pressedGroup)
+                item.Selected = true;
+            _pressedItem = (HitTestClient(e.Location) as RadListVisualItem)?.Data;
+            _pressedGroup = null;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            RadListDataItem pressed = _pressedItem;
+            _pressedItem = null;
+            if (pressed != null && !ListElement.DragDropService.IsDragging && Items.Contains(pressed))
+            {
+                ClearSelected();
+                pressed.Selected = true;
+            }
+            base.OnMouseUp(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -325,7 +358,6 @@ namespace Telerik.WinControls.UI
         {
             List<RadListDataItem> selected = base.SelectedItems.Cast<RadListDataItem>().ToList();
             int top = TopIndex;
-            _rebuilding = true;
             BeginUpdate();
             base.Items.Clear();
             foreach (RadListDataItem item in Items)
@@ -342,7 +374,6 @@ namespace Telerik.WinControls.UI
             if (base.Items.Count > 0)
                 TopIndex = Math.Min(top, base.Items.Count - 1);
             EndUpdate();
-            _rebuilding = false;
         }
 
         void IListItemHost.OnItemsChanged()
