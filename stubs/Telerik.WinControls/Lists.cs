@@ -421,7 +421,6 @@ namespace Telerik.WinControls.UI
             RootElement = new RootRadElement(this, _combo);
             ListElement = new RadElement();
             _combo.Dock = DockStyle.Fill;
-            _combo.DropDownStyle = ComboBoxStyle.DropDownList;
             _combo.SelectedIndexChanged += Combo_SelectedIndexChanged;
             _combo.TextChanged += (s, e) => OnTextChanged(e);
             Controls.Add(_combo);
