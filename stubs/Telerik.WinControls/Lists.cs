@@ -552,6 +552,8 @@ namespace Telerik.WinControls.UI
                 return;
             _syncing = true;
             _combo.RefreshAt(index);
+            if (index == _selectedIndex && _combo.Text != item.Text)
+                _combo.Text = item.Text;
             _syncing = false;
         }
 
