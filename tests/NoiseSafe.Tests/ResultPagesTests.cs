@@ -17,6 +17,9 @@ using Telerik.WinControls.UI;
 using Xunit;
 using ZedGraph;
 
+// MainForm is one per process, so test classes that use it must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NoiseSafe.Tests
 {
     /// <summary>
