@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lanrotia.NoiseSafe;
+using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.One_Second_Profile_Chart;
+using Lanrotia.NoiseSafe.Profile_Chart;
+using Telerik.WinControls.UI;
+using Xunit;
+using ZedGraph;
+
+namespace NoiseSafe.Tests
+{
+    /// <summary>
+    /// The one-second profile chart as MainForm shows it for an opened result, and as the report
+    /// worker draws it.
+    /// </summary>
+    public class ProfileChartTests
+    {
+        [Fact]
+        public void Opened_result_draws_its_traces_and_decorations()
+        {
+            string path = WriteDecoratedResult();
+            ResultRecord record = Open(path);
+
+            Ui.Run(() =>
+            {
+                GraphPane pane = Find<ZedGraphControl>(Find<OneSecondProfileChart>(MainForm.Instance)).GraphPane;
+                var view = MainForm.Instance.ViewConfig.ProfileViewList;
+
+                // One curve per selected trace; the motion trace as bars, the others as lines.
+                Assert.Equal(view.Count(v => v.Selected), pane.CurveList.Count);
+                Assert.IsType<BarItem>(pane.CurveList.Single(c => c.Points is BarPointPairList));
+                Assert.Equal(record.ProfileRecords[2].Laeq, pane.CurveList.OfType<LineItem>().First().Points[2].Y, 1);
+
+                Assert.Single(pane.GraphObjList.OfType<PauseBar>());
+                Assert.Single(pane.GraphObjList.OfType<ExclusionZoneBar>());
+                Assert.Single(pane.GraphObjList.OfType<NoteBox>());
+                Assert.Single(pane.GraphObjList.OfType<NoteBoxArrow>());
+                Assert.Single(pane.GraphObjList.OfType<TextObj>().Where(t => t.Tag is AudioEventRecord));
+                Assert.Single(pane.GraphObjList.OfType<LineObj>().Where(l => !(l is NoteBoxArrow)));
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Adding_and_disabling_an_exclusion_zone_recalculates_the_result()
+        {
+            ResultRecord record = Open(WriteDecoratedResult());
+
+            Ui.Run(() =>
+            {
+                var chart = Find<OneSecondProfileChart>(MainForm.Instance);
+                var view = Find<ZedGraphControl>(chart);
+                GraphPane pane = view.GraphPane;
+                var zones = record.AmmendmentRecord.ExclusionZoneRecords;
+                double before = record.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq;
+                double y = (pane.YAxis.Scale.Min + pane.YAxis.Scale.Max) / 2;
+
+                // Add Exclusion Zone, then drag over the last sample.
+                DateTime last = record.ProfileRecords[2].SampleTime;
+                Mouse(view, "OnMouseDown", MouseButtons.Right, pane, last, y);
+                MenuItem(chart, "_zoneAddItem").PerformClick();
+                Mouse(view, "OnMouseDown", MouseButtons.Left, pane, last, y);
+                Mouse(view, "OnMouseMove", MouseButtons.Left, pane, last.AddSeconds(1), y);
+                Mouse(view, "OnMouseUp", MouseButtons.Left, pane, last.AddSeconds(1), y);
+
+                Assert.Equal(2, zones.Count);
+                Assert.Equal(last, zones[1].StartTime);
+                Assert.True(record.IsModified);
+                double excluded = record.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq;
+                Assert.NotEqual(before, excluded);
+                Assert.Equal(2, pane.GraphObjList.OfType<ExclusionZoneBar>().Count());
+
+                // Disabling it from its context menu puts its samples back.
+                Mouse(view, "OnMouseDown", MouseButtons.Right, pane, last.AddMilliseconds(500), y);
+                Assert.True(MenuItem(chart, "_zoneEnabledItem").IsChecked);
+                MenuItem(chart, "_zoneEnabledItem").PerformClick();
+                Assert.False(zones[1].Enabled);
+                Assert.Equal(before, record.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq, 2);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Report_thread_writes_the_chart_as_a_png()
+        {
+            string path = WriteDecoratedResult();
+            Open(path);
+
+            string png = null;
+            int zoneTexts = 0;
+            var worker = new Thread(() =>
+            {
+                using (var chart = new OneSecondProfileChart())
+                {
+                    chart.AttachData(ResultRecord.Read(path));
+                    png = chart.CreateChartAsImageFile();
+                    zoneTexts = chart.GetExclusionTextForReport().Count;
+                }
+            });
+            worker.Start();
+            worker.Join();
+
+            // The inclusion zone, then the one exclusion zone.
+            Assert.Equal(2, zoneTexts);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(png).Take(4));
+            File.Delete(png);
+        }
+
+        /// <summary>
+        /// The three-sample result of ResultPagesTests, with one pause, exclusion zone, audio
+        /// event and note added to its amendment.
+        /// </summary>
+        private static string WriteDecoratedResult()
+        {
+            string path = (string)typeof(ResultPagesTests).GetMethod("WriteResult", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { false });
+            var amendment = AmmendmentRecordJson.Read(path);
+            DateTime start = amendment.CumulativeRecord.StartTime;
+            amendment.PauseRecords.Add(new PauseEventRecord { StartTime = start, EndTime = start.AddSeconds(1) });
+            amendment.AudioEventRecords.Add(new AudioEventRecord { StartTime = start.AddSeconds(1), EndTime = start.AddSeconds(2) });
+            amendment.InsertExclusionZoneRecord(new ExclusionZoneRecord { StartTime = start, EndTime = start.AddSeconds(1) });
+            amendment.InsertProfileNote(new ProfileNoteRecord { Text = "note", BoxCentreX = start.AddSeconds(1).ToOADate(), BoxCentreY = 95, ArrowEndX = start.AddSeconds(1).ToOADate(), ArrowEndY = 85 });
+            Assert.True(amendment.Write());
+            return path;
+        }
+
+        private static ResultRecord Open(string path)
+        {
+            return (ResultRecord)typeof(ResultPagesTests).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { path });
+        }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            return (root as T) ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        private static RadMenuItem MenuItem(DecoratedProfileChart chart, string name)
+        {
+            return (RadMenuItem)typeof(DecoratedProfileChart).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+        }
+
+        /// <summary>
+        /// Raises a mouse event on the chart at a time and level.
+        /// </summary>
+        private static void Mouse(ZedGraphControl view, string handler, MouseButtons button, GraphPane pane, DateTime x, double y)
+        {
+            PointF point = pane.GeneralTransform(x.ToOADate(), y, CoordType.AxisXYScale);
+            var args = new MouseEventArgs(button, 1, (int)Math.Round(point.X), (int)Math.Round(point.Y), 0);
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { args });
+        }
+    }
+}
