@@ -94,17 +94,27 @@ namespace NoiseSafe.Tests
 
             string png = null;
             int zoneTexts = 0;
+            Exception error = null;
             var worker = new Thread(() =>
             {
-                using (var chart = new OneSecondProfileChart())
+                try
                 {
-                    chart.AttachData(ResultRecord.Read(path));
-                    png = chart.CreateChartAsImageFile();
-                    zoneTexts = chart.GetExclusionTextForReport().Count;
+                    using (var chart = new OneSecondProfileChart())
+                    {
+                        chart.AttachData(ResultRecord.Read(path));
+                        png = chart.CreateChartAsImageFile();
+                        zoneTexts = chart.GetExclusionTextForReport().Count;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
                 }
             });
             worker.Start();
             worker.Join();
+
+            Assert.Null(error);
 
             // The inclusion zone, then the one exclusion zone.
             Assert.Equal(2, zoneTexts);
