@@ -219,6 +219,11 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             g.Title.FontSpec.Size = 6;
             g.Title.FontSpec.IsBold = false;
 
+            // One motion bar per profile interval, the X unit being a day.
+            g.BarSettings.ClusterScaleWidth = _intervalSeconds / 86400.0;
+            g.BarSettings.ClusterScaleWidthAuto = false;
+            g.BarSettings.MinClusterGap = 0;
+
             XAxis xAxis = g.XAxis;
             // X values are OLE Automation dates, as BuildProfileLists stores them.
             xAxis.Type = AxisType.Date;
@@ -304,6 +309,8 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
                     bar.Bar.Fill.Type = FillType.GradientByZ;
                     bar.Bar.Fill.RangeMin = 0;
                     bar.Bar.Fill.RangeMax = 1;
+                    // Solid bars, not shaded from white.
+                    bar.Bar.Fill.SecondaryValueGradientColor = Color.Empty;
                     bar.Bar.Border.IsVisible = false;
                 }
                 else
