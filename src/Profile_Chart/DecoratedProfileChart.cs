@@ -81,14 +81,8 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
         private ExclusionZoneBar _newZoneBar;
         private double _newZoneStart;
         private NoteBox _draggedNote;
+        private bool _noteMoved;
         private bool _draggingLimitLine;
-
-        /// <summary>
-        /// Designer support only; the profile pages use the constructor with their interval.
-        /// </summary>
-        public DecoratedProfileChart() : this(1, ".osb", "HH:mm:ss")
-        {
-        }
 
         /// <summary>
         /// The binary file holding the event audio shares the result's base name with the
@@ -521,6 +515,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             else if (_draggedNote != null)
             {
                 _draggedNote.UpdateLocation(x, y);
+                _noteMoved = true;
             }
             else
             {
@@ -547,7 +542,11 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             if (_draggedNote != null)
             {
                 _draggedNote = null;
-                this.ResultEdited();
+                if (_noteMoved)
+                {
+                    _noteMoved = false;
+                    this.ResultEdited();
+                }
                 return true;
             }
 
