@@ -64,7 +64,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
         private ProfileDecorations _decorationsOverride;
 
         private RadContextMenu _contextMenu;
-        private RadMenuItem _showPointValuesItem, _autoScaleItem, _fixedScaleItem;
+        private RadMenuItem _showPointValuesItem, _autoScaleItem, _fixedScaleItem, _limitLineEnabledItem;
         private RadMenuItem _zoneAddItem, _zoneEditItem, _zoneEnabledItem, _zoneDeleteItem, _zoneShowAllItem, _zoneHideAllItem;
         private RadMenuItem _noteAddItem, _noteEditItem, _noteDeleteItem;
         private RadMenuItem _pauseShowAllItem, _pauseHideAllItem;
@@ -414,12 +414,16 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             }
 
             var limit = MainForm.Instance.Config.ProfileLimitLine;
-            _limitLine = new LineObj(limit.Colour, 0, limit.Level, 1, limit.Level);
-            _limitLine.Location.CoordinateFrame = CoordType.XChartFractionYScale;
-            _limitLine.Line.Width = 2;
-            _limitLine.IsClippedToChartRect = true;
-            _limitLine.ZOrder = ZOrder.B_BehindLegend;
-            this.AddDecoration(_limitLine);
+            _limitLine = null;
+            if (limit.Enabled)
+            {
+                _limitLine = new LineObj(limit.Colour, 0, limit.Level, 1, limit.Level);
+                _limitLine.Location.CoordinateFrame = CoordType.XChartFractionYScale;
+                _limitLine.Line.Width = 2;
+                _limitLine.IsClippedToChartRect = true;
+                _limitLine.ZOrder = ZOrder.B_BehindLegend;
+                this.AddDecoration(_limitLine);
+            }
 
             profileChartView.Invalidate();
         }
@@ -493,7 +497,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             }
 
             float lineY = pane.YAxis.Scale.Transform(MainForm.Instance.Config.ProfileLimitLine.Level);
-            _draggingLimitLine = pane.Chart.Rect.Contains(e.Location) && Math.Abs(e.Y - lineY) <= LIMIT_LINE_GRIP;
+            _draggingLimitLine = (_limitLine != null) && pane.Chart.Rect.Contains(e.Location) && Math.Abs(e.Y - lineY) <= LIMIT_LINE_GRIP;
             return _draggingLimitLine;
         }
 
@@ -625,12 +629,20 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
                 profileChartView.ZoomOutAll(profileChartView.GraphPane);
                 this.ApplyYAxisScale();
             });
-            this.AddMenuItem(SRProfile.SelectLimitLineColour, this.LimitLineColourItem_Click);
 
             this.AddMenuHeader(SRProfile.YAxisContextMenuHeaderItem);
             _autoScaleItem = this.AddMenuItem(SRProfile.YAxisContextMenuAutoScaleItem, (s, e) => this.SetYAxisAutoScale(true));
             _fixedScaleItem = this.AddMenuItem(SRProfile.YAxisContextMenuFixedScaleItem, (s, e) => this.SetYAxisAutoScale(false));
             this.AddMenuItem(SRProfile.YAxisContextMenuEditFixedScaleItem, this.EditFixedScaleItem_Click);
+            // The limit line: its colour, and whether it is drawn.
+            this.AddMenuItem(SRProfile.SelectLimitLineColour, this.LimitLineColourItem_Click);
+            _limitLineEnabledItem = this.AddMenuItem(SRProfile.ContextMenuEnabled, (s, e) =>
+            {
+                var config = MainForm.Instance.Config;
+                config.ProfileLimitLine.Enabled = !config.ProfileLimitLine.Enabled;
+                config.ProfileLimitLine = config.ProfileLimitLine;
+                this.RefreshDecorations();
+            });
 
             this.AddMenuHeader(SRProfile.ContextMenuExclusionZoneHeaderItem);
             _zoneAddItem = this.AddMenuItem(SRProfile.ContextMenuExclusionZoneAdd, (s, e) =>
@@ -680,6 +692,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             _showPointValuesItem.IsChecked = profileChartView.IsShowPointValues;
             _autoScaleItem.IsChecked = config.YAxisUseDefaultScale;
             _fixedScaleItem.IsChecked = !config.YAxisUseDefaultScale;
+            _limitLineEnabledItem.IsChecked = config.ProfileLimitLine.Enabled;
 
             _zoneEditItem.Enabled = _contextZone != null;
             _zoneEnabledItem.Enabled = _contextZone != null;

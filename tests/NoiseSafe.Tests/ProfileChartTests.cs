@@ -42,7 +42,6 @@ namespace NoiseSafe.Tests
                 Assert.Single(pane.GraphObjList.OfType<NoteBox>());
                 Assert.Single(pane.GraphObjList.OfType<NoteBoxArrow>());
                 Assert.Single(pane.GraphObjList.OfType<TextObj>().Where(t => t.Tag is AudioEventRecord));
-                Assert.Single(pane.GraphObjList.OfType<LineObj>().Where(l => !(l is NoteBoxArrow)));
                 return 0;
             });
         }
@@ -58,6 +57,8 @@ namespace NoiseSafe.Tests
                 var view = Find<ZedGraphControl>(chart);
                 GraphPane pane = view.GraphPane;
                 var zones = record.AmmendmentRecord.ExclusionZoneRecords;
+                // The values as calculated when the result was made.
+                record.Recalculate();
                 double before = record.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq;
                 double y = (pane.YAxis.Scale.Min + pane.YAxis.Scale.Max) / 2;
 
