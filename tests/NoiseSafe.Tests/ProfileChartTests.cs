@@ -37,8 +37,8 @@ namespace NoiseSafe.Tests
                 Assert.IsType<BarItem>(pane.CurveList.Single(c => c.Points is BarPointPairList));
                 Assert.Equal(record.ProfileRecords[2].Laeq, pane.CurveList.OfType<LineItem>().First().Points[2].Y, 1);
 
-                Assert.Single(pane.GraphObjList.OfType<PauseBar>());
-                Assert.Single(pane.GraphObjList.OfType<ExclusionZoneBar>());
+                Assert.Single(Bars(pane, "PauseBar"));
+                Assert.Single(Bars(pane, "ExclusionZoneBar"));
                 Assert.Single(pane.GraphObjList.OfType<NoteBox>());
                 Assert.Single(pane.GraphObjList.OfType<NoteBoxArrow>());
                 Assert.Single(pane.GraphObjList.OfType<TextObj>().Where(t => t.Tag is AudioEventRecord));
@@ -75,7 +75,7 @@ namespace NoiseSafe.Tests
                 Assert.True(record.IsModified);
                 double excluded = record.AmmendmentRecord.InclusionZoneRecord[0].D1Laeq;
                 Assert.NotEqual(before, excluded);
-                Assert.Equal(2, pane.GraphObjList.OfType<ExclusionZoneBar>().Count());
+                Assert.Equal(2, Bars(pane, "ExclusionZoneBar").Count());
 
                 // Disabling it from its context menu puts its samples back.
                 Mouse(view, "OnMouseDown", MouseButtons.Right, pane, last.AddMilliseconds(500), y);
@@ -148,6 +148,11 @@ namespace NoiseSafe.Tests
         private static T Find<T>(Control root) where T : Control
         {
             return (root as T) ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        private static System.Collections.Generic.IEnumerable<VerticalBar> Bars(GraphPane pane, string type)
+        {
+            return pane.GraphObjList.OfType<VerticalBar>().Where(b => b.GetType().Name == type);
         }
 
         private static RadMenuItem MenuItem(DecoratedProfileChart chart, string name)
