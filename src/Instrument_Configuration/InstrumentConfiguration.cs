@@ -129,14 +129,14 @@ namespace Lanrotia.NoiseSafe.Instrument_Configuration
                 T control = new T();
                 control.Location = new Point(LABEL_WIDTH + column * COLUMN_WIDTH, _nextRowTop);
                 control.Width = COLUMN_WIDTH - 10;
-                if (control is ComboBox)
+                if (control is ComboBox comboBox)
                 {
-                    ((ComboBox)control).DropDownStyle = ComboBoxStyle.DropDownList;
+                    comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 }
-                else if (control is CheckedListBox)
+                else if (control is CheckedListBox listBox)
                 {
-                    ((CheckedListBox)control).CheckOnClick = true;
-                    control.Height = 17 * 16;
+                    listBox.CheckOnClick = true;
+                    listBox.Height = 17 * 16;
                 }
                 this.settingsPanel.Controls.Add(control);
                 controls[column] = control;
