@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanrotia.NoiseSafe;
+using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
 using Lanrotia.NoiseSafe.Octave_Chart;
@@ -136,6 +137,7 @@ namespace NoiseSafe.Tests
                 if (!form.Visible)
                 {
                     // The first start finds an archive folder, so it asks nothing.
+                    ApplicationHelper.CreateDefaultFolders();
                     var config = new Config();
                     config.ArchiveFolder = Path.GetDirectoryName(path);
                     config.Write();
@@ -222,15 +224,14 @@ namespace NoiseSafe.Tests
     /// </summary>
     internal static class Ui
     {
-        private static Control invoker;
-
-        static Ui()
+        private static readonly Lazy<Control> invoker = new Lazy<Control>(() =>
         {
+            Control control = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                invoker = new Control();
-                invoker.CreateControl();
+                control = new Control();
+                control.CreateControl();
                 ready.Set();
                 Application.Run();
             });
@@ -238,11 +239,21 @@ namespace NoiseSafe.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
-        }
+            // Forms still open when the message loop ends are closed, and MainForm would ask
+            // whether to close; disposed before that, it asks nothing.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => control.Invoke(new Action(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Dispose();
+                }
+            }));
+            return control;
+        });
 
         public static T Run<T>(Func<T> action)
         {
-            return (T)invoker.Invoke(action);
+            return (T)invoker.Value.Invoke(action);
         }
     }
 }
