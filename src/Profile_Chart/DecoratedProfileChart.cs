@@ -408,6 +408,8 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
                 foreach (var note in amendment.ProfileNoteRecords)
                 {
                     var box = new NoteBox(note);
+                    // In front, as the chart fill would otherwise hide it.
+                    box.ZOrder = ZOrder.A_InFront;
                     this.AddDecoration(box);
                     this.AddDecoration(box.Arrow);
                 }
