@@ -7,13 +7,11 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
     using String_Resources;
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using Telerik.WinControls;
     using Telerik.WinControls.Localization;
     using Telerik.WinControls.UI;
     using View_Configuration;
@@ -66,7 +64,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
         private RadContextMenu _contextMenu;
         private RadMenuItem _showPointValuesItem, _autoScaleItem, _fixedScaleItem, _limitLineEnabledItem;
         private RadMenuItem _zoneAddItem, _zoneEditItem, _zoneEnabledItem, _zoneDeleteItem, _zoneShowAllItem, _zoneHideAllItem;
-        private RadMenuItem _noteAddItem, _noteEditItem, _noteDeleteItem;
+        private RadMenuItem _noteEditItem, _noteDeleteItem;
         private RadMenuItem _pauseShowAllItem, _pauseHideAllItem;
         private RadMenuItem _playAudioItem, _audioShowAllItem, _audioHideAllItem;
 
@@ -664,7 +662,7 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             _zoneHideAllItem = this.AddMenuItem(SRProfile.ContextMenuExclusionZoneHideAll, (s, e) => this.SetDecoration(d => d.IncludeExclusionZones = false));
 
             this.AddMenuHeader(SRProfile.NoteContextMenuHeaderItem);
-            _noteAddItem = this.AddMenuItem(SRProfile.NoteContextMenuAddNote, this.NoteAddItem_Click);
+            this.AddMenuItem(SRProfile.NoteContextMenuAddNote, this.NoteAddItem_Click);
             _noteEditItem = this.AddMenuItem(SRProfile.NoteContextMenuEditNote, this.NoteEditItem_Click);
             _noteDeleteItem = this.AddMenuItem(SRProfile.NoteContextMenuDeleteNote, this.NoteDeleteItem_Click);
 
