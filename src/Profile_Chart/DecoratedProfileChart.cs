@@ -290,7 +290,8 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
 
             List<GenericViewListItem> viewList = MainForm.Instance.ViewConfig.ProfileViewList;
 
-            foreach (LegendItem li in this._legendItems.Where(item => item.Enabled))
+            // A result read without its binary file has no traces.
+            foreach (LegendItem li in this._legendItems.Where(item => item.Enabled && (_resultRecord.TraceList.Count > 0)))
             {
                 PointPairList points = _resultRecord.TraceList[TRACE_ORDER.IndexOf(viewList[li.Index].ParameterName)];
 
