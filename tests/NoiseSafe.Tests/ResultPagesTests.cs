@@ -34,7 +34,7 @@ namespace NoiseSafe.Tests
         public void Opened_result_fills_summary_and_profile_table()
         {
             string path = WriteResult(false);
-            ResultRecord record = Open(path);
+            Open(path);
 
             Ui.Run(() =>
             {
@@ -44,7 +44,7 @@ namespace NoiseSafe.Tests
 
                 List<GridViewRowInfo> rows = Find<RadGridView>(Find<ProfileTablePage>(MainForm.Instance)).Rows.Cast<GridViewRowInfo>().ToList();
                 Assert.Equal(3, rows.Count);
-                Assert.Equal(record.ProfileRecords[1].Laeq, Convert.ToDouble(rows[1].Cells["Laeq"].Value), 2);
+                Assert.Equal(81.0, Convert.ToDouble(rows[1].Cells["Laeq"].Value), 2);
                 return 0;
             });
         }
