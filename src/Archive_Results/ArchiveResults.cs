@@ -1236,9 +1236,9 @@ namespace Lanrotia.NoiseSafe.Archive_Results
 
                 if (index > 0)  // Ignore row index
                 {
-                    // Column 0 is the hidden row index, so column i writes its width to list entry
-                    // i − 1, clamped in the same way as when columns are built.
-                    var viewItem = gridViewList[index - 1];
+                    // Column 0 is the hidden row index. Each other column writes its width to the
+                    // list entry it was built from, clamped in the same way as when columns are built.
+                    var viewItem = gridViewList.Find(item => item.ParameterName == column.Name);
                     viewItem.Width = (column.Width < 0) ? DEFAULT_COLUMN_WIDTH : ((column.Width > MAX_COLUMN_WIDTH) ? MAX_COLUMN_WIDTH : column.Width);
                 }
 
@@ -1311,9 +1311,9 @@ namespace Lanrotia.NoiseSafe.Archive_Results
             {
                 if (e.RowIndex >= 0)
                 {
-                    // The row index from the event is used directly as the index into
-                    // _currentResultInfo.
-                    var ammendmentRecord = _currentResultInfo[e.RowIndex];
+                    // The hidden row index finds the result, so a sorted grid opens the row
+                    // clicked.
+                    var ammendmentRecord = _currentResultInfo[Convert.ToInt32(e.Row.Cells[0].Value)];
                     if (ammendmentRecord != null)
                     {
                         // A result with no profile records cannot be opened, so the user gets a

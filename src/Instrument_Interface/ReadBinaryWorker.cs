@@ -310,6 +310,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                             WavRecord.WriteWavRecords(wavRecords, dstWriter);
                                         }
 
+                                        // Appended last, matching the layout of the imported file.
+                                        cumulativeRecord.GetBinaryFileHeaderRecordJson().Write(dstWriter);
+
                                         dstWriter.Close();
                                         dstStream.Close();
                                     }

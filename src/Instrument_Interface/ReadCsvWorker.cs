@@ -650,7 +650,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                 // Folder under the archive built from the ids chosen
                                                                 // by the hierarchy.
                                                                 string hierarchyPath = BuildResultItemPath(cumulative, arguments.Hierarchy);
-                                                                string resultFolder = Path.Combine(archiveFolder, hierarchyPath);
+                                                                string resultFolder = Path.Combine(archiveFolder, hierarchyPath ?? "");
                                                                 // CreateDirectory does nothing when the folder
                                                                 // already exists, so results for the same site or
                                                                 // person share folders.

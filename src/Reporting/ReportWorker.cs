@@ -191,12 +191,12 @@ namespace Lanrotia.NoiseSafe.Reporting
 									break;
 							}
 
-							// A null path also means octaves are disabled, yet the error box
-							// appears in that case too, and the report still goes ahead without
+							// A null path also means octaves are disabled; the error box appears
+							// only when an enabled chart failed, and the report goes ahead without
 							// the chart.
 							octaveImagePath = CreateOctaveImage();
 
-							if(octaveImagePath == null)
+							if(octaveImagePath == null && resultRecord.AmmendmentRecord.CumulativeRecord.OctavesEnabled)
 							{
 								MainForm.Instance.GuiThreadMessageBox(SRReporting.GenerateImageError, SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
 							}
