@@ -1311,9 +1311,9 @@ namespace Lanrotia.NoiseSafe.Archive_Results
             {
                 if (e.RowIndex >= 0)
                 {
-                    // The hidden row index finds the result, so a sorted grid opens the row
-                    // clicked.
-                    var ammendmentRecord = _currentResultInfo[Convert.ToInt32(e.Row.Cells[0].Value)];
+                    // The row index from the event is used directly as the index into
+                    // _currentResultInfo.
+                    var ammendmentRecord = _currentResultInfo[e.RowIndex];
                     if (ammendmentRecord != null)
                     {
                         // A result with no profile records cannot be opened, so the user gets a
