@@ -158,7 +158,7 @@ namespace NoiseSafe.Tests
         /// Writes a 1-second result of three samples (.osb) and its amendment (.osr) in a new
         /// folder, with the program's own record writers.
         /// </summary>
-        private static string WriteResult(bool octaves)
+        internal static string WriteResult(bool octaves)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
@@ -208,7 +208,7 @@ namespace NoiseSafe.Tests
             return root.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(Texts(c))).ToList();
         }
 
-        private static void Wait(Func<bool> done)
+        internal static void Wait(Func<bool> done)
         {
             for (int i = 0; i < 300 && !done(); i++)
             {
