@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,7 +7,9 @@ using System.Threading;
 using Lanrotia.NoiseSafe;
 using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Archive_Results;
+using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.Open_Result_Dlg;
 using Lanrotia.NoiseSafe.String_Resources;
 using Lanrotia.NoiseSafe.View_Configuration;
 using Xunit;
@@ -18,19 +19,6 @@ namespace NoiseSafe.Tests
     public class CoreModelTests
     {
         private static readonly DateTime Start = new DateTime(2024, 3, 7, 9, 0, 0);
-
-        /// <summary>
-        /// Runs the worker's own read in this thread.
-        /// </summary>
-        private class ReadResult : ReadResultWorker
-        {
-            public ReadResultWorkerCompletedArguments Run(string path)
-            {
-                var e = new DoWorkEventArgs(new ReadResultWorkerArguments { Path = path });
-                OnDoWork(e);
-                return e.Result as ReadResultWorkerCompletedArguments;
-            }
-        }
 
         /// <summary>
         /// Writes a one-second result with the program's writers: 60 samples, 10 at 80 dB, 30 at
@@ -80,32 +68,53 @@ namespace NoiseSafe.Tests
             return basePath + ".osr";
         }
 
-        private static T OnStaThread<T>(Func<T> function)
+        /// <summary>
+        /// Shows MainForm once, with an archive folder so that the start asks nothing. Its
+        /// configuration is also what the error log reads.
+        /// </summary>
+        private static void ShowMainForm()
         {
-            T result = default(T);
-            var thread = new Thread(() => result = function());
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            return result;
+            Ui.Run(() =>
+            {
+                if (!MainForm.Instance.Visible)
+                {
+                    new Config { ArchiveFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName }.Write();
+                    MainForm.Instance.Show();
+                }
+                return 0;
+            });
         }
 
         [Fact]
-        public void OpenResult_ReadsAmendmentAndProfile()
+        public void OpenResult_RecalculatesToTheViewWhenItsSettingsDiffer()
         {
-            var view = new ViewConfig();
-            string path = WriteResult(view);
-            OnStaThread(() => MainForm.Instance.ViewConfig = view);
+            // Recorded with ISO 9612 (Q3, no threshold); MainForm's view is OSHA HC (Q5, threshold 80).
+            var recorded = new ViewConfig();
+            recorded.DosimeterRecords[0].Setup = CumulativeRecord.ESetup.ISO_9612_LEQ;
+            string path = WriteResult(recorded);
+            ShowMainForm();
+            Ui.Run(() =>
+            {
+                MainForm.Instance.Config.DontAskMeAgain = true;
+                MainForm.Instance.Config.UpdateOption = OpenResultDlg.EUpdateOption.UpdateResultToView;
+                MainForm.Instance.ShowProfileChart(path);
+                return 0;
+            });
+            for (int i = 0; i < 300 && Ui.Run(() => MainForm.Instance.GetCurrentResultRecord()?.GetPath()) != path; i++)
+            {
+                Thread.Sleep(100);
+            }
 
-            ResultRecord result = new ReadResult().Run(path).ResultRecord;
-
+            ResultRecord result = Ui.Run(() => MainForm.Instance.GetCurrentResultRecord());
             Assert.Equal(path, result.GetPath());
-            Assert.Equal(Start, result.AmmendmentRecord.CumulativeRecord.StartTime);
             Assert.Equal(60, result.ProfileRecords.Count);
             Assert.Equal(Start.AddSeconds(59), result.ProfileRecords[59].SampleTime);
-            Assert.Equal(100.0, result.ProfileRecords[59].Laeq, 2);
             Assert.Equal(9, result.TraceList.Count);
-            Assert.False(result.IsModified);
+            CumulativeRecord cumulative = result.AmmendmentRecord.CumulativeRecord;
+            Assert.Equal(CumulativeRecord.ESetup.OSHA_HC, cumulative.D1Setup);
+            Assert.Equal(96.5, cumulative.D1Laeq, 1);
+            Assert.Equal(95.2, cumulative.D1Lavg, 1);
+            Assert.True(result.IsModified);
             Assert.Null(ResultRecord.Read(Path.ChangeExtension(path, ".omr")));
         }
 
@@ -184,6 +193,7 @@ namespace NoiseSafe.Tests
         [Fact]
         public void MoveAndRecycle_TakeAFolderOrEveryFileOfAResult()
         {
+            ShowMainForm();
             string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             string source = Directory.CreateDirectory(Path.Combine(root, "Site A")).FullName;
             string target = Directory.CreateDirectory(Path.Combine(root, "Site B")).FullName;
