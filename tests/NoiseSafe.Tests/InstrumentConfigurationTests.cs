@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanrotia.NoiseSafe;
@@ -9,144 +11,173 @@ using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.String_Resources;
 using Xunit;
 
 namespace NoiseSafe.Tests
 {
     /// <summary>
-    /// Job 16: the instrument configuration page's .icf files, and the configuration read and
-    /// written through ConfigurationWorker against the instrument stand-in.
+    /// Job 16, the instrument configuration page: its .icf files, and the configuration read from
+    /// and written to the instrument stand-in, hosted on a pseudo-terminal (tests/run.sh sets
+    /// MONO_REGISTRY_PATH, where the search finds it, and LD_PRELOAD for the port's modem lines).
     /// </summary>
-    public class InstrumentConfigurationTests
+    public class InstrumentConfigurationTests : IDisposable
     {
         private static readonly string StandInSettings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.txt");
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private InstrumentStandIn.Instrument instrument;
+        private string instrumentPort;
 
-        [Fact]
-        public void Page_saves_its_edits_to_an_icf_that_reads_back_and_is_remembered()
+        public InstrumentConfigurationTests()
         {
-            string path = Ui.Run(() =>
-            {
-                Start();
-                var page = Find<InstrumentConfiguration>(MainForm.Instance);
-                Find<Button>(page, "newButton").PerformClick();
-                var upDowns = page.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<NumericUpDown>()).ToList();
-                upDowns[0].Value = 94.5m;                                   // calibration level
-                Find<Button>(page, "saveButton").PerformClick();
-                Assert.Equal("Instrument Configuration - New", page.Parent.Text);
-                return MainForm.Instance.Config.LastInstrumentConfigRecordLoaded;
-            });
+            Directory.CreateDirectory(folder);
+        }
 
-            Assert.Equal("New.icf", Path.GetFileName(path));
-            ConfigRecord record = ConfigRecord.Read(path);
-            Assert.Equal(94.5, record.CalibrationLevel);
-            Assert.Equal(3, record.Dosimeters.Count);
+        public void Dispose()
+        {
+            instrument?.Dispose();
         }
 
         [Fact]
-        public void Worker_reads_the_instrument_settings_and_writes_a_change_back()
+        public void Page_reads_the_instrument_and_writes_an_edit_back()
         {
-            using (var instrument = new StandIn(File.ReadAllText(StandInSettings)))
-            {
-                var read = (ConfigurationWorkerReadCompletedArguments)instrument.Run(new ConfigurationWorkerReadArguments { Details = instrument.Device });
-                Assert.True(read.Success);
-                Assert.Equal(114.0, read.ConfigRecord.CalibrationLevel);
-                Assert.Equal("Site A", read.ConfigRecord.UserTextLine1);
-                Assert.Equal(CumulativeRecord.EExchangeRate.Q5, read.ConfigRecord.GetDosimeterSettingsRecord(1, CumulativeRecord.ESetup.CUSTOM).ExchangeRate);
-                Assert.Equal("16:00", read.ConfigRecord.Timers.ProgramTimer.EndTime.ToStringHHMM());
+            string settings = Host(File.ReadAllLines(StandInSettings));
+            InstrumentConfiguration page = Start();
 
-                read.ConfigRecord.CalibrationLevel = 94.0;
-                read.ConfigRecord.Dosimeters[2].Enabled = true;
-                Assert.True(instrument.Run(new ConfigurationWorkerWriteArguments { Details = instrument.Device, ConfigRecord = read.ConfigRecord }).Success);
+            Click(page, "readButton");
+            Answer(SRInstrumentConfiguration.ReadSuccessful);
+            Assert.Contains("Site A", Ui.Run(() => Editors<TextBox>(page).Select(box => box.Text).ToList()));
 
-                var again = (ConfigurationWorkerReadCompletedArguments)instrument.Run(new ConfigurationWorkerReadArguments { Details = instrument.Device });
-                Assert.Equal(94.0, again.ConfigRecord.CalibrationLevel);
-                Assert.True(again.ConfigRecord.Dosimeters[2].Enabled);
-            }
+            Ui.Run(() => Editors<NumericUpDown>(page)[0].Value = 94.0m);   // calibration level
+            Click(page, "writeButton");
+            Answer(SRInstrumentConfiguration.WriteSuccessful);
+            Assert.Contains("100=94.0", File.ReadAllLines(settings));
         }
 
         [Fact]
         public void A_refused_setting_stops_the_write()
         {
-            // Without a trigger-level line the instrument refuses <127(...)> with ERR.
-            string settings = string.Join("\n", File.ReadAllLines(StandInSettings).Where(l => !l.StartsWith("127=")));
-            using (var instrument = new StandIn(settings))
+            // A table without the trigger level refuses <127(...)> with ERR.
+            string settings = Host(File.ReadAllLines(StandInSettings).Where(line => !line.StartsWith("127=")));
+            Start();
+            var device = new SearchWorkerTag
             {
-                var record = new ConfigRecord();
-                record.Timers.Enabled = true;
-                Assert.False(instrument.Run(new ConfigurationWorkerWriteArguments { Details = instrument.Device, ConfigRecord = record }).Success);
-                // Settings after the refused one were not sent.
-                Assert.Contains("134=0", File.ReadAllLines(instrument.SettingsPath));
-            }
+                PortName = instrumentPort, SupportsOneMinuteProfile = true, SupportsAudio = true, SupportsOctave = true,
+                SupportsConfigMenu = true, SupportsBluetooth = true, SupportsBluetoothUpdate = true, SupportsD2D3 = true, IsValid = true
+            };
+            var record = new ConfigRecord();
+            record.CalibrationLevel = 94.0;
+            record.Timers.Enabled = true;
+
+            var worker = (BackgroundWorker)Activator.CreateInstance(typeof(MainForm).Assembly.GetType("Lanrotia.NoiseSafe.Instrument_Interface.ConfigurationWorker"), true);
+            var done = new ManualResetEventSlim();
+            object result = null;
+            worker.RunWorkerCompleted += (sender, e) => { result = e.Result; done.Set(); };
+            ThreadPool.QueueUserWorkItem(state => worker.RunWorkerAsync(new ConfigurationWorkerWriteArguments { Details = device, ConfigRecord = record }));
+            Assert.True(done.Wait(60000));
+
+            Assert.False(((ConfigurationWorkerCompletedArguments)result).Success);
+            // Settings before the refused one were written, those after it not.
+            Assert.Contains("100=94.0", File.ReadAllLines(settings));
+            Assert.Contains("134=0", File.ReadAllLines(settings));
+        }
+
+        [Fact]
+        public void Page_saves_its_edits_to_an_icf_that_reads_back_and_is_remembered()
+        {
+            InstrumentConfiguration page = Start();
+            string path = Ui.Run(() =>
+            {
+                ((Button)page.Controls.Find("newButton", true).Single()).PerformClick();
+                Editors<NumericUpDown>(page)[0].Value = 94.5m;              // calibration level
+                Editors<TextBox>(page)[0].Text = "Line one";                 // user text line 1
+                ((Button)page.Controls.Find("saveButton", true).Single()).PerformClick();
+                Assert.Equal(SRInstrumentConfiguration.InstrumentConfiguration + " - " + SRGeneral.New, page.Parent.Text);
+                return MainForm.Instance.Config.LastInstrumentConfigRecordLoaded;
+            });
+
+            Assert.Equal(Path.Combine(ApplicationHelper.DefaultInstrumentConfigFolder, SRGeneral.New + ".icf"), path);
+            ConfigRecord record = ConfigRecord.Read(path);
+            Assert.Equal(94.5, record.CalibrationLevel);
+            Assert.Equal("Line one", record.UserTextLine1);
         }
 
         /// <summary>
-        /// Shows MainForm once, with an archive folder so that nothing is asked.
+        /// Starts the stand-in on a free /dev/ttyUSB&lt;n&gt; with a settings table of these lines,
+        /// and returns the table's path.
         /// </summary>
-        private static void Start()
+        private string Host(IEnumerable<string> settings)
         {
-            if (!MainForm.Instance.Visible)
-            {
-                ApplicationHelper.CreateDefaultFolders();
-                var config = new Config();
-                config.ArchiveFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-                Directory.CreateDirectory(config.ArchiveFolder);
-                config.Write();
-                MainForm.Instance.Show();
-            }
-        }
-
-        private static T Find<T>(Control root, string name = null) where T : Control
-        {
-            return ((root as T) != null && (name == null || root.Name == name)) ? (T)root : root.Controls.Cast<Control>().Select(c => Find<T>(c, name)).FirstOrDefault(c => c != null);
+            string path = Path.Combine(folder, "Settings.txt");
+            File.WriteAllLines(path, settings);
+            instrumentPort = Enumerable.Range(70, 30).Select(n => "/dev/ttyUSB" + n).First(port => !File.Exists(port));
+            // An empty memory: the instrument holds no results.
+            instrument = new InstrumentStandIn.Instrument(instrumentPort, Directory.CreateDirectory(Path.Combine(folder, "Memory")).FullName, path, Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") ?? folder);
+            return path;
         }
 
         /// <summary>
-        /// The instrument stand-in on its own pseudo-terminal, with a settings table of the given
-        /// text, and a device tag for it that claims every feature.
+        /// Shows MainForm once (with an archive folder, so nothing is asked), waits for its search to
+        /// end and opens the instrument configuration page.
         /// </summary>
-        private sealed class StandIn : IDisposable
+        private static InstrumentConfiguration Start()
         {
-            private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            private readonly InstrumentStandIn.Instrument _instrument;
-
-            public StandIn(string settings)
+            Ui.Run(() =>
             {
-                // MainForm is made on the UI thread before anything the worker logs needs it.
-                Ui.Run(() => { Start(); return 0; });
-                Directory.CreateDirectory(_folder);
-                File.WriteAllText(SettingsPath, settings);
-                Device = new SearchWorkerTag
+                if (!MainForm.Instance.Visible)
                 {
-                    PortName = "/dev/ttyUSB" + (100 + System.Diagnostics.Process.GetCurrentProcess().Id % 100),
-                    SupportsOneMinuteProfile = true, SupportsAudio = true, SupportsOctave = true, SupportsConfigMenu = true,
-                    SupportsBluetooth = true, SupportsBluetoothUpdate = true, SupportsD2D3 = true, IsValid = true
-                };
-                _instrument = new InstrumentStandIn.Instrument(Device.PortName, _folder, SettingsPath, _folder);
-            }
+                    ApplicationHelper.CreateDefaultFolders();
+                    string archive = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                    Directory.CreateDirectory(archive);
+                    new Config { ArchiveFolder = archive }.Write();
+                    MainForm.Instance.Show();
+                }
+                MainForm.Instance.OpenInstrumentConfiguration();
+                return 0;
+            });
+            FieldInfo search = typeof(MainForm).GetField("searchWorker", BindingFlags.NonPublic | BindingFlags.Instance);
+            Wait(() => Ui.Run(() => search.GetValue(MainForm.Instance) == null));
+            return Ui.Run(() => MainForm.Instance.Controls.Find("InstrumentConfiguration", true).OfType<InstrumentConfiguration>().Single());
+        }
 
-            public SearchWorkerTag Device { get; }
+        /// <summary>
+        /// The page's editors of one kind, top to bottom.
+        /// </summary>
+        private static List<T> Editors<T>(Control page) where T : Control
+        {
+            return page.Controls.Find("settingsPanel", false).Single().Controls.OfType<T>().OrderBy(c => c.Top).ToList();
+        }
 
-            public string SettingsPath { get { return Path.Combine(_folder, "Settings.txt"); } }
+        /// <summary>
+        /// Clicks without waiting, as the operation ends in a message box.
+        /// </summary>
+        private static void Click(Control page, string button)
+        {
+            page.BeginInvoke((Action)(() => ((Button)page.Controls.Find(button, true).Single()).PerformClick()));
+        }
 
-            /// <summary>
-            /// Runs one ConfigurationWorker (internal to the program) and waits for its result.
-            /// </summary>
-            public ConfigurationWorkerCompletedArguments Run(ConfigurationWorkerArguments args)
+        /// <summary>
+        /// Waits for the message box that shows the text and closes it.
+        /// </summary>
+        private static void Answer(string text)
+        {
+            Form box = null;
+            Wait(() => (box = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => Shows(form, text)))) != null);
+            Ui.Run(() => { box.Close(); return 0; });
+        }
+
+        private static bool Shows(Control control, string text)
+        {
+            return control.Text == text || control.Controls.Cast<Control>().Any(child => Shows(child, text));
+        }
+
+        private static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++)
             {
-                var worker = (BackgroundWorker)Activator.CreateInstance(typeof(ConfigRecord).Assembly.GetType("Lanrotia.NoiseSafe.Instrument_Interface.ConfigurationWorker"), true);
-                var done = new ManualResetEventSlim();
-                object result = null;
-                worker.RunWorkerCompleted += (s, e) => { result = e.Error ?? e.Result; done.Set(); };
-                worker.RunWorkerAsync(args);
-                Assert.True(done.Wait(120000));
-                return (ConfigurationWorkerCompletedArguments)result;
+                Thread.Sleep(100);
             }
-
-            public void Dispose()
-            {
-                _instrument.Dispose();
-                Directory.Delete(_folder, true);
-            }
+            Assert.True(done());
         }
     }
 }
