@@ -117,7 +117,7 @@ namespace NoiseSafe.Tests
         }
 
         /// <summary>
-        /// Shows MainForm once (with an archive folder, so nothing is asked), waits for its search to
+        /// Shows MainForm once (with an archive folder, so nothing is asked), waits for any search to
         /// end and opens the instrument configuration page.
         /// </summary>
         private static InstrumentConfiguration Start()
@@ -132,12 +132,16 @@ namespace NoiseSafe.Tests
                     new Config { ArchiveFolder = archive }.Write();
                     MainForm.Instance.Show();
                 }
-                MainForm.Instance.OpenInstrumentConfiguration();
                 return 0;
             });
+            // The search at start-up shows its own page when it ends.
             FieldInfo search = typeof(MainForm).GetField("searchWorker", BindingFlags.NonPublic | BindingFlags.Instance);
             Wait(() => Ui.Run(() => search.GetValue(MainForm.Instance) == null));
-            return Ui.Run(() => MainForm.Instance.Controls.Find("InstrumentConfiguration", true).OfType<InstrumentConfiguration>().Single());
+            return Ui.Run(() =>
+            {
+                MainForm.Instance.OpenInstrumentConfiguration();
+                return MainForm.Instance.Controls.Find("InstrumentConfiguration", true).OfType<InstrumentConfiguration>().Single();
+            });
         }
 
         /// <summary>
