@@ -72,6 +72,7 @@ namespace Telerik.WinControls.UI
             Text = title;
             Item = new RadPageViewItem();
             Item.ElementChanged += (s, e) => Owner?.RebuildStrip();
+            TextChanged += (s, e) => Owner?.RebuildStrip();
             Dock = DockStyle.Fill;
             Visible = false;
         }
