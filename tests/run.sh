@@ -4,11 +4,15 @@ set -uo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
 dotnet build NoiseSafe.slnx -c Release -nologo -v q || exit 1
+# The instrument stand-in's serial port is a pseudo-terminal: the program opens it with this library
+# preloaded, and finds it in a registry of its own.
+gcc -shared -fPIC -o stubs/Instrument/modem_ioctl.so stubs/Instrument/modem_ioctl.c -ldl || exit 1
+export MONO_REGISTRY_PATH=$(mktemp -d)
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export HOME=$(mktemp -d)
 export MONO_IOMAP=all
 log=$(mktemp)
-xvfb-run -a mono "$runner" tests/NoiseSafe.Tests/bin/Release/net48/NoiseSafe.Tests.dll -noshadow "$@" 2>&1 | tee "$log"
+xvfb-run -a env LD_PRELOAD="$root/stubs/Instrument/modem_ioctl.so" mono "$runner" tests/NoiseSafe.Tests/bin/Release/net48/NoiseSafe.Tests.dll -noshadow "$@" 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
 failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
