@@ -64,8 +64,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
         /// <summary>
         /// Each device found adds a list item carrying its SearchWorkerTag, and a table of its
-        /// results named after its port: ID (1-based), StartTime, EndTime, RunDuration. Ports that do
-        /// not answer are skipped. Cancelling is checked between ports.
+        /// results named after its port: ID (1-based), StartTime, EndTime, RunDuration. Ports that
+        /// answer an error or nothing are skipped. Cancelling is checked between ports.
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
