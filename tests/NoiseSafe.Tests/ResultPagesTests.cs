@@ -133,20 +133,22 @@ namespace NoiseSafe.Tests
         {
             Ui.Run(() =>
             {
+                // It finds an archive folder and shows the result as stored, so it asks nothing:
+                // through the file on a first start, through its settings after.
+                var config = new Config { ArchiveFolder = Path.GetDirectoryName(path), DontAskMeAgain = true, UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult };
+                ApplicationHelper.CreateDefaultFolders();
+                config.Write();
                 MainForm form = MainForm.Instance;
+                if (form.Config != null)
+                {
+                    form.Config.ArchiveFolder = config.ArchiveFolder;
+                    form.Config.DontAskMeAgain = true;
+                    form.Config.UpdateOption = config.UpdateOption;
+                }
                 if (!form.Visible)
                 {
-                    // The first start finds an archive folder, so it asks nothing.
-                    ApplicationHelper.CreateDefaultFolders();
-                    var config = new Config();
-                    config.ArchiveFolder = Path.GetDirectoryName(path);
-                    config.Write();
                     form.Show();
                 }
-                form.Config.ArchiveFolder = Path.GetDirectoryName(path);
-                // No "recalculate?" question: the result is shown as stored.
-                form.Config.DontAskMeAgain = true;
-                form.Config.UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult;
                 form.ShowProfileChart(path);
                 return 0;
             });
