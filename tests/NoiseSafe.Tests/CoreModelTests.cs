@@ -80,14 +80,13 @@ namespace NoiseSafe.Tests
             return basePath + ".osr";
         }
 
+        /// <summary>
+        /// On the one message-loop thread of the tests: Mono's Windows Forms posts every later
+        /// completion to the first thread that made a control, so that thread must live on.
+        /// </summary>
         private static T OnStaThread<T>(Func<T> function)
         {
-            T result = default(T);
-            var thread = new Thread(() => result = function());
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            return result;
+            return Ui.Run(function);
         }
 
         [Fact]
