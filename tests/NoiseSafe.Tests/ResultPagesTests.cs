@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Lanrotia.NoiseSafe;
+using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
 using Lanrotia.NoiseSafe.Octave_Chart;
@@ -33,7 +34,7 @@ namespace NoiseSafe.Tests
         public void Opened_result_fills_summary_and_profile_table()
         {
             string path = WriteResult(false);
-            ResultRecord record = Open(path);
+            Open(path);
 
             Ui.Run(() =>
             {
@@ -43,7 +44,7 @@ namespace NoiseSafe.Tests
 
                 List<GridViewRowInfo> rows = Find<RadGridView>(Find<ProfileTablePage>(MainForm.Instance)).Rows.Cast<GridViewRowInfo>().ToList();
                 Assert.Equal(3, rows.Count);
-                Assert.Equal(record.ProfileRecords[1].Laeq, Convert.ToDouble(rows[1].Cells["Laeq"].Value), 2);
+                Assert.Equal(81.0, Convert.ToDouble(rows[1].Cells["Laeq"].Value), 2);
                 return 0;
             });
         }
@@ -132,19 +133,22 @@ namespace NoiseSafe.Tests
         {
             Ui.Run(() =>
             {
+                // It finds an archive folder and shows the result as stored, so it asks nothing:
+                // through the file on a first start, through its settings after.
+                var config = new Config { ArchiveFolder = Path.GetDirectoryName(path), DontAskMeAgain = true, UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult };
+                ApplicationHelper.CreateDefaultFolders();
+                config.Write();
                 MainForm form = MainForm.Instance;
+                if (form.Config != null)
+                {
+                    form.Config.ArchiveFolder = config.ArchiveFolder;
+                    form.Config.DontAskMeAgain = true;
+                    form.Config.UpdateOption = config.UpdateOption;
+                }
                 if (!form.Visible)
                 {
-                    // The first start finds an archive folder, so it asks nothing.
-                    var config = new Config();
-                    config.ArchiveFolder = Path.GetDirectoryName(path);
-                    config.Write();
                     form.Show();
                 }
-                form.Config.ArchiveFolder = Path.GetDirectoryName(path);
-                // No "recalculate?" question: the result is shown as stored.
-                form.Config.DontAskMeAgain = true;
-                form.Config.UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult;
                 form.ShowProfileChart(path);
                 return 0;
             });
@@ -222,15 +226,14 @@ namespace NoiseSafe.Tests
     /// </summary>
     internal static class Ui
     {
-        private static Control invoker;
-
-        static Ui()
+        private static readonly Lazy<Control> invoker = new Lazy<Control>(() =>
         {
+            Control control = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                invoker = new Control();
-                invoker.CreateControl();
+                control = new Control();
+                control.CreateControl();
                 ready.Set();
                 Application.Run();
             });
@@ -238,11 +241,21 @@ namespace NoiseSafe.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
-        }
+            // Forms still open when the message loop ends are closed, and MainForm would ask
+            // whether to close; disposed before that, it asks nothing.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => control.Invoke(new Action(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Dispose();
+                }
+            }));
+            return control;
+        });
 
         public static T Run<T>(Func<T> action)
         {
-            return (T)invoker.Invoke(action);
+            return (T)invoker.Value.Invoke(action);
         }
     }
 }
