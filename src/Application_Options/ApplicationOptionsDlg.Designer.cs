@@ -318,8 +318,10 @@ namespace Lanrotia.NoiseSafe.Application_Options
             // 
             this.archiveFolderPath.Location = new System.Drawing.Point(10, 28);
             this.archiveFolderPath.Name = "archiveFolderPath";
+            this.archiveFolderPath.ReadOnly = true;
             this.archiveFolderPath.Size = new System.Drawing.Size(474, 20);
             this.archiveFolderPath.TabIndex = 0;
+            this.archiveFolderPath.Click += new System.EventHandler(this.ArchiveFolderBrowse_Click);
             // 
             // archiveFolderBrowse
             // 

@@ -352,7 +352,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
             }
             set
             {
-                archiveFolderPath.Text = value;
+                archiveFolderPath.Text = value ?? SRGeneral.ClickForFolderBrowse;
             }
         }
 
