@@ -1205,6 +1205,7 @@ namespace Lanrotia.NoiseSafe
                 this.readBinaryWorker.Dispose();
                 this.readBinaryWorker = null;
                 }
+            archiveResults.RefreshCurrentFolder();
             statusBar.UpdateMessage(true, false, SRGeneral.Ready);
             statusBar.UpdateWaiting(false);
             statusBar.UpdateProgressBar(false, -1, -1, -1);
