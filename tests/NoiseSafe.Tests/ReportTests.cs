@@ -24,7 +24,7 @@ namespace NoiseSafe.Tests
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
         [Fact]
-        public void Word_report_holds_the_summary_values_and_the_chart_images()
+        public void Word_report_holds_the_summary_values_and_the_chart_image()
         {
             string xml = WordText(Report(ReportWorker.EDocumentType.WordDocx, null, null, Result(85.5)), out int images);
 
