@@ -234,6 +234,10 @@ namespace NoiseSafe.Tests
             {
                 control = new Control();
                 control.CreateControl();
+                // Mono's Windows Forms posts every worker's completion through one control made
+                // by the first thread that used a control; a test thread that has ended would
+                // leave them unrun, so this thread's control takes that place.
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, control);
                 ready.Set();
                 Application.Run();
             });
