@@ -180,11 +180,12 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// The texts from the root down to this node, joined with a backslash.
+        /// The texts from the root down to this node, joined with the platform's directory
+        /// separator (a backslash on Windows), so the program can combine it into a path.
         /// </summary>
         public string FullPath
         {
-            get { return Parent == null ? _text : Parent.FullPath + "\\" + _text; }
+            get { return Parent == null ? _text : Parent.FullPath + System.IO.Path.DirectorySeparatorChar + _text; }
         }
 
         public void BeginEdit()
