@@ -13,6 +13,7 @@ namespace NoiseSafe.Tests
     /// <summary>
     /// The Options dialog opened from the menu of a running program.
     /// </summary>
+    [Collection(ProgramStartsFirst.Name)]
     public class OptionsTests
     {
         // Each start computes these again in its own domain, so they depend on HOME alone.

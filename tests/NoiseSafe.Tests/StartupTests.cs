@@ -10,12 +10,16 @@ using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.String_Resources;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("NoiseSafe.Tests.ProgramStartsFirst", "NoiseSafe.Tests")]
 
 namespace NoiseSafe.Tests
 {
     /// <summary>
     /// Start-up and exit as the program runs them, each start in an application domain of its own.
     /// </summary>
+    [Collection(ProgramStartsFirst.Name)]
     public class StartupTests
     {
         private static readonly string ConfigPath = Path.Combine(ApplicationHelper.DefaultConfigFolder, "configuration.acf");
@@ -67,6 +71,22 @@ namespace NoiseSafe.Tests
                 ProgramStart.Click(form, "exitButton");
             });
             ProgramStart.Return(notes.Concat(ProgramStart.Messages));
+        }
+    }
+
+    /// <summary>
+    /// A start is the program's first instance only while no other MainForm in the process holds
+    /// its single-instance mutex, so the tests that start the program run before all others.
+    /// </summary>
+    public class ProgramStartsFirst : ITestCollectionOrderer
+    {
+        public const string Name = "Program starts";
+
+        private readonly ITestCollectionOrderer _default = new Xunit.Sdk.DefaultTestCollectionOrderer();
+
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return _default.OrderTestCollections(testCollections).OrderBy(collection => collection.DisplayName == Name ? 0 : 1);
         }
     }
 
