@@ -716,8 +716,9 @@ namespace Lanrotia.NoiseSafe
 
         /// <summary>
         /// Only a null archive folder triggers the question. Choosing Yes opens the options dialog
-        /// at the archive folder page and returns true once the dialog closes, whatever was chosen
-        /// in it. No or Cancel returns false, and the caller abandons its action.
+        /// at the archive folder page and returns true once the dialog closes with a folder set.
+        /// No or Cancel, or a dialog closed without a folder, returns false, and the caller
+        /// abandons its action.
         /// </summary>
         private bool PromptUserToSetArchiveFolderPath()
             {
@@ -736,7 +737,7 @@ namespace Lanrotia.NoiseSafe
                     return false;
                 }
 
-            return true;
+            return this.Config.ArchiveFolder != null;
             }
 
         /// <summary>
