@@ -12,8 +12,15 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 export HOME=$(mktemp -d)
 export MONO_IOMAP=all
 log=$(mktemp)
-xvfb-run -a env LD_PRELOAD="$root/stubs/Instrument/modem_ioctl.so" mono "$runner" tests/NoiseSafe.Tests/bin/Release/net48/NoiseSafe.Tests.dll -noshadow "$@" 2>&1 | tee "$log"
-status=${PIPESTATUS[0]}
+for attempt in 1 2; do
+    timeout -k 10 900 xvfb-run -a env LD_PRELOAD="$root/stubs/Instrument/modem_ioctl.so" mono "$runner" tests/NoiseSafe.Tests/bin/Release/net48/NoiseSafe.Tests.dll -noshadow "$@" 2>&1 | tee "$log"
+    status=${PIPESTATUS[0]}
+    grep -q 'TEST EXECUTION SUMMARY' "$log" && break
+    # libgdiplus can abort the whole process from the finalizer thread (a race in its font cache
+    # when charts are drawn off the UI thread); such a run has no summary and is run once more.
+    [ "$status" -eq 0 ] && status=1
+    echo "The test process ended without a summary (status $status)."
+done
 total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
 failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
 errors=$(grep -oE 'Errors: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+' || echo 0)
