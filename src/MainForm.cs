@@ -486,6 +486,7 @@ namespace Lanrotia.NoiseSafe
                         {
                         // A normal window restores the saved location and size. The other states
                         // keep the designer's centred start position.
+                        this.StartPosition = FormStartPosition.Manual;
                         this.Location = mfp.Location;
                         this.Size = mfp.Size;
                         this.WindowState = FormWindowState.Normal;
@@ -545,6 +546,7 @@ namespace Lanrotia.NoiseSafe
                 {
                 oneMinuteProfileChart.UpdateForViewChange();
                 }
+            ShowOctaveChart();
 
 
             this.Cursor = Cursors.Default;

@@ -506,7 +506,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
             // Check read-only condition
             var fileInfo = new FileInfo(ViewConfig.GetPath());
             // A read-only file is left untouched, and the modified flag keeps its value.
-            if (fileInfo.IsReadOnly)
+            if (fileInfo.Exists && fileInfo.IsReadOnly)
             {
                 RadMessageBox.Show(this, SRGeneral.ViewConfigFileIsReadOnly,
                                SRGeneral.ApplicationGuiName, MessageBoxButtons.OK,

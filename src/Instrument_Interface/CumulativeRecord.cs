@@ -954,6 +954,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         this.RunDuration.Ticks - this.MeasurementDuration.Ticks);
                     this.UserTextLine1 = string.Empty;
                     this.UserTextLine2 = string.Empty;
+                    this.Note = cumulativeRecord.Notes;
                     this.ProjectedWorkDuration = resultConfigurationRecord.ProjectedWorkTimeD1;
                     this.D2Enabled = resultConfigurationRecord.Dosimeter2Enabled;
                     this.D3Enabled = resultConfigurationRecord.Dosimeter3Enabled;

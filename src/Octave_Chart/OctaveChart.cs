@@ -39,17 +39,20 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
 
             this.InitialiseChart();
 
+            this.legend.OnLegendChange += new EventHandler(this.Legend_OnLegendChange);
             this.InitialiseLegend();
         }
 
         #region Public Methods
         /// <summary>
-        /// Replaces the shown measurement and rebuilds every series. The title is the file name
-        /// without extension in upper case, so "site_a.dat" becomes "SITE_A".
+        /// Replaces the shown measurement and rebuilds the legend, from the current view, and every
+        /// series. The title is the file name without extension in upper case, so "site_a.dat"
+        /// becomes "SITE_A".
         /// </summary>
         public void AttachData(ResultRecord resultRecordIn)
         {
             resultRecord = resultRecordIn;
+            this.InitialiseLegend();
 
             this.octaveChartView.GraphPane.Title.Text = Path.GetFileNameWithoutExtension(resultRecord.GetPath()).ToUpper();
 
@@ -178,7 +181,6 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
 
         private void InitialiseLegend()
         {
-            this.legend.OnLegendChange += new EventHandler(this.Legend_OnLegendChange);
             this._legendItems = new List<LegendItem>();
 
             List<Color> colours = MainForm.Instance.ViewConfig.OctaveColourList;

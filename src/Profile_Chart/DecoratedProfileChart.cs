@@ -83,6 +83,13 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
         private bool _draggingLimitLine;
 
         /// <summary>
+        /// A left drag over the chart zooms the X axis to the dragged span. The chart draws the
+        /// band itself: ZedGraph's own drag frame calls gdi32, which Mono does not have.
+        /// </summary>
+        private BoxObj _zoomBand;
+        private Point _zoomStart;
+
+        /// <summary>
         /// The binary file holding the event audio shares the result's base name with the
         /// interval's extension (".osb" or ".omb"). The time format labels the X axis.
         /// </summary>
@@ -118,6 +125,13 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
         /// </summary>
         public void UpdateForViewChange()
         {
+            // MainForm keeps the chart of a page it has disposed on opening another result; such
+            // a chart shows nothing, so there is nothing to update.
+            if (this.IsDisposed)
+            {
+                return;
+            }
+
             this.InitialiseLegend();
 
             if (_resultRecord != null)
@@ -499,12 +513,22 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
 
             float lineY = pane.YAxis.Scale.Transform(MainForm.Instance.Config.ProfileLimitLine.Level);
             _draggingLimitLine = (_limitLine != null) && pane.Chart.Rect.Contains(e.Location) && Math.Abs(e.Y - lineY) <= LIMIT_LINE_GRIP;
-            return _draggingLimitLine;
+            if (_draggingLimitLine || !pane.Chart.Rect.Contains(e.Location) || (Control.ModifierKeys != profileChartView.ZoomModifierKeys))
+            {
+                return _draggingLimitLine;
+            }
+
+            _zoomStart = e.Location;
+            _zoomBand = new BoxObj(x, pane.YAxis.Scale.Max, 0, pane.YAxis.Scale.Max - pane.YAxis.Scale.Min, Color.Black, Color.Empty);
+            _zoomBand.Border.Style = System.Drawing.Drawing2D.DashStyle.Dash;
+            _zoomBand.ZOrder = ZOrder.A_InFront;
+            this.AddDecoration(_zoomBand);
+            return true;
         }
 
         private bool ProfileChartView_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
         {
-            if ((_newZoneBar == null) && (_draggedNote == null) && !_draggingLimitLine)
+            if ((_newZoneBar == null) && (_draggedNote == null) && !_draggingLimitLine && (_zoomBand == null))
             {
                 return false;
             }
@@ -521,6 +545,12 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             {
                 _draggedNote.UpdateLocation(x, y);
                 _noteMoved = true;
+            }
+            else if (_zoomBand != null)
+            {
+                double start = pane.XAxis.Scale.ReverseTransform(_zoomStart.X);
+                _zoomBand.Location.X = Math.Min(x, start);
+                _zoomBand.Location.Width = Math.Abs(x - start);
             }
             else
             {
@@ -552,6 +582,24 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
                     _noteMoved = false;
                     this.ResultEdited();
                 }
+                return true;
+            }
+
+            if (_zoomBand != null)
+            {
+                GraphPane pane = profileChartView.GraphPane;
+                // A click, or a drag of a pixel, zooms nothing, as ZedGraph's own drag.
+                if (Math.Abs(e.X - _zoomStart.X) > 1)
+                {
+                    double start = pane.XAxis.Scale.ReverseTransform(_zoomStart.X), end = pane.XAxis.Scale.ReverseTransform(e.X);
+                    pane.ZoomStack.Push(pane, ZoomState.StateType.Zoom);
+                    pane.XAxis.Scale.Min = Math.Min(start, end);
+                    pane.XAxis.Scale.Max = Math.Max(start, end);
+                }
+                _zoomBand = null;
+                // The refresh takes the band away and fits the decorations to the new span.
+                this.RefreshDecorations();
+                profileChartView.Invalidate();
                 return true;
             }
 

@@ -818,6 +818,18 @@ namespace Telerik.WinControls.UI
                 _owner = owner;
             }
 
+            /// <summary>
+            /// A right press on a row that is already selected keeps the whole selection, for the
+            /// context menu to act on; elsewhere the press selects as the grid does.
+            /// </summary>
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                HitTestInfo hit = HitTest(e.X, e.Y);
+                if (e.Button == MouseButtons.Right && hit.Type == DataGridViewHitTestType.Cell && Rows[hit.RowIndex].Selected)
+                    return;
+                base.OnMouseDown(e);
+            }
+
             protected override void OnMouseMove(MouseEventArgs e)
             {
                 RadGridViewDragDropService service = _owner._dragDropService;

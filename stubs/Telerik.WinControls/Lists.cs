@@ -354,8 +354,36 @@ namespace Telerik.WinControls.UI
             target._activeItem = dragged.Data;
         }
 
+        /// <summary>
+        /// An item with a description shows it in grey under its text; a list that holds such
+        /// items draws its items itself, each as high as its lines.
+        /// </summary>
+        protected override void OnMeasureItem(MeasureItemEventArgs e)
+        {
+            var item = (RadListDataItem)base.Items[e.Index];
+            string description = (item as DescriptionTextListDataItem)?.DescriptionText;
+            e.ItemHeight = TextRenderer.MeasureText(string.IsNullOrEmpty(description) ? item.Text : item.Text + Environment.NewLine + description, Font).Height + 4;
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < base.Items.Count)
+            {
+                var item = (RadListDataItem)base.Items[e.Index];
+                bool selected = (e.State & DrawItemState.Selected) != 0;
+                var bounds = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Width - 4, e.Bounds.Height - 4);
+                TextRenderer.DrawText(e.Graphics, item.Text, Font, bounds, selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.Left | TextFormatFlags.Top);
+                bounds.Y += Font.Height;
+                TextRenderer.DrawText(e.Graphics, (item as DescriptionTextListDataItem)?.DescriptionText, Font, bounds, selected ? SystemColors.HighlightText : SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.Top);
+            }
+            e.DrawFocusRectangle();
+        }
+
         private void Rebuild()
         {
+            if (DrawMode == DrawMode.Normal && Items.OfType<DescriptionTextListDataItem>().Any())
+                DrawMode = DrawMode.OwnerDrawVariable;
             List<RadListDataItem> selected = base.SelectedItems.Cast<RadListDataItem>().ToList();
             int top = TopIndex;
             BeginUpdate();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -60,6 +61,24 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void Right_click_on_a_selected_row_keeps_the_selection_for_the_file_menu()
+        {
+            ArchiveResults page = ShowArchive();
+            RadGridView grid = Field<RadGridView>(page, "gridView");
+
+            Ui.Run(() =>
+            {
+                Field<RadTreeView>(page, "treeView").SelectedNode = Folder(page, "Grid");
+                grid.SelectAll();
+                RightClickFirstRow(page);
+
+                Assert.Equal(2, grid.SelectedRows.Count);
+                Assert.True(Field<RadMenuItem>(page, "generateMergedReportForSelectedResultsMenuItem").Enabled);
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Dragging_a_folder_onto_another_moves_it_on_disk()
         {
             ArchiveResults page = ShowArchive();
@@ -87,6 +106,7 @@ namespace NoiseSafe.Tests
             {
                 Field<RadTreeView>(page, "treeView").SelectedNode = Folder(page, "Note");
                 Field<RadGridView>(page, "gridView").SelectAll();
+                RightClickFirstRow(page);
                 return 0;
             });
 
@@ -96,7 +116,10 @@ namespace NoiseSafe.Tests
             ResultPagesTests.Wait(() => (dialog = Ui.Run(() => Application.OpenForms.OfType<EditNoteDlg>().FirstOrDefault())) != null);
             Ui.Run(() => { dialog.NoteText = "Left ear, near the press"; dialog.DialogResult = DialogResult.OK; return 0; });
 
-            ResultPagesTests.Wait(() => AmmendmentRecordJson.Read(Path.Combine(Archive, "Note", Stem + ".osr")).CumulativeRecord.Note == "Left ear, near the press");
+            // The click handler writes the file and then disposes the dialog, all before the UI
+            // thread takes another call; the file is read only then, so no read meets the write.
+            ResultPagesTests.Wait(() => Ui.Run(() => dialog.IsDisposed));
+            Assert.Equal("Left ear, near the press", AmmendmentRecordJson.Read(Path.Combine(Archive, "Note", Stem + ".osr")).CumulativeRecord.Note);
         }
 
         [Fact]
@@ -128,6 +151,7 @@ namespace NoiseSafe.Tests
             // Site A comes from the default order Person, Site, Location, Process; "Unallocated" adds no level.
             ResultRecord result = ResultRecord.Read(Path.Combine(Archive, "Site A", "2024-03-07-09-00-00 - 7654321.osr"));
             Assert.Equal(new DateTime(2024, 3, 7, 9, 0, 0), result.AmmendmentRecord.CumulativeRecord.StartTime);
+            Assert.Equal("Notes of R1", result.AmmendmentRecord.CumulativeRecord.Note);
             Assert.Equal(5, result.ProfileRecords.Count);
             Assert.Equal(85.0, result.ProfileRecords[2].Laeq, 1);
             Assert.Single(ResultRecord.Read(Path.Combine(Archive, "2024-03-07-10-00-00 - 7654321.omr")).ProfileRecords);
@@ -168,6 +192,21 @@ namespace NoiseSafe.Tests
                 typeof(MainForm).GetMethod("MenuBar_OnArchiveClicked", Private).Invoke(form, new object[] { null, null });
                 return Field<ArchiveResults>(form, "archiveResults");
             });
+        }
+
+        /// <summary>
+        /// A right press and release over the grid's first row, as the mouse gives them: the file
+        /// menu opens for the selection and is closed again.
+        /// </summary>
+        private static void RightClickFirstRow(ArchiveResults page)
+        {
+            RadGridView grid = Field<RadGridView>(page, "gridView");
+            var surface = (DataGridView)typeof(RadGridView).GetProperty("Surface", Private).GetValue(grid);
+            Rectangle row = surface.GetRowDisplayRectangle(0, true);
+            var click = new MouseEventArgs(MouseButtons.Right, 1, row.X + row.Width / 2, row.Y + row.Height / 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", Private).Invoke(surface, new object[] { click });
+            typeof(Control).GetMethod("OnMouseUp", Private).Invoke(surface, new object[] { click });
+            Field<RadContextMenu>(page, "fileContextMenu").DropDown.Close();
         }
 
         private static RadTreeNode Folder(ArchiveResults page, string name)
@@ -215,7 +254,7 @@ namespace NoiseSafe.Tests
             foreach (var (id, hour, site) in new[] { ("R1", 9, "Site A"), ("R2", 10, "Unallocated") })
             {
                 string start = day.AddHours(hour).ToString("yyyy-MM-dd HH:mm:ss");
-                Add("Cumulative", new() { ["ID"] = id, ["SERIALNO"] = "7654321", ["STARTDATETIME"] = start, ["ENDDATETIME"] = start, ["SITEID"] = site, ["LOCATIONID"] = "Unallocated", ["PERSONID"] = "Unallocated", ["PROCESSID"] = "Unallocated", ["RANGEOFFSET"] = "30", ["DURATIONMS"] = "5000", ["RUNDURATIONMS"] = "5000" });
+                Add("Cumulative", new() { ["ID"] = id, ["NOTES"] = "Notes of " + id, ["SERIALNO"] = "7654321", ["STARTDATETIME"] = start, ["ENDDATETIME"] = start, ["SITEID"] = site, ["LOCATIONID"] = "Unallocated", ["PERSONID"] = "Unallocated", ["PROCESSID"] = "Unallocated", ["RANGEOFFSET"] = "30", ["DURATIONMS"] = "5000", ["RUNDURATIONMS"] = "5000" });
                 Add("ResultConfiguration", new() { ["RESULTID"] = id, ["DOSIMETER1ENABLED"] = "True", ["EXCHANGERATED1"] = "3", ["CRITERIOND1"] = "85", ["PROJECTEDWORKTIMED1"] = "28800000" });
                 for (int type = 1; type <= 3; type++)
                 {

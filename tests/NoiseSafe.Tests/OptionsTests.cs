@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
+using Lanrotia.NoiseSafe.String_Resources;
 using Lanrotia.NoiseSafe.View_Configuration;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -47,6 +48,18 @@ namespace NoiseSafe.Tests
 
             ViewConfig saved = ViewConfig.Read(Path.Combine(Folder, "Saved.vcf"));
             Assert.True(saved.ArchiveViewList.Single(item => item.ParameterName == run[0]).Selected);
+        }
+
+        [Fact]
+        public void A_new_view_is_saved_under_its_new_name()
+        {
+            string path = Path.Combine(ApplicationHelper.DefaultViewConfigFolder, SRGeneral.New + ".vcf");
+            File.Delete(path);
+
+            string[] messages = ProgramStart.Run(NewViewThenSave);
+
+            Assert.DoesNotContain(SRGeneral.ViewConfigFileIsReadOnly, messages);
+            Assert.True(File.Exists(path));
         }
 
         private static void ChangeFolderAndResultThenOK()
@@ -115,6 +128,31 @@ namespace NoiseSafe.Tests
                 ProgramStart.Click(form, "optionsButton");
                 ProgramStart.Click(form, "exitButton");
             });
+        }
+
+        /// <summary>
+        /// Makes a new view on the View page, saves it and cancels. Hands back the messages shown.
+        /// </summary>
+        private static void NewViewThenSave()
+        {
+            ProgramStart.OnDialog = dialog =>
+            {
+                ProgramStart.OnDialog = null;
+                ((RadPageView)ProgramStart.Field(dialog, "pages")).SelectedPage = (RadPageViewPage)ProgramStart.Field(dialog, "viewPage");
+                // Posted, so the question runs its loop outside this timer tick.
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    ((Button)ProgramStart.Field(dialog, "newViewConfigButton")).PerformClick();
+                    ((Button)ProgramStart.Field(dialog, "saveViewConfigButton")).PerformClick();
+                    ((Button)ProgramStart.Field(dialog, "cancelButton")).PerformClick();
+                }));
+            };
+            ProgramStart.Main(form =>
+            {
+                ProgramStart.Click(form, "optionsButton");
+                ProgramStart.Click(form, "exitButton");
+            });
+            ProgramStart.Return(ProgramStart.Messages);
         }
 
         /// <summary>

@@ -88,6 +88,31 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void Left_drag_zooms_the_time_axis_to_the_dragged_span()
+        {
+            ResultRecord record = Open(ResultPagesTests.WriteResult(false));
+
+            Ui.Run(() =>
+            {
+                var view = Find<ZedGraphControl>(Find<OneSecondProfileChart>(MainForm.Instance));
+                GraphPane pane = view.GraphPane;
+                double y = pane.YAxis.Scale.Max - (pane.YAxis.Scale.Max - pane.YAxis.Scale.Min) / 10;
+                DateTime from = record.ProfileRecords[0].SampleTime.AddMilliseconds(500), to = from.AddSeconds(1);
+                double pixel = (pane.XAxis.Scale.Max - pane.XAxis.Scale.Min) / pane.Chart.Rect.Width;
+
+                Mouse(view, "OnMouseDown", MouseButtons.Left, pane, from, y);
+                Mouse(view, "OnMouseMove", MouseButtons.Left, pane, to, y);
+                Mouse(view, "OnMouseUp", MouseButtons.Left, pane, to, y);
+
+                // To the pixel the drag covered; Zoom Out All has the earlier span to go back to.
+                Assert.Equal(from.ToOADate(), pane.XAxis.Scale.Min, pixel);
+                Assert.Equal(to.ToOADate(), pane.XAxis.Scale.Max, pixel);
+                Assert.False(pane.ZoomStack.IsEmpty);
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Report_thread_writes_the_chart_as_a_png()
         {
             string path = WriteDecoratedResult();
@@ -129,7 +154,7 @@ namespace NoiseSafe.Tests
         /// </summary>
         private static string WriteDecoratedResult()
         {
-            string path = (string)typeof(ResultPagesTests).GetMethod("WriteResult", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { false });
+            string path = ResultPagesTests.WriteResult(false);
             var amendment = AmmendmentRecordJson.Read(path);
             DateTime start = amendment.CumulativeRecord.StartTime;
             amendment.PauseRecords.Add(new PauseEventRecord { StartTime = start, EndTime = start.AddSeconds(1) });

@@ -14,6 +14,7 @@ using Lanrotia.NoiseSafe.Open_Result_Dlg;
 using Lanrotia.NoiseSafe.Parameters;
 using Lanrotia.NoiseSafe.Profile_Table_Page;
 using Lanrotia.NoiseSafe.Summary;
+using Lanrotia.NoiseSafe.View_Configuration;
 using Telerik.WinControls.UI;
 using Xunit;
 using ZedGraph;
@@ -105,6 +106,41 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void View_change_after_a_one_second_then_a_one_minute_result_updates_the_pages()
+        {
+            Open(WriteResult(true));
+            ResultRecord minute = Open(WriteResult(true, 60));
+            List<GenericViewListItem> view = MainForm.Instance.ViewConfig.OctaveViewList;
+            List<GenericViewListItem> order = view.ToList();
+            GenericViewListItem lzeq = view.Single(i => i.ParameterName == "Lzeq");
+            bool selected = lzeq.Selected;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    // Options' OK writes the octave list with the ticked items first, then hands
+                    // the change on to the pages, the one-second chart of the earlier result too.
+                    lzeq.Selected = true;
+                    view.Remove(lzeq);
+                    view.Insert(0, lzeq);
+                    MainForm.Instance.PropogateViewConfigUpdate();
+
+                    GraphPane pane = Find<ZedGraphControl>(Find<OctaveChart>(MainForm.Instance)).GraphPane;
+                    IPointList bars = pane.CurveList[ParameterBase.ParametersOctave["Lzeq"].GetDisplayName()].Points;
+                    Assert.Equal(ZBands, Enumerable.Range(0, bars.Count).Select(i => bars[i].Y));
+                    Assert.Same(minute, MainForm.Instance.GetCurrentResultRecord());
+                    return 0;
+                });
+            }
+            finally
+            {
+                lzeq.Selected = selected;
+                view.Clear();
+                view.AddRange(order);
+            }
+        }
+
+        [Fact]
         public void Save_button_writes_the_edited_amendment()
         {
             string path = WriteResult(false);
@@ -158,13 +194,15 @@ namespace NoiseSafe.Tests
 
         /// <summary>
         /// Writes a 1-second result of three samples (.osb) and its amendment (.osr) in a new
-        /// folder, with the program's own record writers.
+        /// folder, with the program's own record writers; at 60 seconds, a one-minute result
+        /// (.omb, .omr).
         /// </summary>
-        internal static string WriteResult(bool octaves)
+        internal static string WriteResult(bool octaves, int intervalSeconds = 1)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             string stem = Path.Combine(folder, "2026-01-02-08-00-00 - 0001234");
+            string binary = stem + (intervalSeconds == 1 ? ".osb" : ".omb"), result = stem + (intervalSeconds == 1 ? ".osr" : ".omr");
             var header = new BinaryFileHeaderRecordJson { Version = "1", SerialNumber = "0001234", Model = "D", Firmware = "1" };
 
             // A blank record read from zeros has every part a write needs.
@@ -177,7 +215,7 @@ namespace NoiseSafe.Tests
 
             var start = new DateTime(2026, 1, 2, 8, 0, 0);
             cumulative.ProfileRecordCount = 3;
-            cumulative.ProfileIntervalSeconds = 1;
+            cumulative.ProfileIntervalSeconds = intervalSeconds;
             cumulative.StartTime = start;
             cumulative.D1Lavg = 85.5;
             cumulative.D2Lavg = 70.5;
@@ -185,19 +223,19 @@ namespace NoiseSafe.Tests
             cumulative.Octaves[6].Bands = ZBands.ToList();
             cumulative.Octaves[7].Bands = ZBands.Select(b => b + 5).ToList();
             cumulative.Octaves[8].Bands = ZBands.Select(b => b + 3).ToList();
-            var profile = Enumerable.Range(0, 3).Select(i => new ProfileRecord { Laeq = 80 + i, Lceq = 82 + i, LafMax = 90, LasMax = 88, LavgQ3 = 80, LavgQ5 = 80, LcPeak = 110, LzPeak = 112, SampleTime = start.AddSeconds(i) }).ToList();
+            var profile = Enumerable.Range(0, 3).Select(i => new ProfileRecord { Laeq = 80 + i, Lceq = 82 + i, LafMax = 90, LasMax = 88, LavgQ3 = 80, LavgQ5 = 80, LcPeak = 110, LzPeak = 112, SampleTime = start.AddSeconds(i * intervalSeconds) }).ToList();
 
-            using (var writer = new BinaryWriter(File.Create(stem + ".osb")))
+            using (var writer = new BinaryWriter(File.Create(binary)))
             {
                 cumulative.Write(writer);
                 ProfileRecord.WriteProfile(profile, writer, cumulative.RangeOffset);
                 header.Write(writer);
             }
 
-            var ammendment = new AmmendmentRecordJson { CumulativeRecord = new CumulativeRecord(stem + ".osb") };
+            var ammendment = new AmmendmentRecordJson { CumulativeRecord = new CumulativeRecord(binary) };
             ammendment.CumulativeRecordModified = ammendment.CumulativeRecord.Clone();
-            Assert.True(ammendment.Write(stem + ".osr"));
-            return stem + ".osr";
+            Assert.True(ammendment.Write(result));
+            return result;
         }
 
         private static T Find<T>(Control root) where T : Control

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -56,6 +57,28 @@ namespace NoiseSafe.Tests
             Assert.NotNull(Config.Read(ConfigPath));
         }
 
+        [Fact]
+        public void A_normal_window_comes_back_where_it_was_left()
+        {
+            ApplicationHelper.CreateDefaultFolders();
+            var config = new Config();
+            config.MainFormProperties = new MainFormProperties { Location = new Point(120, 80), Size = new Size(900, 600), WindowState = FormWindowState.Normal };
+            config.Write();
+
+            string[] run = ProgramStart.Run(StartAndNoteTheLocation);
+
+            Assert.Equal(new Point(120, 80).ToString(), run[0]);
+        }
+
+        private static void StartAndNoteTheLocation()
+        {
+            ProgramStart.Main(form =>
+            {
+                ProgramStart.Return(new[] { form.Location.ToString() });
+                ProgramStart.Click(form, "exitButton");
+            });
+        }
+
         /// <summary>
         /// Notes, once the window is shown, the remembered view file, whether the configuration
         /// file exists and the year the view file was written, then exits through the menu. The
@@ -98,8 +121,8 @@ namespace NoiseSafe.Tests
     public static class ProgramStart
     {
         /// <summary>
-        /// The texts of the message boxes answered in this domain: the close question with Yes,
-        /// every other with No.
+        /// The texts of the message boxes answered in this domain: the close question and the
+        /// new-view question with Yes, every other with No.
         /// </summary>
         public static readonly List<string> Messages = new List<string>();
 
@@ -198,7 +221,7 @@ namespace NoiseSafe.Tests
                 {
                     string text = Descendants(form).OfType<Label>().First().Text;
                     Messages.Add(text);
-                    form.DialogResult = text == SRGeneral.CloseAppNow ? DialogResult.Yes : DialogResult.No;
+                    form.DialogResult = text == SRGeneral.CloseAppNow || text == SRGeneral.MakeNewViewConfig ? DialogResult.Yes : DialogResult.No;
                 }
                 else if (form.Modal && OnDialog != null)
                 {
