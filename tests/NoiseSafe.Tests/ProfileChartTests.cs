@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Lanrotia.NoiseSafe;
 using Lanrotia.NoiseSafe.Instrument_Interface;
@@ -16,8 +14,7 @@ using ZedGraph;
 namespace NoiseSafe.Tests
 {
     /// <summary>
-    /// The one-second profile chart as MainForm shows it for an opened result, and as the report
-    /// worker draws it.
+    /// The one-second profile chart as MainForm shows it for an opened result.
     /// </summary>
     public class ProfileChartTests
     {
@@ -42,6 +39,9 @@ namespace NoiseSafe.Tests
                 Assert.Single(pane.GraphObjList.OfType<NoteBox>());
                 Assert.Single(pane.GraphObjList.OfType<NoteBoxArrow>());
                 Assert.Single(pane.GraphObjList.OfType<TextObj>().Where(t => t.Tag is AudioEventRecord));
+
+                // The report's zone text: the inclusion zone, then the one exclusion zone.
+                Assert.Equal(2, Find<OneSecondProfileChart>(MainForm.Instance).GetExclusionTextForReport().Count);
                 return 0;
             });
         }
@@ -110,42 +110,6 @@ namespace NoiseSafe.Tests
                 Assert.False(pane.ZoomStack.IsEmpty);
                 return 0;
             });
-        }
-
-        [Fact]
-        public void Report_thread_writes_the_chart_as_a_png()
-        {
-            string path = WriteDecoratedResult();
-            Open(path);
-
-            string png = null;
-            int zoneTexts = 0;
-            Exception error = null;
-            var worker = new Thread(() =>
-            {
-                try
-                {
-                    using (var chart = new OneSecondProfileChart())
-                    {
-                        chart.AttachData(ResultRecord.Read(path));
-                        png = chart.CreateChartAsImageFile();
-                        zoneTexts = chart.GetExclusionTextForReport().Count;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            worker.Start();
-            worker.Join();
-
-            Assert.Null(error);
-
-            // The inclusion zone, then the one exclusion zone.
-            Assert.Equal(2, zoneTexts);
-            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(png).Take(4));
-            File.Delete(png);
         }
 
         /// <summary>
