@@ -284,14 +284,20 @@ namespace NoiseSafe.Tests
             thread.Start();
             ready.Wait();
             // Forms still open when the message loop ends are closed, and MainForm would ask
-            // whether to close; disposed before that, it asks nothing.
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => control.Invoke(new Action(() =>
+            // whether to close; disposed before that, it asks nothing. The loop then ends, so the
+            // unload has no thread to abort inside the windowing code.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                control.Invoke(new Action(() =>
                 {
-                    form.Dispose();
-                }
-            }));
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.Dispose();
+                    }
+                    Application.ExitThread();
+                }));
+                thread.Join(10000);
+            };
             return control;
         });
 
