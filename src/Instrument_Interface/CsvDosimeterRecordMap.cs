@@ -1,6 +1,7 @@
 using CsvHelper;
 using CsvHelper.Configuration;
 using System;
+using System.Globalization;
 
 namespace Lanrotia.NoiseSafe.Instrument_Interface
 {
@@ -38,10 +39,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             if ( value == "NULL" )
                 return 0.0;
 
-            // double.Parse uses the current culture, so a file written with "." decimals can fail
-            // or misread on a machine whose decimal separator is ",". For example, "85.3" can come
-            // out as 853.
-            return double.Parse(value);
+            // double.Parse uses the invariant culture, so "." is the decimal separator whatever
+            // the machine's regional settings are.
+            return double.Parse(value, CultureInfo.InvariantCulture);
         }
 
         private DateTime NullAsDateTime(String value)
@@ -51,9 +51,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             if ( value == "NULL" )
                 return DateTime.MinValue;
 
-            // DateTime.Parse also follows the current culture, so whether "01/02/2020" is read as
-            // day-first or month-first depends on the machine.
-            return DateTime.Parse(value);
+            // DateTime.Parse also uses the invariant culture, so how "01/02/2020" is read does
+            // not depend on the machine.
+            return DateTime.Parse(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
