@@ -83,6 +83,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     break;
                 }
 
+                try
+                {
                 foreach (int resultID in downloadWorkerArguments.resultIDs)
                 {
                     int prevProgressPercentage = -1;
@@ -365,8 +367,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                                                 wavRecords = new List<WavRecord>();
 
-                                                // One clip is read for each counted audio event.
-                                                for (int wavIndex = 0; wavIndex < cumulativeRecord.AudioEventCount; wavIndex++)
+                                                // One clip is read for each stored audio clip.
+                                                for (int wavIndex = 0; wavIndex < cumulativeRecord.AudioWavCount; wavIndex++)
                                                 {
                                                     WavRecord wavRecord = new WavRecord(srcReader);
 
@@ -532,8 +534,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     }
                 }
 
-                // Reached both after the last result and after a cancellation break.
-                Instrument.ClosePort();
+                }
+                finally
+                {
+                    // Reached after the last result, after a cancellation break, and after an error.
+                    Instrument.ClosePort();
+                }
 
                 break;
             }
