@@ -226,7 +226,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         {
             List<EventRecord> tmpEventRecordList = new List<EventRecord>();
 
-            using (FileStream fs = new FileStream(path, FileMode.Open))
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
             using (BinaryReader br = new BinaryReader(fs))
             {
                 // get the cumulative record
