@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.IO.Ports;
 using System.IO;
+using System.Globalization;
 
 
 namespace Lanrotia.NoiseSafe.Instrument_Interface
@@ -608,7 +609,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                             data = data.Substring(commaIndex + 1);
                         }
                     }
-                    if (!double.TryParse(data, out val))
+                    if (!double.TryParse(data, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         return EResultCode.IncorrectData;
                     }
@@ -735,7 +736,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
             int numOfResults = ReadNumberOfResults();
 
-            if (!(ReadFirmwareVersion().CompareTo("207.007.04.04") < 0))
+            if (!(string.Compare(ReadFirmwareVersion(), "207.007.04.04") < 0))
             {
                 for (int i = 0; i < numOfResults; i++)
                 {
