@@ -51,18 +51,18 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 byte[] tempBuffer;
 
                 //Set Total
-                tempBuffer = brIn.ReadBytes(8);
+                tempBuffer = ReadExactBytes(brIn, 8);
                 totalDose = FixedPointToDouble(tempBuffer);
 
                 //set bins;
                 for(int i = 0; i < BIN_COUNT; i++)
                 {
-                    tempBuffer = brIn.ReadBytes(5);
+                    tempBuffer = ReadExactBytes(brIn, 5);
                     bins[i] = FixedPointToDouble(tempBuffer);
                 }
 
                 //set 90 and over
-                tempBuffer = brIn.ReadBytes(8);
+                tempBuffer = ReadExactBytes(brIn, 8);
                 ninetyAndOver = FixedPointToDouble(tempBuffer);
 
                 exchangeRate = exchangeRateIn;
@@ -125,6 +125,16 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             }
         }
 
+        private static byte[] ReadExactBytes(BinaryReader brIn, int count)
+        {
+            byte[] buffer = brIn.ReadBytes(count);
+            if (buffer.Length != count)
+            {
+                throw new EndOfStreamException();
+            }
+            return buffer;
+        }
+
         /// <summary>
         /// The bins array is copied element by element, so changing the clone's bins does not touch
         /// this record.
@@ -152,10 +162,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             double htq = ninetyAndOver;
             int index = (int)threshold - 70;
 
-            // For thresholds below 70, only ninetyAndOver is returned; the bins are not added.
+            // For thresholds below 70, every bin is added along with ninetyAndOver.
             if(index < 0)
             {
-                return htq;
+                index = 0;
             }
 
             // For thresholds of 90 or above, the index starts past the last bin, so only
