@@ -90,8 +90,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         }
 
 		/// <summary>
-		/// Requires EnergyRecord to be set; both constructors that read or build a default record
-		/// call ClearEnergyRecord, but the CSV constructor does not.
+		/// Requires EnergyRecord to be set; every constructor calls ClearEnergyRecord through
+		/// Initialise.
 		/// </summary>
 		public void AddEnergy(ProfileRecord profileRecord, CumulativeRecord cumulativeRecord)
 		{
@@ -186,6 +186,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
 		public PauseEventRecord(CsvEventPauseRecord record)
 		{
+			Initialise();
 			if (record != null)
 			{
 				Enabled = record.Enabled;
