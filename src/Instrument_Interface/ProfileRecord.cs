@@ -209,9 +209,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
         public bool WriteRecord(BinaryWriter brOut, double offset)
         {
-            // Truncation, not rounding, so a read then write round trip can drift down by one
-            // step; a level below the offset or over the 15-bit range wraps when cast to ushort.
-            ushort value = (ushort)Math.Truncate((Lceq - offset) * Instrument.FACTOR_320);
+            // Levels are rounded to the nearest step; a level below the offset or over the
+            // 15-bit range wraps when cast to ushort.
+            ushort value = (ushort)Math.Round((Lceq - offset) * Instrument.FACTOR_320);
             if (Motion == EMotionSensor.EMS_MOVED)
             {
                 // Motion is set in the same word as Lceq, matching the read layout.
@@ -220,13 +220,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             try
             {
                 brOut.Write(value);
-                brOut.Write((ushort)Math.Truncate((Laeq - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LavgQ5 - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LavgQ3 - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LzPeak - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LcPeak - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LafMax - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Truncate((LasMax - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((Laeq - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LavgQ5 - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LavgQ3 - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LzPeak - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LcPeak - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LafMax - offset) * Instrument.FACTOR_320));
+                brOut.Write((ushort)Math.Round((LasMax - offset) * Instrument.FACTOR_320));
             }
             catch (Exception e)
             {
@@ -285,7 +285,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         {
             var result = new List<ProfileRecord>();
 
-            using (var myFileStream = new FileStream(path, FileMode.Open))
+            using (var myFileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (var brIn = new BinaryReader(myFileStream))
                 {
