@@ -94,9 +94,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     }
                     catch (Exception ex)
                     {
-                        // A failed copy is only logged. The move below then fails inside its own
-                        // try, and the loop goes on to the next path.
+                        // A failed copy is logged and the path is skipped, so files already in the
+                        // archive are left alone, and the loop goes on to the next path.
                         ApplicationTraceWriter.Error("ReadBinaryWorker.OnDoWork()", string.Format("{0} {1}", ex.Message, ex.StackTrace));
+                        continue;
                     }
 
                     BindingList<AudioEventRecord> audioEventRecords = new BindingList<AudioEventRecord>();
