@@ -1083,7 +1083,7 @@ namespace Lanrotia.NoiseSafe
             {
             SearchWorkerResult searchWorkerResult = null;
             RunWorkerCompletedEventArgs args = e as RunWorkerCompletedEventArgs;
-            if (args != null)
+            if ((args != null) && (args.Cancelled == false))
                 {
                 // Retrieve the result
                 searchWorkerResult = args.Result as SearchWorkerResult;
@@ -1115,6 +1115,8 @@ namespace Lanrotia.NoiseSafe
                 else
                     {
                     // attach the results to the user control
+                    if (searchResults == null)
+                        BuildSearchResultsPage();
                     searchResults.AttachData(searchWorkerResult);
                     if (searchWorkerResult.Silent == false)
                         {
@@ -1554,7 +1556,11 @@ namespace Lanrotia.NoiseSafe
                 {
                 if (this._currentResultRecord.IsModified == true)
                     {
-                    this._currentResultRecord.AmmendmentRecord.Write();
+                    if (this._currentResultRecord.AmmendmentRecord.Write() == false)
+                        {
+                        RadMessageBox.Show(this, SRGeneral.ErrorWritingResultFormat(Path.GetFileNameWithoutExtension(this._currentResultRecord.GetPath())), SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
+                        return;
+                        }
                     this._currentResultRecord.IsModified = false;
 
                     // Update the overview to reflect the changes, i.e. no *, rehighlight
@@ -1674,8 +1680,6 @@ namespace Lanrotia.NoiseSafe
         private void ProfileChartWorker_OnReportComplete(object sender, EventArgs e)
             {
             RunWorkerCompletedEventArgs args = e as RunWorkerCompletedEventArgs;
-            if (args.Result == null)
-                return;
 
             // Clean up
             if (this.profileChartWorker != null)
@@ -1691,7 +1695,7 @@ namespace Lanrotia.NoiseSafe
             statusBar.UpdateCancelButton(false, true, null);
 
 
-            if (args != null)
+            if ((args != null) && (args.Cancelled == false) && (args.Error == null))
                 {
                 ReadResultWorkerCompletedArguments reqrArgs = args.Result as ReadResultWorkerCompletedArguments;
                 if (reqrArgs != null)
