@@ -241,14 +241,17 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 								if (args.ReportFormat == EDocumentType.WordDocx)
 								{
-									SaveAsWordReport(mergePath);
+									mergePath = SaveAsWordReport(mergePath);
 								}
 								else
 								{
-									SaveAsPdfReport(mergePath);
+									mergePath = SaveAsPdfReport(mergePath);
 								}
 
-								mergeReportNames.Add(mergePath);
+								if (mergePath != null)
+								{
+									mergeReportNames.Add(mergePath);
+								}
 								// A fresh document for each file keeps individual reports from
 								// holding the content of earlier files.
 								mergeDocument = new RadFlowDocument();
@@ -271,14 +274,17 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 							if (args.ReportFormat == EDocumentType.WordDocx)
 							{
-								SaveAsWordReport(mergePath);
+								mergePath = SaveAsWordReport(mergePath);
 							}
 							else
 							{
-								SaveAsPdfReport(mergePath);
+								mergePath = SaveAsPdfReport(mergePath);
 							}
 
-							mergeReportNames.Add(mergePath);
+							if (mergePath != null)
+							{
+								mergeReportNames.Add(mergePath);
+							}
 						}
 
 						// Always ends at 100 percent, even after a cancel or a failure.
@@ -361,13 +367,13 @@ namespace Lanrotia.NoiseSafe.Reporting
 		/// </summary>
 		private void CreateOneSecondProfileData()
 		{
-			// Reset first so a file without a one-second profile never reuses the image of the
-			// previous file.
+			// Reset first so a file without a one-second profile never reuses the image or zones
+			// of the previous file.
 			profileImagePath = null;
+			profileExclusionText = null;
 
 			// The chart is drawn only when the recorded profile interval matches; otherwise the
-			// profile placeholder is left empty. profileExclusionText is then not refreshed and
-			// keeps the previous file's value.
+			// profile placeholder and the zone lists are left empty.
 			if (resultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == 1)
 			{
 				using (OneSecondProfileChart oneSecondProfileChart = new OneSecondProfileChart())
@@ -397,9 +403,10 @@ namespace Lanrotia.NoiseSafe.Reporting
 		/// </summary>
 		private void CreateOneMinuteProfileData()
 		{
-			// Reset first so a file without a one-minute profile never reuses the image of the
-			// previous file.
+			// Reset first so a file without a one-minute profile never reuses the image or zones
+			// of the previous file.
 			profileImagePath = null;
+			profileExclusionText = null;
 
 			// A one-minute chart needs a 60 second profile interval; other intervals leave the
 			// profile image out.
@@ -876,8 +883,8 @@ namespace Lanrotia.NoiseSafe.Reporting
 		}
 
 		/// <summary>
-		/// With no path given, a unique temp file is used. Returns null on failure, which callers
-		/// currently ignore.
+		/// With no path given, a unique temp file is used. Returns null on failure, after telling
+		/// the user.
 		/// </summary>
 		private string SaveAsWordReport(string path = null)
 		{
@@ -901,6 +908,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 			}
 			catch (Exception)
 			{
+				MainForm.Instance.GuiThreadMessageBox(SRReporting.UncaughtReportErrorFormat(Path.GetFileName(path)), SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
 				path = null;
 			}
 
@@ -926,6 +934,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 			}
 			catch
 			{
+				MainForm.Instance.GuiThreadMessageBox(SRReporting.UncaughtReportErrorFormat(Path.GetFileName(path)), SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
 				path = null;
 			}
 
