@@ -208,6 +208,7 @@ namespace Lanrotia.NoiseSafe.Vertical_Menu_Bar
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             Invalidate();
         }
 
