@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using CsvHelper.Configuration;
 
@@ -37,12 +38,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
     {
         /// <summary>
         /// Positions are stored as OLE Automation day numbers, e.g. "1.5" gives 31 Dec 1899 12:00.
-        /// double.Parse uses the current culture, so a comma-decimal locale reads "1.5" differently
-        /// or throws; empty or out-of-range values throw.
+        /// double.Parse uses the invariant culture, so "." is the decimal separator on every
+        /// machine; empty or out-of-range values throw.
         /// </summary>
         private DateTime OADateAsDateTime( String value )
         {
-            return DateTime.FromOADate( double.Parse( value ) );
+            return DateTime.FromOADate( double.Parse( value, CultureInfo.InvariantCulture ) );
         }
 
         public CsvExclusionZoneRecordMap()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using CsvHelper;
 using CsvHelper.TypeConversion;
 using CsvHelper.Configuration;
@@ -132,6 +133,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         {
                             cumulativeCsv.Configuration.RegisterClassMap<CsvCumulativeRecordMap>();
                             cumulativeCsv.Configuration.HasHeaderRecord = true;
+                            cumulativeCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                             string folder = Path.GetDirectoryName(path);
                             string file = Path.GetFileName(path);
                             // Replace acts on the original file name each time, so "Profile" and
@@ -143,6 +145,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                             {
                                 eventPauseCsv.Configuration.RegisterClassMap<CsvEventPauseRecordMap>();
                                 eventPauseCsv.Configuration.HasHeaderRecord = true;
+                                eventPauseCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                 folder = Path.GetDirectoryName(path);
                                 file = Path.GetFileName(path);
                                 file = file.Replace("Cumulative", "Dosimeter");
@@ -152,6 +155,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 {
                                     dosimeterCsv.Configuration.RegisterClassMap<CsvDosimeterRecordMap>();
                                     dosimeterCsv.Configuration.HasHeaderRecord = true;
+                                    dosimeterCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                     // Setting this to null makes CsvHelper skip its missing-field
                                     // error for dosimeter rows. Fields absent from a row are left
                                     // at their defaults instead of throwing.
@@ -165,6 +169,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     {
                                         exclusionZoneCsv.Configuration.RegisterClassMap<CsvExclusionZoneRecordMap>();
                                         exclusionZoneCsv.Configuration.HasHeaderRecord = true;
+                                        exclusionZoneCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                         folder = Path.GetDirectoryName(path);
                                         file = Path.GetFileName(path);
                                         file = file.Replace("Cumulative", "Histogram");
@@ -174,6 +179,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                         {
                                             histogramCsv.Configuration.RegisterClassMap<CsvHistogramRecordMap>();
                                             histogramCsv.Configuration.HasHeaderRecord = true;
+                                            histogramCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                             folder = Path.GetDirectoryName(path);
                                             file = Path.GetFileName(path);
                                             file = file.Replace("Cumulative", "Octave");
@@ -183,6 +189,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                             {
                                                 octavesCsv.Configuration.RegisterClassMap<CsvOctaveRecordMap>();
                                                 octavesCsv.Configuration.HasHeaderRecord = true;
+                                                octavesCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                                 folder = Path.GetDirectoryName(path);
                                                 file = Path.GetFileName(path);
                                                 file = file.Replace("Cumulative", "Profile");
@@ -192,6 +199,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                 {
                                                     profileCsv.Configuration.RegisterClassMap<CsvProfileRecordMap>();
                                                     profileCsv.Configuration.HasHeaderRecord = true;
+                                                    profileCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                                     folder = Path.GetDirectoryName(path);
                                                     file = Path.GetFileName(path);
                                                     file = file.Replace("Cumulative", "ProfileNotes");
@@ -201,6 +209,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                     {
                                                         profileNoteCsv.Configuration.RegisterClassMap<CsvProfileNoteRecordMap>();
                                                         profileNoteCsv.Configuration.HasHeaderRecord = true;
+                                                        profileNoteCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
                                                         folder = Path.GetDirectoryName(path);
                                                         file = Path.GetFileName(path);
                                                         file = file.Replace("Cumulative", "ResultConfiguration");
@@ -210,6 +219,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                         {
                                                             resultConfigurationCsv.Configuration.RegisterClassMap<CsvResultConfigurationRecordMap>();
                                                             resultConfigurationCsv.Configuration.HasHeaderRecord = true;
+                                                            resultConfigurationCsv.Configuration.CultureInfo = CultureInfo.InvariantCulture;
 
                                                             // Sibling lookup is a merge in step with this
                                                             // reader. Each sibling file must list its rows
