@@ -243,8 +243,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                                             wavRecords = new List<WavRecord>();
 
-                                            // One clip is read for each counted audio event.
-                                            for (int wavIndex = 0; wavIndex < cumulativeRecord.AudioEventCount; wavIndex++)
+                                            // One clip is read for each stored audio clip.
+                                            for (int wavIndex = 0; wavIndex < cumulativeRecord.AudioWavCount; wavIndex++)
                                             {
                                                 WavRecord wavRecord = new WavRecord(srcReader);
 
