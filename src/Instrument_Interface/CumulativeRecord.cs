@@ -517,7 +517,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             try
             {
                 CumulativeRecord cr;
-                using (FileStream fsIn = new FileStream(path, FileMode.Open))
+                using (FileStream fsIn = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader brIn = new BinaryReader(fsIn))
                     {

@@ -36,7 +36,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             try
             {
                 WavRecord ws = null;
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
@@ -115,7 +115,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         {
             try
             {
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
@@ -145,7 +145,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         {
             try
             {
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
