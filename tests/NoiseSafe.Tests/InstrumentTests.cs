@@ -105,12 +105,26 @@ namespace NoiseSafe.Tests
             Host(Path.Combine(folder, "NoSettings.txt"), empty, out string errorPort);
             string silentPort = FreePort();
             ports.Add(new InstrumentStandIn.PseudoTerminal(silentPort, Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH")));
+            // A second silent port: in any port order, a cancel made as a search starts meets a check between ports.
+            ports.Add(new InstrumentStandIn.PseudoTerminal(FreePort(), Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH")));
             Start();
             Wait(() => !Ui.Run(SearchRunning));
 
             var found = (SearchWorkerResult)Run("SearchWorker", new SearchWorkerArguments()).Result;
             Assert.Empty(found.Devices);
             Assert.Empty(found.dataSet.Tables);
+
+            // A search cancelled from the status bar takes its page away; the next search brings it back.
+            Ui.Run(() =>
+            {
+                MainForm.Instance.PerformDeviceSearch(SearchResults.ESearchTrigger.GuiButtonClick);
+                typeof(MainForm).GetMethod("StatusBar_OnSearchCancelClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainForm.Instance, new object[] { null, null });
+                return 0;
+            });
+            Answer(SRSearch.SearchCancelled, DialogResult.OK);
+            Ui.Run(() => { MainForm.Instance.PerformDeviceSearch(SearchResults.ESearchTrigger.GuiButtonClick); return 0; });
+            Wait(() => !Ui.Run(SearchRunning));
+            Assert.NotNull(Ui.Run(() => Find<SearchResults>(MainForm.Instance)));
 
             foreach (string port in new[] { errorPort, silentPort })
             {
