@@ -48,6 +48,11 @@ namespace NoiseSafe.Tests
                 Assert.Equal(81.0, Convert.ToDouble(rows[1].Cells["Laeq"].Value), 2);
                 return 0;
             });
+
+            // A pick that cannot be read leaves the loader free, and the next result opens.
+            Ui.Run(() => { MainForm.Instance.ShowProfileChart(path + ".missing"); return 0; });
+            Wait(() => Ui.Run(() => typeof(MainForm).GetField("profileChartWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MainForm.Instance) == null));
+            Open(WriteResult(false));
         }
 
         [Fact]
