@@ -287,7 +287,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                         // per profile record. Example: 90 records give a
                                         // profileSize of 1440.
                                         cumulativeRecord.ProfileIntervalSeconds = 60;
-                                        cumulativeRecord.profileSize = (uint)(profileRecords1.Count * 16);
+                                        cumulativeRecord.profileSize = (uint)(profileRecords1.Count * ProfileRecord.BINARY_RECORD_SIZE);
                                         cumulativeRecord.ProfileRecordCount = (uint)profileRecords1.Count;
 
                                         cumulativeRecord.Write(dstWriter);

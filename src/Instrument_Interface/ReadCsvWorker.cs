@@ -640,9 +640,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                 // Block sizes assume 16 bytes per profile record and
                                                                 // 12 per event record. For example, 480 profiles
                                                                 // give 7680 bytes and 25 events give 300 bytes.
-                                                                cumulativeRecord.profileSize = (uint)(profiles.Count * 16);
+                                                                cumulativeRecord.profileSize = (uint)(profiles.Count * ProfileRecord.BINARY_RECORD_SIZE);
                                                                 cumulativeRecord.ProfileRecordCount = (uint)profiles.Count;
-                                                                cumulativeRecord.eventSize = (uint)(events.Count * 12);
+                                                                cumulativeRecord.eventSize = (uint)(events.Count * EventRecord.BINARY_RECORD_SIZE);
                                                                 // The audio note size is the wav file length in
                                                                 // bytes, or 0 when there is no file.
                                                                 cumulativeRecord.audioNoteSize = wavFileInfo.Exists ? (uint)wavFileInfo.Length : 0;
@@ -765,7 +765,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                         // Sizes are recomputed for the one-minute profile at
                                                                         // 16 bytes each. For example, 8 hours gives 480
                                                                         // records and 7680 bytes.
-                                                                        cumulativeRecord.profileSize = (uint)(oneMinuteProfiles.Count * 16);
+                                                                        cumulativeRecord.profileSize = (uint)(oneMinuteProfiles.Count * ProfileRecord.BINARY_RECORD_SIZE);
                                                                         cumulativeRecord.ProfileRecordCount = (uint)oneMinuteProfiles.Count;
 
                                                                         // Written through the first amendment, which holds
