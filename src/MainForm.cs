@@ -861,7 +861,7 @@ namespace Lanrotia.NoiseSafe
             pages.Add(summaryPage);
             if (_currentResultRecord.AmmendmentRecord.CumulativeRecord.OctavesEnabled == true)
                 pages.Add(octaveChartPage);
-            if (_currentResultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == 1)
+            if (_currentResultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == CumulativeRecord.ONE_SECOND_PROFILE_INTERVAL_SECONDS)
                 pages.Add(oneSecondProfileChartPage);
             else
                 pages.Add(oneMinuteProfileChartPage);
@@ -1722,7 +1722,7 @@ namespace Lanrotia.NoiseSafe
                             }
 
                         // Rebuild the data to view
-                        if (this._currentResultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == 1)
+                        if (this._currentResultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == CumulativeRecord.ONE_SECOND_PROFILE_INTERVAL_SECONDS)
                             {
                             BuildOneSecondProfileChartPage();
                             this.oneSecondProfileChart.AttachData(_currentResultRecord);

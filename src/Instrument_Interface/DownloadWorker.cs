@@ -279,7 +279,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 // A one-second profile is kept as the per-second file and is also
                                 // condensed into a one-minute file. Any other interval is stored
                                 // only under the one-minute name.
-                                if (cumulativeRecord.ProfileIntervalSeconds == 1)
+                                if (cumulativeRecord.ProfileIntervalSeconds == CumulativeRecord.ONE_SECOND_PROFILE_INTERVAL_SECONDS)
                                 {
                                     // Save at the existing sample interval
 
@@ -410,7 +410,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                             // profile before it is written: a 60-second interval
                                             // and 16 bytes per profile record. Example: 90 records
                                             // give a profileSize of 1440.
-                                            cumulativeRecord.ProfileIntervalSeconds = 60;
+                                            cumulativeRecord.ProfileIntervalSeconds = CumulativeRecord.ONE_MINUTE_PROFILE_INTERVAL_SECONDS;
                                             cumulativeRecord.profileSize = (uint)(profileRecords1.Count * ProfileRecord.BINARY_RECORD_SIZE);
                                             cumulativeRecord.ProfileRecordCount = (uint)profileRecords1.Count;
 

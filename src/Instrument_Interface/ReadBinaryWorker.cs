@@ -176,7 +176,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                             // A one-second profile is kept as the per-second file and is also
                             // condensed into a one-minute file. Any other interval is stored as it
                             // is, under the one-minute name only.
-                            if (cumulativeRecord.ProfileIntervalSeconds == 1)
+                            if (cumulativeRecord.ProfileIntervalSeconds == CumulativeRecord.ONE_SECOND_PROFILE_INTERVAL_SECONDS)
                             {
                                 File.Move(tmpPath, filePath);
                                 // Set from the header read before the move. SetPath fixes where
@@ -286,7 +286,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                         // before it is written: a 60-second interval and 16 bytes
                                         // per profile record. Example: 90 records give a
                                         // profileSize of 1440.
-                                        cumulativeRecord.ProfileIntervalSeconds = 60;
+                                        cumulativeRecord.ProfileIntervalSeconds = CumulativeRecord.ONE_MINUTE_PROFILE_INTERVAL_SECONDS;
                                         cumulativeRecord.profileSize = (uint)(profileRecords1.Count * ProfileRecord.BINARY_RECORD_SIZE);
                                         cumulativeRecord.ProfileRecordCount = (uint)profileRecords1.Count;
 

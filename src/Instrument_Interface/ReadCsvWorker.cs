@@ -761,7 +761,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                         // the record held by the first amendment. That
                                                                         // amendment was already written, so the .osr keeps
                                                                         // the original interval and profile count.
-                                                                        cumulativeRecord.ProfileIntervalSeconds = 60;
+                                                                        cumulativeRecord.ProfileIntervalSeconds = CumulativeRecord.ONE_MINUTE_PROFILE_INTERVAL_SECONDS;
                                                                         // Sizes are recomputed for the one-minute profile at
                                                                         // 16 bytes each. For example, 8 hours gives 480
                                                                         // records and 7680 bytes.

@@ -374,7 +374,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 			// The chart is drawn only when the recorded profile interval matches; otherwise the
 			// profile placeholder and the zone lists are left empty.
-			if (resultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == 1)
+			if (resultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == CumulativeRecord.ONE_SECOND_PROFILE_INTERVAL_SECONDS)
 			{
 				using (OneSecondProfileChart oneSecondProfileChart = new OneSecondProfileChart())
 				{
@@ -410,7 +410,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 			// A one-minute chart needs a 60 second profile interval; other intervals leave the
 			// profile image out.
-			if (resultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == 60)
+			if (resultRecord.AmmendmentRecord.GetProfileIntervalSeconds() == CumulativeRecord.ONE_MINUTE_PROFILE_INTERVAL_SECONDS)
 			{
 				using (OneMinuteProfileChart oneMinuteProfileChart = new OneMinuteProfileChart())
 				{
