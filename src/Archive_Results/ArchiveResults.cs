@@ -227,8 +227,8 @@ namespace Lanrotia.NoiseSafe.Archive_Results
             };
             gridView.MasterTemplate.Columns.Add(column);
 
-            bool dose1 = MainForm.Instance.ViewConfig.DosimeterRecords[1].Enabled;
-            bool dose2 = MainForm.Instance.ViewConfig.DosimeterRecords[2].Enabled;
+            bool d2Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[1].Enabled;
+            bool d3Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[2].Enabled;
 
             // Ungrouped parameters
             foreach (var item in MainForm.Instance.ViewConfig.ArchiveViewList)
@@ -240,7 +240,7 @@ namespace Lanrotia.NoiseSafe.Archive_Results
                 var parameter = ParameterBase.ParametersCumulative[item.ParameterName];
                 // Parameters tied to dosimeter 1 or 2 get no column while that dosimeter is
                 // disabled.
-                if ((parameter.GetDosimeterIndex() == 1 && !dose1) || (parameter.GetDosimeterIndex() == 2 && !dose2))
+                if ((parameter.GetDosimeterIndex() == 1 && !d2Enabled) || (parameter.GetDosimeterIndex() == 2 && !d3Enabled))
                 {
                     continue;
                 }
@@ -866,10 +866,10 @@ namespace Lanrotia.NoiseSafe.Archive_Results
                 // Tries "New Folder", then "New Folder (1)", "New Folder (2)" and so on, until
                 // neither a folder nor a file of that name exists.
                 string newFolderName = count == 0 ? folderName : folderName + string.Format(" ({0})", count);
-                string test = Path.Combine(path, newFolderName);
-                if (!Directory.Exists(test) && !File.Exists(test))
+                string candidatePath = Path.Combine(path, newFolderName);
+                if (!Directory.Exists(candidatePath) && !File.Exists(candidatePath))
                 {
-                    Directory.CreateDirectory(test);
+                    Directory.CreateDirectory(candidatePath);
                     // Clearing the children makes the tree request them again through NodesNeeded.
                     // The loop below then finds the directory just created as a node and opens its
                     // name editor.
@@ -1381,33 +1381,33 @@ namespace Lanrotia.NoiseSafe.Archive_Results
 
         private void DragDropService_PreviewDragDrop(object sender, RadDropEventArgs e)
         {
-            var sourceTreeNodeElement = e.HitTarget as TreeNodeElement;
+            var targetTreeNodeElement = e.HitTarget as TreeNodeElement;
             // A drop anywhere other than a tree node moves nothing.
-            if (sourceTreeNodeElement == null)
+            if (targetTreeNodeElement == null)
             {
                 return;
             }
 
             // grab the paths of the selected items
-            var cumulativeUUIDs = new List<string>();
+            var resultPaths = new List<string>();
 
             foreach (GridViewRowInfo item in gridView.SelectedRows)
             {
                 var index = Convert.ToInt32(item.Cells[UNBOUND_ROW_INDEX_COLUMN_NAME].Value);
-                var resultFile = _currentResultInfo[index];
-                cumulativeUUIDs.Add(resultFile.GetPath());
+                var ammendmentRecord = _currentResultInfo[index];
+                resultPaths.Add(ammendmentRecord.GetPath());
             }
 
-            foreach (var cumulativeUUID in cumulativeUUIDs)
+            foreach (var resultPath in resultPaths)
             {
                 // The ".*" pattern takes every file sharing the result's base name, so the
                 // profile, audio and other files of one result move together.
-                var sourceFile = Path.Combine(Path.GetDirectoryName(cumulativeUUID), Path.GetFileNameWithoutExtension(cumulativeUUID) + ".*");
+                var sourceFile = Path.Combine(Path.GetDirectoryName(resultPath), Path.GetFileNameWithoutExtension(resultPath) + ".*");
 
-                var targetPath = BuildPath(sourceTreeNodeElement.Data);
+                var targetPath = BuildPath(targetTreeNodeElement.Data);
 
                 var directoryInfo = new DirectoryInfo(targetPath);
-                var fileStart = Path.GetFileNameWithoutExtension(cumulativeUUID) + ".*";
+                var fileStart = Path.GetFileNameWithoutExtension(resultPath) + ".*";
 
                 var existingFiles = directoryInfo.GetFiles(fileStart, SearchOption.TopDirectoryOnly);
                 var filesExist = (existingFiles.Length > 0);
