@@ -589,8 +589,8 @@ namespace Lanrotia.NoiseSafe.Reporting
 		{
 			// Indexes 1 and 2 are used directly, so DosimeterRecords must hold at least three
 			// entries.
-			bool dosimeter1Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[1].Enabled;
-			bool dosimeter2Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[2].Enabled;
+			bool dosimeter2Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[1].Enabled;
+			bool dosimeter3Enabled = MainForm.Instance.ViewConfig.DosimeterRecords[2].Enabled;
 
 			editor.MoveToParagraphStart(paragraph);
 
@@ -612,25 +612,25 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 			// Follows the order of the summary view list; only selected parameters of enabled
 			// dosimeters that have a value are written.
-			foreach (GenericViewListItem gtvi in viewList)
+			foreach (GenericViewListItem viewItem in viewList)
 			{
-				if (gtvi.Selected == true)
+				if (viewItem.Selected == true)
 				{
-					ParameterItem parameterItem = ParameterBase.ParametersCumulative[gtvi.ParameterName];
+					ParameterItem parameterItem = ParameterBase.ParametersCumulative[viewItem.ParameterName];
 
-					if (parameterItem.GetDosimeterIndex() == 1 && dosimeter1Enabled == false)
+					if (parameterItem.GetDosimeterIndex() == 1 && dosimeter2Enabled == false)
 					{
 						continue;
 					}
 
-					if (parameterItem.GetDosimeterIndex() == 2 && dosimeter2Enabled == false)
+					if (parameterItem.GetDosimeterIndex() == 2 && dosimeter3Enabled == false)
 					{
 						continue;
 					}
 
 					// Reflection relies on each CumulativeRecord property being named exactly like
 					// its parameter.
-					PropertyInfo cumulativePropertyInfo = cumulativeRecord.GetType().GetProperty(gtvi.ParameterName);
+					PropertyInfo cumulativePropertyInfo = cumulativeRecord.GetType().GetProperty(viewItem.ParameterName);
 
 					// Skip property that should exist but doesn't
 					if (cumulativePropertyInfo == null)
@@ -646,8 +646,8 @@ namespace Lanrotia.NoiseSafe.Reporting
 						continue;
 					}
 
-					string displayName = ParameterBase.ParametersCumulative[gtvi.ParameterName].GetDisplayName();
-					string displayFormat = ParameterBase.ParametersCumulative[gtvi.ParameterName].GetDisplayFormat();
+					string displayName = ParameterBase.ParametersCumulative[viewItem.ParameterName].GetDisplayName();
+					string displayFormat = ParameterBase.ParametersCumulative[viewItem.ParameterName].GetDisplayFormat();
 
 					// Create entries as bold text
 					InsertEntry(displayName + "\t", string.Format(displayFormat, ApplicationHelper.TypeDependentTextSubstitution(value)) + "\n", characterProperties);
