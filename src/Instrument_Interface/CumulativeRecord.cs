@@ -1438,42 +1438,42 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
         public static double GetExactExchangeRate(Instrument_Interface.CumulativeRecord.EExchangeRate exchangeRate)
         {
-            double ttrr;
+            double exchangeRateDb;
 
             switch(exchangeRate)
             {
                 case EExchangeRate.Q3:
-                    ttrr = 3.0103;
+                    exchangeRateDb = 3.0103;
                     break;
 
                 case EExchangeRate.Q5:
                 default:
-                    ttrr = 5.0;
+                    exchangeRateDb = 5.0;
                     break;
             }
 
-            return ttrr;
+            return exchangeRateDb;
         }
 
         // This is the little q exchange rate (used in VI).
         //
         public static double GetLittleQ(Instrument_Interface.CumulativeRecord.EExchangeRate exchangeRate)
         {
-            double ttrr;
+            double littleQ;
 
             switch(exchangeRate)
             {
                 case EExchangeRate.Q3:
-                    ttrr = 10.0;
+                    littleQ = 10.0;
                     break;
 
                 case EExchangeRate.Q5:
                 default:
-                    ttrr = 16.60964047443681308;
+                    littleQ = 16.60964047443681308;
                     break;
             }
 
-            return ttrr;
+            return littleQ;
         }
 
         /// <summary>
@@ -1490,9 +1490,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             int total = 0;
             // Summing the bytes is how the code tests for all zeros. Byte values are never
             // negative, so the sum is zero only when every byte is zero.
-            foreach (byte sum in data)
+            foreach (byte value in data)
             {
-                total += sum;
+                total += value;
             }
 
             if (total == 0)                                 { return DateTime.MinValue; }
