@@ -125,25 +125,25 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         public EnergyRecord Clone()
         {
             // Clone the three energy records               
-            EnergyRecord x = new EnergyRecord();
+            EnergyRecord clone = new EnergyRecord();
             // Fresh targets of the same concrete types keep the slot-0 cast valid in the copy.
-            DosimeterEnergyRecordD1 e = new DosimeterEnergyRecordD1();
-            DosimeterEnergyRecordGeneric g = new DosimeterEnergyRecordGeneric();
-            DosimeterEnergyRecordGeneric s = new DosimeterEnergyRecordGeneric();
-            this.DosimeterEnergyRecords[0].Clone(e);
-            this.DosimeterEnergyRecords[1].Clone(g);
-            this.DosimeterEnergyRecords[2].Clone(s);
+            DosimeterEnergyRecordD1 d1Copy = new DosimeterEnergyRecordD1();
+            DosimeterEnergyRecordGeneric d2Copy = new DosimeterEnergyRecordGeneric();
+            DosimeterEnergyRecordGeneric d3Copy = new DosimeterEnergyRecordGeneric();
+            this.DosimeterEnergyRecords[0].Clone(d1Copy);
+            this.DosimeterEnergyRecords[1].Clone(d2Copy);
+            this.DosimeterEnergyRecords[2].Clone(d3Copy);
 
-            x.DosimeterEnergyRecords[0] = e;
-            x.DosimeterEnergyRecords[1] = g;
-            x.DosimeterEnergyRecords[2] = s;
+            clone.DosimeterEnergyRecords[0] = d1Copy;
+            clone.DosimeterEnergyRecords[1] = d2Copy;
+            clone.DosimeterEnergyRecords[2] = d3Copy;
 
-            x.SampleCount = SampleCount;
-            x.SampleSeconds = SampleSeconds;
-            x.MotionIndex = MotionIndex;
-            x.MotionCount = MotionCount;
+            clone.SampleCount = SampleCount;
+            clone.SampleSeconds = SampleSeconds;
+            clone.MotionIndex = MotionIndex;
+            clone.MotionCount = MotionCount;
 
-            return x;
+            return clone;
         }
 
 
@@ -164,7 +164,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
             // get references
             DosimeterEnergyRecordD1 record = this.DosimeterEnergyRecords[0] as DosimeterEnergyRecordD1;
-            DosimeterEnergyRecordGeneric record23;
+            DosimeterEnergyRecordGeneric genericRecord;
 
             double littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D1ExchangeRate);
 
@@ -220,7 +220,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
 
             // get references
-            record23 = this.DosimeterEnergyRecords[1];
+            genericRecord = this.DosimeterEnergyRecords[1];
 
             littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D2ExchangeRate);
 
@@ -230,15 +230,15 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 lavg = profileRecord.LavgQ5;
 
             if (lavg >= cumulativeRecord.D2Threshold)
-                record23.Lavg += (profileRecord.SampleSeconds * Math.Pow(10, (lavg / littleq)));
+                genericRecord.Lavg += (profileRecord.SampleSeconds * Math.Pow(10, (lavg / littleq)));
 
             // add values to Peak Exceedances
             if (profileRecord.LasMax > cumulativeRecord.D2ExceedanceLevel)
-                record23.LasExceedance.AddSeconds(profileRecord.SampleSeconds);
+                genericRecord.LasExceedance.AddSeconds(profileRecord.SampleSeconds);
 
 
             // get references
-            record23 = this.DosimeterEnergyRecords[2];
+            genericRecord = this.DosimeterEnergyRecords[2];
 
             littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D3ExchangeRate);
 
@@ -248,11 +248,11 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 lavg = profileRecord.LavgQ5;
 
             if (lavg >= cumulativeRecord.D3Threshold)
-                record23.Lavg += (profileRecord.SampleSeconds * Math.Pow(10, (lavg / littleq)));
+                genericRecord.Lavg += (profileRecord.SampleSeconds * Math.Pow(10, (lavg / littleq)));
 
             // add values to Peak Exceedances
             if (profileRecord.LasMax > cumulativeRecord.D3ExceedanceLevel)
-                record23.LasExceedance.AddSeconds(profileRecord.SampleSeconds);
+                genericRecord.LasExceedance.AddSeconds(profileRecord.SampleSeconds);
         }
 
 
@@ -265,12 +265,11 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // exchange rate of 3 gives 9.97, and 5 gives 16.61.
             const double LOG_2 = 0.30102999566398119521373889472449;    // Math.Log10(2)
 
-            DosimeterEnergyRecordD1 record13456;
+            DosimeterEnergyRecordD1 record1;
             DosimeterEnergyRecordGeneric record2;
             DosimeterEnergyRecordGeneric record3;
 
-            double littleq23 = CumulativeRecord.GetLittleQ(CumulativeRecord.EExchangeRate.Q3);
-            double littleq5 = CumulativeRecord.GetLittleQ(CumulativeRecord.EExchangeRate.Q5);
+            double littleq = CumulativeRecord.GetLittleQ(CumulativeRecord.EExchangeRate.Q5);
 
             double exposureSeconds = (double)this.SampleSeconds;
             // Projected duration is never shorter than the measured time, so projected values are
@@ -285,81 +284,81 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 MotionIndex = ApplicationHelper.RoundDouble(MotionIndex, 1);
 
 
-                record13456 = this.DosimeterEnergyRecords[0] as DosimeterEnergyRecordD1;
-                littleq5 = CumulativeRecord.GetLittleQ(cumulativeRecord.D1ExchangeRate);
-                double exchangeRate5 = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D1ExchangeRate);
+                record1 = this.DosimeterEnergyRecords[0] as DosimeterEnergyRecordD1;
+                littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D1ExchangeRate);
+                double exchangeRate = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D1ExchangeRate);
 
-                record13456.Laeq = 10.0 * Math.Log10((double)record13456.Laeq / (double)SampleSeconds);
+                record1.Laeq = 10.0 * Math.Log10(record1.Laeq / (double)SampleSeconds);
                 // Laeq is rounded to 0.1 dB here. Lex8Hrs, Lae, Pa2 and IsoDose below are derived
                 // from the rounded value.
-                record13456.Laeq = ApplicationHelper.RoundDouble(record13456.Laeq, 1);
+                record1.Laeq = ApplicationHelper.RoundDouble(record1.Laeq, 1);
 
-                record13456.Lceq = 10.0 * Math.Log10(record13456.Lceq / (double)SampleSeconds);
-                record13456.Lceq = ApplicationHelper.RoundDouble(record13456.Lceq, 1);
+                record1.Lceq = 10.0 * Math.Log10(record1.Lceq / (double)SampleSeconds);
+                record1.Lceq = ApplicationHelper.RoundDouble(record1.Lceq, 1);
 
                 // 28800 s is the 8 h reference. Example: 4 h at 90 dB gives 90 + 10*log10(0.5) =
                 // 87.0 dB.
-                record13456.Lex8Hrs = record13456.Laeq + 10.0 * Math.Log10(exposureSeconds / 28800.0);
-                record13456.Lex8HrsProjected = record13456.Laeq + 10.0 * Math.Log10(projectedSeconds / 28800.0);
+                record1.Lex8Hrs = record1.Laeq + 10.0 * Math.Log10(exposureSeconds / 28800.0);
+                record1.Lex8HrsProjected = record1.Laeq + 10.0 * Math.Log10(projectedSeconds / 28800.0);
 
                 // LEPd uses the same 8 h reference, so it equals LEX,8h.
-                record13456.Lepd = record13456.Lex8Hrs;
-                record13456.LepdProjected = record13456.Lex8HrsProjected;
+                record1.Lepd = record1.Lex8Hrs;
+                record1.LepdProjected = record1.Lex8HrsProjected;
 
                 // LAE refers to 1 s. Example: 10 s at 90 dB gives 100 dB.
-                record13456.Lae = record13456.Laeq + 10.0 * Math.Log10(exposureSeconds / 1.0);
+                record1.Lae = record1.Laeq + 10.0 * Math.Log10(exposureSeconds / 1.0);
 
                 // 20 uPa reference pressure squared, times seconds and 10^(L/10), gives Pa2s; the
                 // factor is 1/3600 for Pa2h. Example: 90 dB for 3600 s gives 4e-10 x 3600 x 1e9 =
                 // 1440 Pa2s = 0.4 Pa2h.
-                record13456.Pa2Hrs = 0.0002777777777777778 * (Math.Pow(0.00002, 2) * exposureSeconds) * Math.Pow(10.0, record13456.Laeq / 10.0);
+                record1.Pa2Hrs = 0.0002777777777777778 * (Math.Pow(0.00002, 2) * exposureSeconds) * Math.Pow(10.0, record1.Laeq / 10.0);
 
 
-                record13456.Pa2Sec = Math.Pow(0.00002, 2) * exposureSeconds * Math.Pow(10.0, record13456.Laeq / 10.0);
+                record1.Pa2Sec = Math.Pow(0.00002, 2) * exposureSeconds * Math.Pow(10.0, record1.Laeq / 10.0);
 
 
                 // 100 % when Laeq equals the criterion for 8 h, doubling every 10*log10(2) dB.
                 // Example: 4 h at criterion + 3 dB gives 100 x 0.5 x 1.995 = 99.8 %.
-                record13456.IsoDose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record13456.Laeq - cumulativeRecord.D1IsoCriterion) / 10.0));
-                record13456.IsoDose = ApplicationHelper.RoundDouble(record13456.IsoDose, 1);
+                record1.IsoDose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record1.Laeq - cumulativeRecord.D1IsoCriterion) / 10.0));
+                record1.IsoDose = ApplicationHelper.RoundDouble(record1.IsoDose, 1);
 
-                record13456.IsoDoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record13456.Laeq - cumulativeRecord.D1IsoCriterion) / 10.0));
-                record13456.IsoDoseProjected = ApplicationHelper.RoundDouble(record13456.IsoDoseProjected, 1);
+                record1.IsoDoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record1.Laeq - cumulativeRecord.D1IsoCriterion) / 10.0));
+                record1.IsoDoseProjected = ApplicationHelper.RoundDouble(record1.IsoDoseProjected, 1);
 
-                record13456.IsoExposurePoints = ApplicationHelper.RoundDouble(record13456.IsoDose, 0); // ISO Dose is same as ISO exposure points.
-                record13456.IsoExposurePointsProjected = ApplicationHelper.RoundDouble(record13456.IsoDoseProjected, 0);
+                record1.IsoExposurePoints = ApplicationHelper.RoundDouble(record1.IsoDose, 0); // ISO Dose is same as ISO exposure points.
+                record1.IsoExposurePointsProjected = ApplicationHelper.RoundDouble(record1.IsoDoseProjected, 0);
 
                 // No exposure above threshold gives no Lavg.
-                if (record13456.Lavg <= 0.0)
+                if (record1.Lavg <= 0.0)
                 {
-                    record13456.Lavg = Double.NaN;
+                    record1.Lavg = Double.NaN;
                 }
                 else
                 {
                     // Inverse of the accumulation, 10^(L/q) summed over seconds. Divides by all
                     // exposure seconds, including time below the threshold.
-                    record13456.Lavg = littleq5 * Math.Log10(record13456.Lavg / (double)exposureSeconds);
-                    record13456.Lavg = ApplicationHelper.RoundDouble(record13456.Lavg, 1);
+                    record1.Lavg = littleq * Math.Log10(record1.Lavg / exposureSeconds);
+                    record1.Lavg = ApplicationHelper.RoundDouble(record1.Lavg, 1);
                 }
 
                 // Twa 8 is Lavg + q * Log10(Delta t / 28800.0)
-                record13456.Twa8Hrs = (record13456.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(exposureSeconds / 28800.0));
-                record13456.Twa8HrsProjected = (record13456.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(projectedSeconds / 28800.0));
+                record1.Twa8Hrs = (record1.Lavg + (exchangeRate / LOG_2) * Math.Log10(exposureSeconds / 28800.0));
+                record1.Twa8HrsProjected = (record1.Lavg + (exchangeRate / LOG_2) * Math.Log10(projectedSeconds / 28800.0));
 
                 // Dose = 100 * SecDur/28800 * 10^((Lavg - criterion) / q)
-                record13456.Dose = 100 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record13456.Lavg - cumulativeRecord.D1Criterion) / ((exchangeRate5 / (double)LOG_2))));
-                record13456.Dose = ApplicationHelper.RoundDouble(record13456.Dose, 1);
+                record1.Dose = 100 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record1.Lavg - cumulativeRecord.D1Criterion) / ((exchangeRate / LOG_2))));
+                record1.Dose = ApplicationHelper.RoundDouble(record1.Dose, 1);
 
-                record13456.DoseProjected = 100 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record13456.Lavg - cumulativeRecord.D1Criterion) / ((exchangeRate5 / (double)LOG_2))));
-                record13456.DoseProjected = ApplicationHelper.RoundDouble(record13456.DoseProjected, 1);
+                record1.DoseProjected = 100 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record1.Lavg - cumulativeRecord.D1Criterion) / ((exchangeRate / LOG_2))));
+                record1.DoseProjected = ApplicationHelper.RoundDouble(record1.DoseProjected, 1);
 
 
 
                 // *********** start of block repeated for second dosimeter
 
                 record2 = this.DosimeterEnergyRecords[1];
-                littleq5 = CumulativeRecord.GetLittleQ(cumulativeRecord.D2ExchangeRate);
-                exchangeRate5 = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D2ExchangeRate);
+                littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D2ExchangeRate);
+                exchangeRate = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D2ExchangeRate);
 
                 if (record2.Lavg <= 0.0)
                 {
@@ -367,27 +366,27 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 }
                 else
                 {
-                    record2.Lavg = littleq5 * Math.Log10(record2.Lavg / (double)exposureSeconds);
+                    record2.Lavg = littleq * Math.Log10(record2.Lavg / exposureSeconds);
                     record2.Lavg = ApplicationHelper.RoundDouble(record2.Lavg, 1);
                 }
 
                 // Twa 8 is Lavg + q * Log10(Delta t / 28800.0)
-                record2.Twa8Hrs = (record2.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(exposureSeconds / 28800.0));
-                record2.Twa8HrsProjected = (record2.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(projectedSeconds / 28800.0));
+                record2.Twa8Hrs = (record2.Lavg + (exchangeRate / LOG_2) * Math.Log10(exposureSeconds / 28800.0));
+                record2.Twa8HrsProjected = (record2.Lavg + (exchangeRate / LOG_2) * Math.Log10(projectedSeconds / 28800.0));
 
 
                 // Dose = 100 * SecDur/28800 * 10^((Lavg - criterion) / q)
-                record2.Dose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record2.Lavg - cumulativeRecord.D2Criterion) / ((exchangeRate5 / (double)LOG_2))));
+                record2.Dose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record2.Lavg - cumulativeRecord.D2Criterion) / ((exchangeRate / LOG_2))));
                 record2.Dose = ApplicationHelper.RoundDouble(record2.Dose, 1);
 
-                record2.DoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record2.Lavg - cumulativeRecord.D2Criterion) / ((exchangeRate5 / (double)LOG_2))));
+                record2.DoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record2.Lavg - cumulativeRecord.D2Criterion) / ((exchangeRate / LOG_2))));
                 record2.DoseProjected = ApplicationHelper.RoundDouble(record2.DoseProjected, 1);
 
                 // *********** third dosimeter
 
                 record3 = this.DosimeterEnergyRecords[2];
-                littleq5 = CumulativeRecord.GetLittleQ(cumulativeRecord.D3ExchangeRate);
-                exchangeRate5 = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D3ExchangeRate);
+                littleq = CumulativeRecord.GetLittleQ(cumulativeRecord.D3ExchangeRate);
+                exchangeRate = CumulativeRecord.GetExactExchangeRate(cumulativeRecord.D3ExchangeRate);
 
                 if (record3.Lavg <= 0.0)
                 {
@@ -395,20 +394,20 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 }
                 else
                 {
-                    record3.Lavg = littleq5 * Math.Log10(record3.Lavg / (double)exposureSeconds);
+                    record3.Lavg = littleq * Math.Log10(record3.Lavg / exposureSeconds);
                     record3.Lavg = ApplicationHelper.RoundDouble(record3.Lavg, 1);
                 }
 
                 // Twa 8 is Lavg + q * Log10(Delta t / 28800.0)
-                record3.Twa8Hrs = (record3.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(exposureSeconds / 28800.0));
-                record3.Twa8HrsProjected = (record3.Lavg + (exchangeRate5 / (double)LOG_2) * Math.Log10(projectedSeconds / 28800.0));
+                record3.Twa8Hrs = (record3.Lavg + (exchangeRate / LOG_2) * Math.Log10(exposureSeconds / 28800.0));
+                record3.Twa8HrsProjected = (record3.Lavg + (exchangeRate / LOG_2) * Math.Log10(projectedSeconds / 28800.0));
 
 
                 // Dose = 100 * SecDur/28800 * 10^((Lavg - criterion) / q)
-                record3.Dose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record3.Lavg - cumulativeRecord.D3Criterion) / ((exchangeRate5 / (double)LOG_2))));
+                record3.Dose = 100.0 * (exposureSeconds / 28800.0) * Math.Pow(10.0, ((record3.Lavg - cumulativeRecord.D3Criterion) / ((exchangeRate / LOG_2))));
                 record3.Dose = ApplicationHelper.RoundDouble(record3.Dose, 1);
 
-                record3.DoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record3.Lavg - cumulativeRecord.D3Criterion) / ((exchangeRate5 / (double)LOG_2))));
+                record3.DoseProjected = 100.0 * (projectedSeconds / 28800.0) * Math.Pow(10.0, ((record3.Lavg - cumulativeRecord.D3Criterion) / ((exchangeRate / LOG_2))));
                 record3.DoseProjected = ApplicationHelper.RoundDouble(record3.DoseProjected, 1);
             }
         }
