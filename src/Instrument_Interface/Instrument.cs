@@ -312,7 +312,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         {
             // sample VID_1781&PID_0F19&MI_00\7&156ce95&0&0000
             Regex rx = new Regex(string.Format(@"^VID_{0}.PID_{1}", VID, PID), RegexOptions.IgnoreCase);
-            List<string> allReponsiveComPorts = new List<string>();
+            List<string> registeredComPorts = new List<string>();
             List<string> retVal = new List<string>();
             try
             {
@@ -323,37 +323,37 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                     if (rkEnum != null)
                     {
-                        foreach (string vidPid in rkEnum.GetSubKeyNames())
+                        foreach (string enumeratorName in rkEnum.GetSubKeyNames())
                         {
-                            RegistryKey rkSubKey = rkEnum.OpenSubKey(vidPid);
+                            RegistryKey rkSubKey = rkEnum.OpenSubKey(enumeratorName);
                             if (rkSubKey != null)
                             {
-                                foreach (string mfg in rkSubKey.GetSubKeyNames())
+                                foreach (string deviceId in rkSubKey.GetSubKeyNames())
                                 {
-                                    Match m = rx.Match(mfg);
+                                    Match m = rx.Match(deviceId);
                                     if (m.Success)
                                     {
-                                        RegistryKey rkMfg = rkSubKey.OpenSubKey(mfg);
-                                        if (rkMfg != null)
+                                        RegistryKey rkDevice = rkSubKey.OpenSubKey(deviceId);
+                                        if (rkDevice != null)
                                         {
-                                            foreach (string mfg2 in rkMfg.GetSubKeyNames())
+                                            foreach (string instanceId in rkDevice.GetSubKeyNames())
                                             {
-                                                RegistryKey rkMfg2 = rkMfg.OpenSubKey(mfg2);
-                                                if (rkMfg2 != null)
+                                                RegistryKey rkInstance = rkDevice.OpenSubKey(instanceId);
+                                                if (rkInstance != null)
                                                 {
-                                                    RegistryKey rkDevParms = rkMfg2.OpenSubKey("Device Parameters");
+                                                    RegistryKey rkDevParms = rkInstance.OpenSubKey("Device Parameters");
                                                     if (rkDevParms != null)
                                                     {
                                                         // A device instance without a PortName value adds
                                                         // null here; the later check against live port names
                                                         // drops it.
-                                                        allReponsiveComPorts.Add((string)rkDevParms.GetValue("PortName"));
+                                                        registeredComPorts.Add((string)rkDevParms.GetValue("PortName"));
                                                         rkDevParms.Close();
                                                     }
-                                                    rkMfg2.Close();
+                                                    rkInstance.Close();
                                                 }
                                             }
-                                            rkMfg.Close();
+                                            rkDevice.Close();
                                         }
                                     }
                                 }
@@ -387,7 +387,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 // The registry keeps entries for devices that have been unplugged, so only ports
                 // also listed by SerialPort.GetPortNames are returned.
                 List<string> currentComPorts = new List<string>(SerialPort.GetPortNames());
-                foreach (string port in allReponsiveComPorts)
+                foreach (string port in registeredComPorts)
                 {
                     if (currentComPorts.Contains(port))
                     {
