@@ -185,13 +185,13 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
 
             List<Color> colours = MainForm.Instance.ViewConfig.OctaveColourList;
 
-            List<GenericViewListItem> viewConfig = MainForm.Instance.ViewConfig.OctaveViewList;
+            List<GenericViewListItem> octaveViewList = MainForm.Instance.ViewConfig.OctaveViewList;
 
             // Item i keeps its position as its Index, so that Index can address both
             // OctaveViewList and OctaveColourList when the legend changes.
-            for (int i = 0; i < viewConfig.Count; i++)
+            for (int i = 0; i < octaveViewList.Count; i++)
             {
-                GenericViewListItem viewItem = viewConfig[i];
+                GenericViewListItem viewItem = octaveViewList[i];
                 var parameter = ParameterBase.ParametersOctave[viewItem.ParameterName];
                 if (parameter != null)
                 {
@@ -235,7 +235,7 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
         {
             try
             {
-                List<GenericViewListItem> viewConfig = MainForm.Instance.ViewConfig.OctaveViewList;
+                List<GenericViewListItem> octaveViewList = MainForm.Instance.ViewConfig.OctaveViewList;
                 using (RadRichTextEditor radRichTextEditorDocument = new RadRichTextEditor())
                 {
                     StringBuilder clipBoardText = new StringBuilder();
@@ -246,7 +246,7 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
 
                     int legendIndex = 0;
 
-                    foreach (GenericViewListItem viewListItem in viewConfig)
+                    foreach (GenericViewListItem viewListItem in octaveViewList)
                     {
                         var parametersOctave = OctaveRecord.OCTAVE_PARAMETER_ORDER;
                         int index = parametersOctave.IndexOf(viewListItem.ParameterName);
@@ -367,13 +367,13 @@ namespace Lanrotia.NoiseSafe.Octave_Chart
                     IPointList pointList = curve.Points;
                     ValueHandler vh = new ValueHandler(g, true);
                     // The curve's position in the list chooses its slot inside each cluster.
-                    int numBars = g.CurveList.IndexOf(curve);
+                    int curveIndex = g.CurveList.IndexOf(curve);
                     barWidth = bar.GetBarWidth(g);
                     // j is the centre X of this curve's first bar, and k is the distance from one
                     // cluster to the next, taken from the first two points, so each curve needs at
                     // least two bands.
-                    j = vh.BarCenterValue(bar, barWidth, 0, pointList[0].Y, numBars);
-                    k = vh.BarCenterValue(bar, barWidth, 1, pointList[1].Y, numBars) - j;
+                    j = vh.BarCenterValue(bar, barWidth, 0, pointList[0].Y, curveIndex);
+                    k = vh.BarCenterValue(bar, barWidth, 1, pointList[1].Y, curveIndex) - j;
                     for (int i = 0; i < pointList.Count; i++)
                     {
                         // Each label sits 2 dB above the top of its bar: a bar of 85.3 reads "85.3
