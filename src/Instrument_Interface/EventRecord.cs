@@ -116,7 +116,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         /// Writes the same 12-byte order the reader expects. On an exception it returns false, and
         /// part of the record may already be written.
         /// </summary>
-        public bool Write(BinaryWriter brOut)
+        public bool Write(BinaryWriter bwOut)
         {
             byte evBits = 0x00;
 
@@ -133,13 +133,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
             try
             {
-                brOut.Write(evBits);    // one byte
+                bwOut.Write(evBits);    // one byte
                 // Padding byte is always 0; the reader discards it.
-                brOut.Write((byte)0);   // second byte default 0
+                bwOut.Write((byte)0);   // second byte default 0
 
-                brOut.Write(CumulativeRecord.DateTimeToBinary(StartTime));  // 6 bytes
+                bwOut.Write(CumulativeRecord.DateTimeToBinary(StartTime));  // 6 bytes
 
-                brOut.Write(CumulativeRecord.TicksToTenMsCount(this.GetDuration().Ticks));
+                bwOut.Write(CumulativeRecord.TicksToTenMsCount(this.GetDuration().Ticks));
             }
             catch (Exception e)
             {

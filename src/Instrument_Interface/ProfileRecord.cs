@@ -207,7 +207,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 			return record;
 		}
 
-        public bool WriteRecord(BinaryWriter brOut, double offset)
+        public bool WriteRecord(BinaryWriter bwOut, double offset)
         {
             // Levels are rounded to the nearest step; a level below the offset or over the
             // 15-bit range wraps when cast to ushort.
@@ -219,14 +219,14 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             }
             try
             {
-                brOut.Write(value);
-                brOut.Write((ushort)Math.Round((Laeq - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LavgQ5 - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LavgQ3 - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LzPeak - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LcPeak - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LafMax - offset) * Instrument.FACTOR_320));
-                brOut.Write((ushort)Math.Round((LasMax - offset) * Instrument.FACTOR_320));
+                bwOut.Write(value);
+                bwOut.Write((ushort)Math.Round((Laeq - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LavgQ5 - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LavgQ3 - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LzPeak - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LcPeak - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LafMax - offset) * Instrument.FACTOR_320));
+                bwOut.Write((ushort)Math.Round((LasMax - offset) * Instrument.FACTOR_320));
             }
             catch (Exception e)
             {
@@ -342,7 +342,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             return result;
         }
 
-        public static bool WriteProfile(List<ProfileRecord> profile, BinaryWriter brOut, double offset)
+        public static bool WriteProfile(List<ProfileRecord> profile, BinaryWriter bwOut, double offset)
         {
             if (profile == null)
             {
@@ -350,7 +350,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             }
             foreach (var record in profile)
             {
-                if (!record.WriteRecord(brOut, offset))
+                if (!record.WriteRecord(bwOut, offset))
                 {
                     return false;
                 }

@@ -97,11 +97,11 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         /// Writes the stored clip bytes exactly as they are and returns false on any error. A null
         /// WavData makes this throw, so it returns false.
         /// </summary>
-        public bool Write(System.IO.BinaryWriter brOut)
+        public bool Write(System.IO.BinaryWriter bwOut)
         {
             try
             {
-                brOut.Write(this.WavData);
+                bwOut.Write(this.WavData);
                 return true;
             }
             catch (Exception ex)
