@@ -776,15 +776,15 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 // Every item must be a GenericListDataItem. The mapping methods only add that
                 // type, and drag and drop moves the same items between the two lists.
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
-                archive.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
+                archive.Add(viewListItem);
             }
 
             foreach (var item in archiveAvailableListControl.Items)
             {
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
-                archive.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
+                archive.Add(viewListItem);
             }
 
             ViewConfig.ArchiveViewList = archive;
@@ -851,15 +851,15 @@ namespace Lanrotia.NoiseSafe.Application_Options
             foreach (var item in summarySelectedListControl.Items)
             {
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
-                summary.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
+                summary.Add(viewListItem);
             }
 
             foreach (var item in summaryAvailableListControl.Items)
             {
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
-                summary.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
+                summary.Add(viewListItem);
             }
 
             ViewConfig.SummaryViewList = summary;
@@ -904,15 +904,15 @@ namespace Lanrotia.NoiseSafe.Application_Options
             foreach (var item in octaveSelectedListControl.Items)
             {
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
-                octaves.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, true, listItem.Width);
+                octaves.Add(viewListItem);
             }
 
             foreach (var item in octaveAvailableListControl.Items)
             {
                 var listItem = item as GenericListDataItem;
-                var genericDosimeterItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
-                octaves.Add(genericDosimeterItem);
+                var viewListItem = new GenericViewListItem(listItem.Value as string, false, listItem.Width);
+                octaves.Add(viewListItem);
             }
 
             ViewConfig.OctaveViewList = octaves;

@@ -96,8 +96,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                 // ASCII turns each non-ASCII character into '?', so one character is always one
                 // byte and the padded block stays 1024 bytes.
-                byte[] partialBytes = System.Text.Encoding.ASCII.GetBytes(jsonString);
-                bwOut.Write(partialBytes);
+                byte[] headerBytes = System.Text.Encoding.ASCII.GetBytes(jsonString);
+                bwOut.Write(headerBytes);
             }
             catch (Exception ex)
             {
