@@ -594,39 +594,39 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                 List<ProfileRecord> oldProfileRecords = ProfileRecord.ReadProfile(binary1SecPath);
 
-                ProfileRecord _TmpProfileRecord = null;
+                ProfileRecord minuteRecord = null;
 
                 for (int n1SecProfileRecordIndex = 0; n1SecProfileRecordIndex < oldProfileRecords.Count; n1SecProfileRecordIndex++)
                 {
                     ProfileRecord n1SecProfileRecord = oldProfileRecords[n1SecProfileRecordIndex];
 
-                    if (_TmpProfileRecord == null)
+                    if (minuteRecord == null)
                     {
-                        _TmpProfileRecord = n1SecProfileRecord.Clone();
+                        minuteRecord = n1SecProfileRecord.Clone();
                     }
                     else
                     {
                         // A group is closed when the next record arrives after GetSampleCount has
                         // reached 60. Example: with one sample per record, 150 records give groups
                         // of 60, 60 and 30.
-                        if (_TmpProfileRecord.GetSampleCount() >= 60)
+                        if (minuteRecord.GetSampleCount() >= 60)
                         {
-                            _TmpProfileRecord.Recalculate();
-                            newProfileRecords.Add(_TmpProfileRecord);
-                            _TmpProfileRecord = n1SecProfileRecord.Clone();
+                            minuteRecord.Recalculate();
+                            newProfileRecords.Add(minuteRecord);
+                            minuteRecord = n1SecProfileRecord.Clone();
                         }
                         else
                         {
-                            _TmpProfileRecord.AddToTotal(n1SecProfileRecord);
+                            minuteRecord.AddToTotal(n1SecProfileRecord);
                         }
 
                         // The last group is closed at the final record, however few samples it
                         // holds.
                         if ((n1SecProfileRecordIndex + 1) == oldProfileRecords.Count)
                         {
-                            _TmpProfileRecord.Recalculate();
-                            newProfileRecords.Add(_TmpProfileRecord);
-                            _TmpProfileRecord = null;
+                            minuteRecord.Recalculate();
+                            newProfileRecords.Add(minuteRecord);
+                            minuteRecord = null;
                         }
                     }
                 }

@@ -251,13 +251,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 		{
 			var result = base.GetText(indent);
 
-			var line1 = result[0];
-			var line2 = result[1];
+			var captions = result[0];
+			var values = result[1];
 
 			// Pause numbers are shown one-based, so EventIndex 0 is labelled as pause 1; the empty
 			// cell keeps the second line's columns aligned.
-			line1.Insert(0, String_Resources.SRProfile.PauseLabelFormat(EventIndex + 1));
-			line2.Insert(0, "");
+			captions.Insert(0, String_Resources.SRProfile.PauseLabelFormat(EventIndex + 1));
+			values.Insert(0, "");
 
 			return result;
 		}
