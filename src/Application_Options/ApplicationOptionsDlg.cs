@@ -1217,7 +1217,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
         /// </summary>
         private void ArchiveFolderDelete_Click(object sender, EventArgs e)
         {
-            var selItem = archiveFolderView.SelectedItem as ListViewDataItem;
+            var selItem = archiveFolderView.SelectedItem;
             if (selItem != null)
             {
                 archiveFolderView.Items.Remove(selItem);

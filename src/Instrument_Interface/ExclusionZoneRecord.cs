@@ -186,7 +186,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             D1Dose = dosimeterEnergyRecord.Dose;
             D1DoseProjected = dosimeterEnergyRecord.DoseProjected;
             D1LasExceedance = dosimeterEnergyRecord.LasExceedance;
-            DosimeterEnergyRecordGeneric dosimeterEnergyRecordGeneric = EnergyRecord.DosimeterEnergyRecords[1] as DosimeterEnergyRecordGeneric;
+            DosimeterEnergyRecordGeneric dosimeterEnergyRecordGeneric = EnergyRecord.DosimeterEnergyRecords[1];
             D2Conditions = cumulativeRecord.D2Conditions;
             D2Lavg = dosimeterEnergyRecordGeneric.Lavg;
             D2Twa8Hrs = dosimeterEnergyRecordGeneric.Twa8Hrs;
@@ -194,7 +194,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             D2Dose = dosimeterEnergyRecordGeneric.Dose;
             D2DoseProjected = dosimeterEnergyRecordGeneric.DoseProjected;
             D2LasExceedance = dosimeterEnergyRecordGeneric.LasExceedance;
-            dosimeterEnergyRecordGeneric = EnergyRecord.DosimeterEnergyRecords[2] as DosimeterEnergyRecordGeneric;
+            dosimeterEnergyRecordGeneric = EnergyRecord.DosimeterEnergyRecords[2];
             D3Conditions = cumulativeRecord.D3Conditions;
             D3Lavg = dosimeterEnergyRecordGeneric.Lavg;
             D3Twa8Hrs = dosimeterEnergyRecordGeneric.Twa8Hrs;

@@ -140,7 +140,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 			D1DoseProjected = d1Record.DoseProjected;
 			D1LasExceedance = d1Record.LasExceedance;
 
-			var d2Record = EnergyRecord.DosimeterEnergyRecords[1] as DosimeterEnergyRecordGeneric;
+			var d2Record = EnergyRecord.DosimeterEnergyRecords[1];
 
             D2Conditions = cumulativeRecord.D2Conditions;
             D2Lavg = d2Record.Lavg;
@@ -150,7 +150,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 			D2DoseProjected = d2Record.DoseProjected;
 			D2LasExceedance = d2Record.LasExceedance;
 
-			var d3Record = EnergyRecord.DosimeterEnergyRecords[2] as DosimeterEnergyRecordGeneric;
+			var d3Record = EnergyRecord.DosimeterEnergyRecords[2];
 
             D3Conditions = cumulativeRecord.D3Conditions;
             D3Lavg = d3Record.Lavg;

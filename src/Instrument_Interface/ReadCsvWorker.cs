@@ -77,7 +77,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // GetDirectoryName drops the last segment of the configured archive path. The tree
             // path from the arguments is then added under that parent.
             string archiveFolder = Path.GetDirectoryName(MainForm.Instance.Config.ArchiveFolder);
-            archiveFolder = Path.Combine(archiveFolder, (arguments as ReadCsvWorkerArguments).TreePath);
+            archiveFolder = Path.Combine(archiveFolder, arguments.TreePath);
 
             int totalDownloadCount = 0;
 
