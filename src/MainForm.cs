@@ -441,9 +441,6 @@ namespace Lanrotia.NoiseSafe
             menuBar.Dock = DockStyle.Left;
             this.Controls.Add(menuBar);
 
-            // A convenient list
-            var resourceNames = this.GetType().Assembly.GetManifestResourceNames();
-
             // Set the form's title
             this.Text = SRGeneral.ApplicationGuiName + " - [207098.05.00]";
 

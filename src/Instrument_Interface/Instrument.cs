@@ -958,8 +958,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             {
                 return null;
             }
-            string data = message.Substring(dataStart + 1, dataEnd - dataStart - 1);
-            return data;
+            return message.Substring(dataStart + 1, dataEnd - dataStart - 1);
         }
         public static EResultCode ExtractResultCode(string data)
         {
