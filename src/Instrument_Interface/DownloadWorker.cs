@@ -59,8 +59,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         }
 
         /// <summary>
-        /// The port is opened once for all results and closed after the last one, or after a
-        /// cancellation.
+        /// The port is opened once for all results and closed after the last one, after a
+        /// cancellation, or after an error.
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
