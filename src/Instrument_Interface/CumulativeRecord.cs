@@ -718,10 +718,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 // right offset. Write fills the same slot with zeros.
                 brIn.ReadBytes(6);
                 // Each user line occupies a fixed 33-byte field, and the trailing NULs are the
-                // padding. Text is decoded with the machine's default ANSI code page, so a file
-                // read on a machine with a different code page may show other characters.
-                this.UserTextLine1 = System.Text.Encoding.Default.GetString(brIn.ReadBytes(33)).TrimEnd('\0');
-                this.UserTextLine2 = System.Text.Encoding.Default.GetString(brIn.ReadBytes(33)).TrimEnd('\0');
+                // padding. Text is decoded as ASCII, one byte a character, as Write encodes it.
+                this.UserTextLine1 = System.Text.Encoding.ASCII.GetString(brIn.ReadBytes(33)).TrimEnd('\0');
+                this.UserTextLine2 = System.Text.Encoding.ASCII.GetString(brIn.ReadBytes(33)).TrimEnd('\0');
                 // The projected work time is stored as whole minutes. One minute is 600,000,000
                 // ticks, so a stored 480 gives 8 hours. The long literals keep the multiplication
                 // in 64 bits.
@@ -745,23 +744,21 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 this.D1Criterion = (double) brIn.ReadByte();
                 this.D1ExceedanceLevel = (double) brIn.ReadByte();
                 this.D1Setup = (ESetup) brIn.ReadByte();
-                // This 20-byte field is the slot that Write fills with the padded D1CustomName. On
-                // reading it is skipped, and the name stays at the default from the property
-                // initializer.
-                brIn.ReadBytes(20);
+                // This 20-byte field is the slot that Write fills with the padded D1CustomName.
+                this.D1CustomName = System.Text.Encoding.ASCII.GetString(brIn.ReadBytes(20)).TrimEnd('\0');
                 this.D2ExchangeRate = (EExchangeRate) brIn.ReadByte();
                 this.D2Threshold = (double) brIn.ReadByte();
                 this.D2Criterion = (double) brIn.ReadByte();
                 this.D2ExceedanceLevel = (double) brIn.ReadByte();
                 this.D2Setup = (ESetup) brIn.ReadByte();
-                brIn.ReadBytes(20);
+                this.D2CustomName = System.Text.Encoding.ASCII.GetString(brIn.ReadBytes(20)).TrimEnd('\0');
 
                 this.D3ExchangeRate = (EExchangeRate) brIn.ReadByte();
                 this.D3Threshold = (double) brIn.ReadByte();
                 this.D3Criterion = (double) brIn.ReadByte();
                 this.D3ExceedanceLevel = (double) brIn.ReadByte();
                 this.D3Setup = (ESetup) brIn.ReadByte();
-                brIn.ReadBytes(20);
+                this.D3CustomName = System.Text.Encoding.ASCII.GetString(brIn.ReadBytes(20)).TrimEnd('\0');
 
                 // This single byte separates the dosimeter 3 block from the display masks. Write
                 // emits a zero here.
@@ -946,10 +943,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     this.StartTime = cumulativeRecord.StartDateTime;
                     this.EndTime = cumulativeRecord.EndDateTime;
                     // The CSV holds milliseconds, and one millisecond is 10,000 ticks, so 1,000 ms
-                    // becomes 10,000,000 ticks. The multiplication happens in the type of
-                    // RunDurationMs, so a 32-bit source could overflow on long runs.
-                    this.RunDuration = new OneDayTimeSpan(cumulativeRecord.RunDurationMs * 10000);
-                    this.MeasurementDuration = new OneDayTimeSpan(cumulativeRecord.DurationMs * 10000);
+                    // becomes 10,000,000 ticks. The long literal keeps the multiplication in 64 bits.
+                    this.RunDuration = new OneDayTimeSpan(cumulativeRecord.RunDurationMs * 10000L);
+                    this.MeasurementDuration = new OneDayTimeSpan(cumulativeRecord.DurationMs * 10000L);
                     this.PauseDuration = new OneDayTimeSpan(
                         this.RunDuration.Ticks - this.MeasurementDuration.Ticks);
                     this.UserTextLine1 = string.Empty;
@@ -1009,9 +1005,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     this.D1LcPeakOver135Duration = dosimeter1Record.CountLcpk135Db;
                     this.D1LcPeakOver137Duration = dosimeter1Record.CountLcpk137Db;
                     this.D1LcPeakOver140Duration = dosimeter1Record.CountLcpk140Db;
-                    this.OverloadDuration = new OneDayTimeSpan(cumulativeRecord.OverloadDurationMs * 10000);
-                    this.UnderRangeDuration = new OneDayTimeSpan(cumulativeRecord.UnderRangeDurationMs * 10000);
-                    this.Over140Duration = new OneDayTimeSpan(cumulativeRecord.Over140DurationMs * 10000);
+                    this.OverloadDuration = new OneDayTimeSpan(cumulativeRecord.OverloadDurationMs * 10000L);
+                    this.UnderRangeDuration = new OneDayTimeSpan(cumulativeRecord.UnderRangeDurationMs * 10000L);
+                    this.Over140Duration = new OneDayTimeSpan(cumulativeRecord.Over140DurationMs * 10000L);
                     this.q3LavgHistogram = new HistogramRecord(histogramQ3Record);
                     this.q5LavgHistogram = new HistogramRecord(histogramQ5Record);
                     this.D1Lavg = dosimeter1Record.Lavg;
@@ -1152,6 +1148,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 PauseDuration = this.PauseDuration,
                 UserTextLine1 = this.UserTextLine1,
                 UserTextLine2 = this.UserTextLine2,
+                Note = this.Note,
                 ProjectedWorkDuration = this.ProjectedWorkDuration,
                 
                 D2Enabled = this.D2Enabled,
@@ -1299,9 +1296,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             bwOut.Write(new byte[6]);
             // Each user line must be at most 33 characters so that exactly 33 bytes are written. A
             // longer string is not cut and would shift all later fields. IsTextValidForUserLine
-            // allows up to 32 characters, which leaves room for at least one NUL.
-            bwOut.Write(System.Text.Encoding.Default.GetBytes(this.UserTextLine1.PadRight(33,'\0')));
-            bwOut.Write(System.Text.Encoding.Default.GetBytes(this.UserTextLine2.PadRight(33,'\0')));
+            // allows up to 32 characters, which leaves room for at least one NUL. ASCII writes one
+            // byte a character.
+            bwOut.Write(System.Text.Encoding.ASCII.GetBytes(this.UserTextLine1.PadRight(33,'\0')));
+            bwOut.Write(System.Text.Encoding.ASCII.GetBytes(this.UserTextLine2.PadRight(33,'\0')));
             // The projected work time is truncated to whole minutes.
             bwOut.Write((ushort) this.ProjectedWorkDuration.GetTotalMinutes());
 
@@ -1318,23 +1316,22 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             bwOut.Write((byte) this.D1ExceedanceLevel);
             bwOut.Write((byte) this.D1Setup);
             // The name is padded to 20 characters, but it is not cut when longer. A name over 20
-            // characters, or one whose ANSI encoding is longer, would misalign the fields that
-            // follow.
-            bwOut.Write(System.Text.Encoding.Default.GetBytes(this.D1CustomName.PadRight(20,'\0')));
+            // characters would misalign the fields that follow.
+            bwOut.Write(System.Text.Encoding.ASCII.GetBytes(this.D1CustomName.PadRight(20,'\0')));
 
             bwOut.Write((byte) this.D2ExchangeRate);
             bwOut.Write((byte) this.D2Threshold);
             bwOut.Write((byte) this.D2Criterion); 
             bwOut.Write((byte) this.D2ExceedanceLevel);
             bwOut.Write((byte) this.D2Setup);
-            bwOut.Write(System.Text.Encoding.Default.GetBytes(this.D2CustomName.PadRight(20,'\0')));
+            bwOut.Write(System.Text.Encoding.ASCII.GetBytes(this.D2CustomName.PadRight(20,'\0')));
 
             bwOut.Write((byte) this.D3ExchangeRate);
             bwOut.Write((byte) this.D3Threshold);
             bwOut.Write((byte) this.D3Criterion);
             bwOut.Write((byte) this.D3ExceedanceLevel);
             bwOut.Write((byte) this.D3Setup);
-            bwOut.Write(System.Text.Encoding.Default.GetBytes(this.D3CustomName.PadRight(20,'\0')));
+            bwOut.Write(System.Text.Encoding.ASCII.GetBytes(this.D3CustomName.PadRight(20,'\0')));
 
             // The zero byte here matches the one the reader skips before the display masks.
             bwOut.Write((byte) 0);
