@@ -578,9 +578,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                 {
                                                                     EventRecord inEventRecord = events[eventIndex];
                                                                     CsvEventPauseRecord outCsvEventPauseRecord = csvEventPauseRecords[eventIndex];
-                                                                    // EventIndex is the event's position among all
-                                                                    // events after sorting, audio and pause together.
-                                                                    inEventRecord.EventIndex = eventIndex;
+                                                                    // EventIndex counts within each type after sorting,
+                                                                    // as the download and the binary import number them.
+                                                                    inEventRecord.EventIndex = (inEventRecord.EventType == EventRecord.EEventType.ET_AUDIO) ? audioEvents.Count : pauses.Count;
                                                                     if (inEventRecord.FileEventIndex == 1)
                                                                     {
                                                                         inEventRecord.FileEventIndex = evtIndex;
@@ -738,16 +738,17 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                 // is changed for the one-minute file.
                                                                 result.Recalculate();
                                                                 result.AmmendmentRecord.SetPath(ammendFilePath);
-                                                                result.AmmendmentRecord.Write();
+                                                                bool recordsWritten = result.AmmendmentRecord.Write();
 
                                                                 // A fresh amendment for the one-minute file. It
-                                                                // shares the same event, pause and zone lists as the
-                                                                // first amendment.
+                                                                // shares the same event, pause, zone and note lists as
+                                                                // the first amendment.
                                                                 ammendmentRecordJson = new AmmendmentRecordJson();
                                                                 ammendmentRecordJson.AudioEventRecords = audioEvents;
                                                                 ammendmentRecordJson.PauseRecords = pauses;
                                                                 ammendmentRecordJson.InclusionZoneRecord = inclusionZones;
                                                                 ammendmentRecordJson.ExclusionZoneRecords = exclusionZones;
+                                                                ammendmentRecordJson.ProfileNoteRecords = profileNotes;
 
                                                                 // Reads back the .osb just written, so it must run
                                                                 // after that file is closed.
@@ -814,12 +815,16 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                                                 // Recalculates against the one-minute profile before
                                                                 // the .omr is written.
                                                                 result.Recalculate();
-                                                                ammendmentRecordJson.Write();
+                                                                recordsWritten &= ammendmentRecordJson.Write();
 
                                                                 // Counted only after all four files for this result
-                                                                // are written. An exception before this point leaves
-                                                                // the result out of CompletedCount.
-                                                                completedDownloadsCount++;
+                                                                // are written. An exception before this point, or a
+                                                                // record file that could not be written, leaves the
+                                                                // result out of CompletedCount.
+                                                                if (recordsWritten)
+                                                                {
+                                                                    completedDownloadsCount++;
+                                                                }
 
                                                                 // Checked between results, so a cancel takes effect
                                                                 // only after the current result's files are
