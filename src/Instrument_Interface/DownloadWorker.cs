@@ -619,15 +619,15 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         {
                             minuteRecord.AddToTotal(n1SecProfileRecord);
                         }
+                    }
 
-                        // The last group is closed at the final record, however few samples it
-                        // holds.
-                        if ((n1SecProfileRecordIndex + 1) == oldProfileRecords.Count)
-                        {
-                            minuteRecord.Recalculate();
-                            newProfileRecords.Add(minuteRecord);
-                            minuteRecord = null;
-                        }
+                    // The last group is closed at the final record, however few samples it
+                    // holds.
+                    if ((n1SecProfileRecordIndex + 1) == oldProfileRecords.Count)
+                    {
+                        minuteRecord.Recalculate();
+                        newProfileRecords.Add(minuteRecord);
+                        minuteRecord = null;
                     }
                 }
 

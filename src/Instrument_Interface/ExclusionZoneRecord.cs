@@ -108,12 +108,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         }
 
         /// <summary>
-        /// Builds a zone from a CSV row. EnergyRecord is left null here, so ClearEnergyRecord must
-        /// be called before AddEnergy, RecalculateEnergy, GetEnergyDuration or Clone. ZoneIndex -1
-        /// marks a zone not yet placed in a list.
+        /// Builds a zone from a CSV row, with an empty energy record. ZoneIndex -1 marks a zone not
+        /// yet placed in a list.
         /// </summary>
         public ExclusionZoneRecord(CsvExclusionZoneRecord record)
         {
+            ClearEnergyRecord();
             Enabled = record.Enabled;
             // EndTime is the start plus the stored duration, e.g. 09:00 plus 1 h 30 min gives
             // 10:30.

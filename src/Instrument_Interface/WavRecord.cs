@@ -80,9 +80,14 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 brIn.ReadBytes(4);      /* RIFF */
                 uint chunkSize = brIn.ReadUInt32();
                 brIn.BaseStream.Seek(-8, System.IO.SeekOrigin.Current);
-                // If the stream ends early, ReadBytes returns fewer bytes without throwing, but
-                // valid is still set to true.
-                this.WavData = brIn.ReadBytes((int)chunkSize + 8);
+                // If the stream ends early, ReadBytes returns fewer bytes without throwing, so a
+                // short read is taken as the end of the stream and the clip stays invalid.
+                byte[] wavData = brIn.ReadBytes((int)chunkSize + 8);
+                if (wavData.Length != chunkSize + 8)
+                {
+                    throw new EndOfStreamException();
+                }
+                this.WavData = wavData;
             }
             catch (Exception ex)
             {
