@@ -154,7 +154,33 @@ namespace NoiseSafe.Tests
             Assert.Equal("Notes of R1", result.AmmendmentRecord.CumulativeRecord.Note);
             Assert.Equal(5, result.ProfileRecords.Count);
             Assert.Equal(85.0, result.ProfileRecords[2].Laeq, 1);
-            Assert.Single(ResultRecord.Read(Path.Combine(Archive, "2024-03-07-10-00-00 - 7654321.omr")).ProfileRecords);
+            // The one-minute copy keeps the notes of the result and of its chart.
+            ResultRecord minute = ResultRecord.Read(Path.Combine(Archive, "2024-03-07-10-00-00 - 7654321.omr"));
+            Assert.Single(minute.ProfileRecords);
+            Assert.Equal("Notes of R2", minute.AmmendmentRecord.CumulativeRecord.Note);
+            Assert.Single(minute.AmmendmentRecord.ProfileNoteRecords);
+        }
+
+        [Fact]
+        public void Csv_import_keeps_the_durations_of_an_8_hour_result()
+        {
+            ShowArchive();
+            Run(new ReadCsvWorker(), Arguments(WriteCsvSet(true)));
+
+            CumulativeRecord record = ResultRecord.Read(Path.Combine(Archive, "2024-03-07-10-00-00 - 7654321.osr")).AmmendmentRecord.CumulativeRecord;
+            Assert.Equal(TimeSpan.FromHours(8).Ticks, record.RunDuration.Ticks);
+            Assert.Equal(TimeSpan.FromHours(8).Ticks, record.MeasurementDuration.Ticks);
+        }
+
+        [Fact]
+        public void Csv_import_numbers_audio_events_and_pauses_each_from_zero()
+        {
+            ShowArchive();
+            Run(new ReadCsvWorker(), Arguments(WriteCsvSet(true)));
+
+            AmmendmentRecordJson record = AmmendmentRecordJson.Read(Path.Combine(Archive, "Site A", "2024-03-07-09-00-00 - 7654321.osr"));
+            Assert.Equal(new[] { 0, 1 }, record.AudioEventRecords.Select(e => e.EventIndex));
+            Assert.Equal(new[] { 0, 1 }, record.PauseRecords.Select(e => e.EventIndex));
         }
 
         [Fact]
@@ -239,9 +265,10 @@ namespace NoiseSafe.Tests
         }
 
         /// <summary>
-        /// Writes an export of two results of serial 7654321, at 09:00 (site "Site A") and 10:00
-        /// (all "Unallocated"), with the headers of the program's CSV maps; five one-second profile
-        /// samples each, at 84, 84.5, 85 ... dB. The date is 2024-03-08 without the histogram file.
+        /// Writes an export of two results of serial 7654321, at 09:00 (site "Site A", a 5 s run
+        /// with a pause, an audio event, a pause and an audio event) and 10:00 (all "Unallocated",
+        /// an 8 h run), each with a chart note, with the headers of the program's CSV maps; five one-second profile samples
+        /// each, at 84, 84.5, 85 ... dB. The date is 2024-03-08 without the histogram file.
         /// </summary>
         private static string WriteCsvSet(bool complete)
         {
@@ -251,10 +278,15 @@ namespace NoiseSafe.Tests
             var rows = new Dictionary<string, List<Dictionary<string, string>>>();
             void Add(string file, Dictionary<string, string> values) => (rows.TryGetValue(file, out var list) ? list : rows[file] = new List<Dictionary<string, string>>()).Add(values);
 
-            foreach (var (id, hour, site) in new[] { ("R1", 9, "Site A"), ("R2", 10, "Unallocated") })
+            foreach (var (id, hour, site, runMs) in new[] { ("R1", 9, "Site A", "5000"), ("R2", 10, "Unallocated", "28800000") })
             {
                 string start = day.AddHours(hour).ToString("yyyy-MM-dd HH:mm:ss");
-                Add("Cumulative", new() { ["ID"] = id, ["NOTES"] = "Notes of " + id, ["SERIALNO"] = "7654321", ["STARTDATETIME"] = start, ["ENDDATETIME"] = start, ["SITEID"] = site, ["LOCATIONID"] = "Unallocated", ["PERSONID"] = "Unallocated", ["PROCESSID"] = "Unallocated", ["RANGEOFFSET"] = "30", ["DURATIONMS"] = "5000", ["RUNDURATIONMS"] = "5000" });
+                Add("Cumulative", new() { ["ID"] = id, ["NOTES"] = "Notes of " + id, ["SERIALNO"] = "7654321", ["STARTDATETIME"] = start, ["ENDDATETIME"] = start, ["SITEID"] = site, ["LOCATIONID"] = "Unallocated", ["PERSONID"] = "Unallocated", ["PROCESSID"] = "Unallocated", ["RANGEOFFSET"] = "30", ["DURATIONMS"] = runMs, ["RUNDURATIONMS"] = runMs });
+                Add("ProfileNotes", new() { ["ID"] = "N" + id, ["RESULTID"] = id, ["ENABLED"] = "True", ["STARTDATETIME"] = start, ["DURATION"] = "1000" });
+                foreach (var (type, second) in id == "R1" ? new[] { ("P", 0), ("E", 1), ("P", 2), ("E", 3) } : new (string, int)[0])
+                {
+                    Add("EventPause", new() { ["ID"] = type + second, ["RESULTID"] = id, ["TYPE"] = type, ["ENABLED"] = "True", ["STARTTIME"] = day.AddHours(hour).AddSeconds(second).ToString("yyyy-MM-dd HH:mm:ss"), ["DURATION"] = "1000" });
+                }
                 Add("ResultConfiguration", new() { ["RESULTID"] = id, ["DOSIMETER1ENABLED"] = "True", ["EXCHANGERATED1"] = "3", ["CRITERIOND1"] = "85", ["PROJECTEDWORKTIMED1"] = "28800000" });
                 for (int type = 1; type <= 3; type++)
                 {

@@ -86,6 +86,35 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void ResultFile_TextFieldsReadBackInPlace_AndAShortClipIsNoClip()
+        {
+            // Custom names read back, and a non-ASCII user line moves none of the fields after it.
+            var record = new CumulativeRecord(Path.ChangeExtension(ResultPagesTests.WriteResult(false), ".osb"))
+            {
+                UserTextLine1 = "Halle süd", D1CustomName = "Team A", D2CustomName = "Team B", D3CustomName = "Team C", D3Threshold = 80
+            };
+            var file = new MemoryStream();
+            var writer = new BinaryWriter(file);
+            record.Write(writer);
+            record.GetBinaryFileHeaderRecordJson().Write(writer);
+            file.Position = 0;
+            var read = new CumulativeRecord(new BinaryReader(file));
+            Assert.Equal(new[] { "Team A", "Team B", "Team C" }, new[] { read.D1CustomName, read.D2CustomName, read.D3CustomName });
+            Assert.Equal(80.0, read.D3Threshold);
+
+            // A clip whose RIFF size runs past the end of the file is not read as a clip.
+            var clip = new MemoryStream();
+            var clipWriter = new BinaryWriter(clip);
+            clipWriter.Write(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+            clipWriter.Write(1000u);
+            clipWriter.Write(new byte[12]);
+            clip.Position = 0;
+            var wav = new WavRecord(new BinaryReader(clip));
+            Assert.False(wav.valid);
+            Assert.Null(wav.WavData);
+        }
+
+        [Fact]
         public void OpenResult_RecalculatesToTheViewWhenItsSettingsDiffer()
         {
             // Recorded with ISO 9612 (Q3, no threshold); MainForm's view is OSHA HC (Q5, threshold 80).
