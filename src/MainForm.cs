@@ -1466,9 +1466,9 @@ namespace Lanrotia.NoiseSafe
                 DownloadWorkerCompletedArguments workerArgs = args.Result as DownloadWorkerCompletedArguments;
                 if (workerArgs != null)
                     {
-                    // Fewer saved paths than requested results counts as incomplete. Only a full
+                    // Fewer stored results than requested counts as incomplete. Only a full
                     // download switches to the archive page.
-                    if (workerArgs.paths.Count < workerArgs.requestedCount)
+                    if (workerArgs.completedCount < workerArgs.requestedCount)
                         RadMessageBox.Show(this, SRDownload.DownloadIncomplete, SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
                     else
                         {

@@ -33,12 +33,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
     }
 
     /// <summary>
-    /// requestedCount is the number of IDs asked for. paths lists the record files stored, up to
-    /// two per result, so its count can differ from requestedCount.
+    /// requestedCount is the number of IDs asked for, completedCount the number of results stored.
+    /// paths lists the record files stored, up to two per result.
     /// </summary>
     public class DownloadWorkerCompletedArguments
     {
         public int requestedCount = 0;
+        public int completedCount = 0;
         public List<string> paths = new List<string>();
     }
 
@@ -394,8 +395,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     ammendmentRecord.Write();
 
                                     completedArguments.paths.Add(recordPath);
-                                    // Counted once per result, although a one-second result adds
-                                    // two paths.
+                                    // Counted once per result; a one-second result adds two
+                                    // paths.
                                     completedCount++;
 
                                     // Built from the per-second file just stored, which is read
@@ -544,9 +545,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 break;
             }
 
-            // Set to the number requested, whatever was stored. Compare it with paths to see what
-            // arrived.
+            // Set to the number requested, whatever was stored. Compare it with completedCount to
+            // see what arrived.
             completedArguments.requestedCount = downloadWorkerArguments.resultIDs.Count;
+            completedArguments.completedCount = completedCount;
 
             e.Result = completedArguments;
         }

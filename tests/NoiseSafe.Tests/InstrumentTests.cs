@@ -72,6 +72,21 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void A_download_that_loses_a_result_is_reported_incomplete()
+        {
+            string memory = Directory.CreateDirectory(Path.Combine(folder, "Memory")).FullName;
+            Directory.GetFiles(Path.Combine(StandInFolder, "Memory")).ToList().ForEach(file => File.Copy(file, Path.Combine(memory, Path.GetFileName(file))));
+            Host(Path.Combine(StandInFolder, "Settings.txt"), memory, out string port);
+            Search(port);
+
+            // The one-second result stores two records; the second result, listed, is gone when asked for.
+            File.Delete(Directory.GetFiles(memory).Max());
+            Ui.Run(() => { MainForm.Instance.DownloadResults(true); return 0; });
+            Answer(SRDownload.DownloadIncomplete, DialogResult.OK);
+            Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Archive")).Length);
+        }
+
+        [Fact]
         public void Search_page_sets_the_clock_and_deletes_all_results()
         {
             string memory = Path.Combine(folder, "Memory");
