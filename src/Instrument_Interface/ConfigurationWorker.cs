@@ -86,7 +86,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         private ConfigurationWorkerReadCompletedArguments ReadConfigFromInstrument(ConfigurationWorkerReadArguments args)
         {
             // Reads every setting with one query per parameter, stopping at the first query that
-            // does not return OK; later queries are skipped but the port is still closed.
+            // does not return OK; later queries are skipped, and the port is closed even after an
+            // error.
             ConfigurationWorkerProgressArguments progressArgs = null;
             ConfigurationWorkerReadCompletedArguments completedArgs = new ConfigurationWorkerReadCompletedArguments();
             ConfigRecord configRecord = new ConfigRecord();
@@ -105,6 +106,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // Open the port
             if (Instrument.OpenPort(args.Details.PortName))
             {
+                try
+                {
                 // Octave profile interval
                 if (args.Details.SupportsOneMinuteProfile && (resultCode == Instrument.EResultCode.OK))
                 {
@@ -594,9 +597,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     // last successful step put it.
                     ReportProgress(100, progressArgs);
                 }
-                
-                // Close the port
-                Instrument.ClosePort();
+                }
+                finally
+                {
+                    // Close the port, also after an error
+                    Instrument.ClosePort();
+                }
 
                 // Populate the completed args
                 completedArgs.Success = (resultCode == Instrument.EResultCode.OK);
@@ -632,6 +638,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // Open the port
             if (Instrument.OpenPort(args.Details.PortName))
             {
+                try
+                {
                 //
                 // Octave profile interval
                 //
@@ -1061,9 +1069,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                 // Populate the completed args
                 completedArgs.Success = (resultCode == Instrument.EResultCode.OK);
-
-                // Close the port
-                Instrument.ClosePort();
+                }
+                finally
+                {
+                    // Close the port, also after an error
+                    Instrument.ClosePort();
+                }
 
                 // Update progress bar to reflect write progress
                 if (resultCode == Instrument.EResultCode.OK)

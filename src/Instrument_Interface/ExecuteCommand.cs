@@ -43,6 +43,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 			{
 				Int32 commandCount = arguments.Commands.Count;
 
+				try
+				{
 				foreach (String command in arguments.Commands)
 				{
 					// report cancellation
@@ -77,8 +79,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 						responseList.Add(null);
 					}
 				}
-
-				Instrument.ClosePort();
+				}
+				finally
+				{
+					// Closed after the last command, after a cancellation, and after an error.
+					Instrument.ClosePort();
+				}
 			}
 
 			args.Results = successList;
