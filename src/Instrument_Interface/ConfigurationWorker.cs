@@ -262,13 +262,15 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 // Read the settings for every dosimeter
                 for (int index = 0; index < 3; ++index)
                 {
-                    // Exactly three dosimeters are read, whatever the instrument supports; the
-                    // write side skips D2 and D3 when they are unsupported.
+                    // D2 and D3 are read only when the instrument supports them, as on the write
+                    // side; otherwise they keep the record defaults.
                     DosimeterConfigRecord dosConfigRecord = configRecord.Dosimeters[index];
                     // Values read are stored in the CUSTOM setup settings, whatever setup is
                     // selected on the instrument.
                     DosimeterSettingsRecord dosSettingsRecord = configRecord.GetDosimeterSettingsRecord(index, CumulativeRecord.ESetup.CUSTOM);
 
+                    if ((index == 0) || args.Details.SupportsD2D3)
+                    {
                     // Dosimeter enabled
                     if (resultCode == Instrument.EResultCode.OK)
                     {
@@ -382,6 +384,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         {
                             dosSettingsRecord.DoseValues = (CumulativeRecord.EDisplayedDoseValues)intResponse;
                         }
+                    }
                     }
 
                     // Update progress bar to reflect read progress

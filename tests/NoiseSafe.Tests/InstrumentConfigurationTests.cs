@@ -55,6 +55,18 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void Page_reads_an_instrument_without_dosimeters_2_and_3()
+        {
+            // A Lite's table has no settings for dosimeters 2 and 3 and refuses their queries.
+            Host(File.ReadAllLines(StandInSettings).Select(line => line.StartsWith("004=") ? "004=" + Instrument.MODEL_LITE_TAG : line)
+                .Where(line => !Enumerable.Range(113, 11).Any(id => line.StartsWith(id + ",1=") || line.StartsWith(id + ",2="))));
+            InstrumentConfiguration page = Start();
+
+            Click(page, "readButton");
+            Answer(SRInstrumentConfiguration.ReadSuccessful);
+        }
+
+        [Fact]
         public void A_refused_setting_stops_the_write()
         {
             // A table without the trigger level refuses <127(...)> with ERR.
