@@ -124,8 +124,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 packetCount++;
                             }
 
-                            // A NAK goes out before the first read, and an ACK after every read
-                            // whether or not a packet came back.
+                            // A NAK goes out before the first read, and an ACK after every packet
+                            // that came back.
                             Instrument.WriteSnapNakPacket();
 
                             uint packetIndex = 0;
@@ -145,6 +145,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 }
 
                                 lastSnapPacket = Instrument.ReadNextSnapPacket();
+
+                                if (lastSnapPacket == null)
+                                {
+                                    // A packet that did not come back ends this result's transfer.
+                                    Instrument.WriteSnapCancelPacket();
+                                    break;
+                                }
 
                                 if ((lastSnapPacket != null) && (tmpWriter != null))
                                 {
@@ -171,8 +178,6 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     }
                                 }
 
-                                // Advances whether or not a packet came back, so the loop always
-                                // ends after packetCount reads.
                                 packetIndex++;
 
                                 Instrument.WriteSnapAckPacket();
@@ -190,6 +195,14 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 }
 
                                 prevProgressPercentage = progressPercentage;
+                            }
+
+                            if (lastSnapPacket == null)
+                            {
+                                // The transfer ended early: nothing is stored.
+                                tmpWriter.Close();
+                                File.Delete(tmpPath);
+                                continue;
                             }
 
                             // The header record is appended after the instrument data, so the

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -148,6 +149,41 @@ namespace NoiseSafe.Tests
                 Assert.Equal(1, stored.requestedCount);
                 Assert.Empty(stored.paths);
             }
+            Assert.Empty(Directory.GetFiles(Path.Combine(folder, "Archive")));
+        }
+
+        [Fact]
+        public void A_packet_that_does_not_come_back_stores_nothing()
+        {
+            Start();
+            Wait(() => !Ui.Run(SearchRunning));
+            // An instrument that sends a 5-packet result but not its second packet.
+            byte[] result = File.ReadAllBytes(Directory.GetFiles(Path.Combine(StandInFolder, "Memory")).Min());
+            var line = new InstrumentStandIn.PseudoTerminal(FreePort(), Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"));
+            ports.Add(line);
+            var stop = new CancellationTokenSource();
+            Task instrument = Task.Run(() =>
+            {
+                byte[] buffer = new byte[64], packet = new byte[515];
+                packet[0] = 0x54;
+                packet[2] = 0x0E;
+                for (int asked = 0; !stop.IsCancellationRequested;)
+                {
+                    if (line.Read(buffer, 100) == 0) continue;
+                    if (buffer[0] == '<') { line.Write(Encoding.ASCII.GetBytes("<013(" + result.Length + ")>\r\n")); continue; }
+                    // Each NAK or ACK asks for the next packet.
+                    int offset = 512 * asked++;
+                    if (offset != 512 && offset < result.Length)
+                    {
+                        Array.Copy(result, offset, packet, 3, Math.Min(512, result.Length - offset));
+                        line.Write(packet);
+                    }
+                }
+            });
+            var stored = (DownloadWorkerCompletedArguments)Run("DownloadWorker", new DownloadWorkerArguments { portName = line.PortName, resultIDs = new List<int> { 1 } }).Result;
+            stop.Cancel();
+            instrument.Wait();
+            Assert.Empty(stored.paths);
             Assert.Empty(Directory.GetFiles(Path.Combine(folder, "Archive")));
         }
 
