@@ -975,8 +975,9 @@ namespace Lanrotia.NoiseSafe
             }
 
         /// <summary>
-        /// Subscribed once for each background search request and removed by its own handler. Each
-        /// request therefore triggers the pending operation at most once.
+        /// Subscribed once for each background search request and removed by its own handler, or
+        /// dropped when the search is cancelled. Each request therefore triggers the pending
+        /// operation at most once.
         /// </summary>
         private event EventHandler OnSearchCompleted;
 
@@ -1105,6 +1106,7 @@ namespace Lanrotia.NoiseSafe
                 {
                 if (args.Cancelled == true)
                     {
+                    OnSearchCompleted = null;
                     RadMessageBox.Show(this, SRSearch.SearchCancelled, SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
                     DestroySearchResultsPage();
                     return;

@@ -11,6 +11,7 @@ using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.Search_Results;
 using Lanrotia.NoiseSafe.String_Resources;
 using Xunit;
 
@@ -64,6 +65,31 @@ namespace NoiseSafe.Tests
 
             Click(page, "readButton");
             Answer(SRInstrumentConfiguration.ReadSuccessful);
+        }
+
+        [Fact]
+        public void A_write_whose_search_is_cancelled_is_not_run_by_the_next_search()
+        {
+            Host(File.ReadAllLines(StandInSettings));
+            // A silent second port: the cancel made as the search starts meets a check between ports.
+            using (new InstrumentStandIn.PseudoTerminal(Enumerable.Range(70, 30).Select(n => "/dev/ttyUSB" + n).First(port => !File.Exists(port)), Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") ?? folder))
+            {
+                InstrumentConfiguration page = Start();
+                Ui.Run(() =>
+                {
+                    Editors<NumericUpDown>(page)[0].Value = 94.0m;   // calibration level
+                    ((Button)page.Controls.Find("writeButton", true).Single()).PerformClick();
+                    typeof(MainForm).GetMethod("StatusBar_OnSearchCancelClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainForm.Instance, new object[] { null, null });
+                    return 0;
+                });
+                Answer(SRSearch.SearchCancelled);
+
+                FieldInfo search = typeof(MainForm).GetField("searchWorker", BindingFlags.NonPublic | BindingFlags.Instance);
+                Ui.Run(() => { MainForm.Instance.PerformDeviceSearch(SearchResults.ESearchTrigger.GuiButtonClick); return 0; });
+                Wait(() => Ui.Run(() => search.GetValue(MainForm.Instance) == null));
+                // No write was started.
+                Assert.Null(Ui.Run(() => typeof(InstrumentConfiguration).GetField("_configurationWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)));
+            }
         }
 
         [Fact]
