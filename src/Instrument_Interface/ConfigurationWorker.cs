@@ -86,7 +86,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
         private ConfigurationWorkerReadCompletedArguments ReadConfigFromInstrument(ConfigurationWorkerReadArguments args)
         {
             // Reads every setting with one query per parameter, stopping at the first query that
-            // does not return OK; later queries are skipped but the port is still closed.
+            // does not return OK; later queries are skipped, and the port is closed even after an
+            // error.
             ConfigurationWorkerProgressArguments progressArgs = null;
             ConfigurationWorkerReadCompletedArguments completedArgs = new ConfigurationWorkerReadCompletedArguments();
             ConfigRecord configRecord = new ConfigRecord();
@@ -105,6 +106,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // Open the port
             if (Instrument.OpenPort(args.Details.PortName))
             {
+                try
+                {
                 // Octave profile interval
                 if (args.Details.SupportsOneMinuteProfile && (resultCode == Instrument.EResultCode.OK))
                 {
@@ -259,13 +262,15 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 // Read the settings for every dosimeter
                 for (int index = 0; index < 3; ++index)
                 {
-                    // Exactly three dosimeters are read, whatever the instrument supports; the
-                    // write side skips D2 and D3 when they are unsupported.
+                    // D2 and D3 are read only when the instrument supports them, as on the write
+                    // side; otherwise they keep the record defaults.
                     DosimeterConfigRecord dosConfigRecord = configRecord.Dosimeters[index];
                     // Values read are stored in the CUSTOM setup settings, whatever setup is
                     // selected on the instrument.
                     DosimeterSettingsRecord dosSettingsRecord = configRecord.GetDosimeterSettingsRecord(index, CumulativeRecord.ESetup.CUSTOM);
 
+                    if ((index == 0) || args.Details.SupportsD2D3)
+                    {
                     // Dosimeter enabled
                     if (resultCode == Instrument.EResultCode.OK)
                     {
@@ -379,6 +384,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         {
                             dosSettingsRecord.DoseValues = (CumulativeRecord.EDisplayedDoseValues)intResponse;
                         }
+                    }
                     }
 
                     // Update progress bar to reflect read progress
@@ -594,9 +600,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                     // last successful step put it.
                     ReportProgress(100, progressArgs);
                 }
-                
-                // Close the port
-                Instrument.ClosePort();
+                }
+                finally
+                {
+                    // Close the port, also after an error
+                    Instrument.ClosePort();
+                }
 
                 // Populate the completed args
                 completedArgs.Success = (resultCode == Instrument.EResultCode.OK);
@@ -632,6 +641,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             // Open the port
             if (Instrument.OpenPort(args.Details.PortName))
             {
+                try
+                {
                 //
                 // Octave profile interval
                 //
@@ -1061,9 +1072,12 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
                 // Populate the completed args
                 completedArgs.Success = (resultCode == Instrument.EResultCode.OK);
-
-                // Close the port
-                Instrument.ClosePort();
+                }
+                finally
+                {
+                    // Close the port, also after an error
+                    Instrument.ClosePort();
+                }
 
                 // Update progress bar to reflect write progress
                 if (resultCode == Instrument.EResultCode.OK)

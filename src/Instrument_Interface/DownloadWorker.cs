@@ -33,12 +33,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
     }
 
     /// <summary>
-    /// requestedCount is the number of IDs asked for. paths lists the record files stored, up to
-    /// two per result, so its count can differ from requestedCount.
+    /// requestedCount is the number of IDs asked for, completedCount the number of results stored.
+    /// paths lists the record files stored, up to two per result.
     /// </summary>
     public class DownloadWorkerCompletedArguments
     {
         public int requestedCount = 0;
+        public int completedCount = 0;
         public List<string> paths = new List<string>();
     }
 
@@ -123,8 +124,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 packetCount++;
                             }
 
-                            // A NAK goes out before the first read, and an ACK after every read
-                            // whether or not a packet came back.
+                            // A NAK goes out before the first read, and an ACK after every packet
+                            // that came back.
                             Instrument.WriteSnapNakPacket();
 
                             uint packetIndex = 0;
@@ -144,6 +145,13 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 }
 
                                 lastSnapPacket = Instrument.ReadNextSnapPacket();
+
+                                if (lastSnapPacket == null)
+                                {
+                                    // A packet that did not come back ends this result's transfer.
+                                    Instrument.WriteSnapCancelPacket();
+                                    break;
+                                }
 
                                 if ((lastSnapPacket != null) && (tmpWriter != null))
                                 {
@@ -170,8 +178,6 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     }
                                 }
 
-                                // Advances whether or not a packet came back, so the loop always
-                                // ends after packetCount reads.
                                 packetIndex++;
 
                                 Instrument.WriteSnapAckPacket();
@@ -189,6 +195,14 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                 }
 
                                 prevProgressPercentage = progressPercentage;
+                            }
+
+                            if (lastSnapPacket == null)
+                            {
+                                // The transfer ended early: nothing is stored.
+                                tmpWriter.Close();
+                                File.Delete(tmpPath);
+                                continue;
                             }
 
                             // The header record is appended after the instrument data, so the
@@ -394,8 +408,8 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     ammendmentRecord.Write();
 
                                     completedArguments.paths.Add(recordPath);
-                                    // Counted once per result, although a one-second result adds
-                                    // two paths.
+                                    // Counted once per result; a one-second result adds two
+                                    // paths.
                                     completedCount++;
 
                                     // Built from the per-second file just stored, which is read
@@ -544,9 +558,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                 break;
             }
 
-            // Set to the number requested, whatever was stored. Compare it with paths to see what
-            // arrived.
+            // Set to the number requested, whatever was stored. Compare it with completedCount to
+            // see what arrived.
             completedArguments.requestedCount = downloadWorkerArguments.resultIDs.Count;
+            completedArguments.completedCount = completedCount;
 
             e.Result = completedArguments;
         }

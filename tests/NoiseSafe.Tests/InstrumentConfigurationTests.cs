@@ -11,6 +11,7 @@ using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.Search_Results;
 using Lanrotia.NoiseSafe.String_Resources;
 using Xunit;
 
@@ -52,6 +53,43 @@ namespace NoiseSafe.Tests
             Click(page, "writeButton");
             Answer(SRInstrumentConfiguration.WriteSuccessful);
             Assert.Contains("100=94.0", File.ReadAllLines(settings));
+        }
+
+        [Fact]
+        public void Page_reads_an_instrument_without_dosimeters_2_and_3()
+        {
+            // A Lite's table has no settings for dosimeters 2 and 3 and refuses their queries.
+            Host(File.ReadAllLines(StandInSettings).Select(line => line.StartsWith("004=") ? "004=" + Instrument.MODEL_LITE_TAG : line)
+                .Where(line => !Enumerable.Range(113, 11).Any(id => line.StartsWith(id + ",1=") || line.StartsWith(id + ",2="))));
+            InstrumentConfiguration page = Start();
+
+            Click(page, "readButton");
+            Answer(SRInstrumentConfiguration.ReadSuccessful);
+        }
+
+        [Fact]
+        public void A_write_whose_search_is_cancelled_is_not_run_by_the_next_search()
+        {
+            Host(File.ReadAllLines(StandInSettings));
+            // A silent second port: the cancel made as the search starts meets a check between ports.
+            using (new InstrumentStandIn.PseudoTerminal(Enumerable.Range(70, 30).Select(n => "/dev/ttyUSB" + n).First(port => !File.Exists(port)), Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") ?? folder))
+            {
+                InstrumentConfiguration page = Start();
+                Ui.Run(() =>
+                {
+                    Editors<NumericUpDown>(page)[0].Value = 94.0m;   // calibration level
+                    ((Button)page.Controls.Find("writeButton", true).Single()).PerformClick();
+                    typeof(MainForm).GetMethod("StatusBar_OnSearchCancelClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainForm.Instance, new object[] { null, null });
+                    return 0;
+                });
+                Answer(SRSearch.SearchCancelled);
+
+                FieldInfo search = typeof(MainForm).GetField("searchWorker", BindingFlags.NonPublic | BindingFlags.Instance);
+                Ui.Run(() => { MainForm.Instance.PerformDeviceSearch(SearchResults.ESearchTrigger.GuiButtonClick); return 0; });
+                Wait(() => Ui.Run(() => search.GetValue(MainForm.Instance) == null));
+                // No write was started.
+                Assert.Null(Ui.Run(() => typeof(InstrumentConfiguration).GetField("_configurationWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)));
+            }
         }
 
         [Fact]
