@@ -195,6 +195,8 @@ namespace Lanrotia.NoiseSafe.Archive_Results
             var sortDescriptors = gridView.SortDescriptors.ToList<SortDescriptor>();
 
             InitialiseGridViewColumns();
+            // The new row-index column starts empty, so the indexes are written again.
+            UpdateGridViewSource(gridView.DataSource as BindingList<CumulativeRecord>);
 
             gridView.SortDescriptors.AddRange(sortDescriptors);
 

@@ -79,6 +79,18 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void After_a_view_change_each_row_still_gives_its_own_result()
+        {
+            ArchiveResults page = ShowArchive();
+            Ui.Run(() => Field<RadTreeView>(page, "treeView").SelectedNode = Folder(page, "Grid"));
+            List<string> before = Ui.Run(() => page.AllResultPaths);
+
+            // Options OK rebuilds the archive grid's columns through this.
+            Ui.Run(() => { MainForm.Instance.PropogateViewConfigUpdate(); return 0; });
+            Assert.Equal(before, Ui.Run(() => page.AllResultPaths));
+        }
+
+        [Fact]
         public void Dragging_a_folder_onto_another_moves_it_on_disk()
         {
             ArchiveResults page = ShowArchive();
