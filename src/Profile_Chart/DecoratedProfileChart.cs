@@ -756,7 +756,8 @@ namespace Lanrotia.NoiseSafe.Profile_Chart
             _pauseShowAllItem.Enabled = !decorations.IncludePauses;
             _pauseHideAllItem.Enabled = decorations.IncludePauses;
 
-            _playAudioItem.Enabled = _contextAudio != null;
+            // Only the first AudioWavCount audio events have a clip stored.
+            _playAudioItem.Enabled = (_contextAudio != null) && (_contextAudio.EventIndex < _resultRecord.AmmendmentRecord.CumulativeRecord.AudioWavCount);
             _audioShowAllItem.Enabled = !decorations.IncludeAudioEvents;
             _audioHideAllItem.Enabled = decorations.IncludeAudioEvents;
 

@@ -39,6 +39,10 @@ namespace NoiseSafe.Tests
                 Assert.Single(pane.GraphObjList.OfType<NoteBox>());
                 Assert.Single(pane.GraphObjList.OfType<NoteBoxArrow>());
                 Assert.Single(pane.GraphObjList.OfType<TextObj>().Where(t => t.Tag is AudioEventRecord));
+                // The result stores no clip, so its audio event offers no Play audio.
+                var chart = Find<OneSecondProfileChart>(MainForm.Instance);
+                Mouse(Find<ZedGraphControl>(chart), "OnMouseDown", MouseButtons.Right, pane, record.AmmendmentRecord.AudioEventRecords[0].StartTime.AddMilliseconds(100), pane.YAxis.Scale.Max - 0.5);
+                Assert.False(MenuItem(chart, "_playAudioItem").Enabled);
 
                 // The report's zone text: the inclusion zone, then the one exclusion zone.
                 Assert.Equal(2, Find<OneSecondProfileChart>(MainForm.Instance).GetExclusionTextForReport().Count);
