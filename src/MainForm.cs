@@ -2055,7 +2055,7 @@ namespace Lanrotia.NoiseSafe
 
         /// <summary>
         /// The report is built from the result file on disk, so unsaved edits are written first.
-        /// Any answer but Yes abandons the report.
+        /// Any answer but Yes, or a failed write, abandons the report.
         /// </summary>
         private void MenuBar_OnReportClicked(object sender, EventArgs e)
             {
@@ -2066,11 +2066,12 @@ namespace Lanrotia.NoiseSafe
                 {
                 if (RadMessageBox.Show(this, SRGeneral.SaveResultBeforeReport, SRGeneral.ApplicationGuiName, MessageBoxButtons.YesNoCancel, ImageResourceHelper.GetDialogIconQuestion()) != DialogResult.Yes)
                     return;
-                if (_currentResultRecord.AmmendmentRecord.Write() == true)
+                if (_currentResultRecord.AmmendmentRecord.Write() == false)
                     {
-                    // The modified flag is cleared only when the write succeeds.
-                    _currentResultRecord.IsModified = false;
+                    RadMessageBox.Show(this, SRGeneral.ErrorWritingResultFormat(Path.GetFileNameWithoutExtension(_currentResultRecord.GetPath())), SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
+                    return;
                     }
+                _currentResultRecord.IsModified = false;
                 }
 
 
