@@ -2059,6 +2059,13 @@ namespace Lanrotia.NoiseSafe
         /// </summary>
         private void MenuBar_OnReportClicked(object sender, EventArgs e)
             {
+            // On the archive page the ticked entries are reported.
+            if (this.pageView.SelectedPage == archiveResultsPage)
+                {
+                RunReport(ReportWorker.EReportType.IndividualSelectedFiles);
+                return;
+                }
+
             if (_currentResultRecord == null)
                 return;
 
