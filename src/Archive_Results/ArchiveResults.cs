@@ -1075,9 +1075,15 @@ namespace Lanrotia.NoiseSafe.Archive_Results
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     // The binding list holds this same CumulativeRecord instance, so the note is
-                    // saved to the result file and shown by repainting the row, with no reload.
+                    // saved to the result file and shown by repainting the row, with no reload. A
+                    // failed write keeps the old note and is told to the user.
+                    var oldNote = ammendmentRecord.CumulativeRecord.Note;
                     ammendmentRecord.CumulativeRecord.Note = dlg.NoteText;
-                    ammendmentRecord.Write();
+                    if (ammendmentRecord.Write() == false)
+                    {
+                        ammendmentRecord.CumulativeRecord.Note = oldNote;
+                        RadMessageBox.Show(this, SRGeneral.ErrorWritingResultFormat(Path.GetFileNameWithoutExtension(ammendmentRecord.GetPath())), SRGeneral.ApplicationGuiName, MessageBoxButtons.OK, ImageResourceHelper.GetDialogIconExclamation());
+                    }
                     gridView.SelectedRows[0].InvalidateRow();
                 }
             }
