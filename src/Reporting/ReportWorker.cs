@@ -133,6 +133,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 						}
 
 						// For each file, process data and generate a report
+						bool generated = true;
 						foreach (string p in args.Paths)
 						{
 							// Without a merge name, a single file is named from SingleFileName and
@@ -203,7 +204,7 @@ namespace Lanrotia.NoiseSafe.Reporting
 
 							// The page break for merging is inserted only from the second file on,
 							// so the merged report does not start on a blank page.
-							bool generated = GenerateReport(reportingIndex, args.MergeFileName != null);
+							generated = GenerateReport(reportingIndex, args.MergeFileName != null);
 
 							// A failed template import stops the whole run; files already saved
 							// stay, and nothing is saved for a merge that was in progress.
@@ -260,15 +261,15 @@ namespace Lanrotia.NoiseSafe.Reporting
 							reportingIndex++;
 						}
 
-						// After a break or cancel, the merge report is still saved with the files
-						// processed so far.
+						// After a cancel, the merge report is still saved with the files processed
+						// so far; after a failed template import it is not saved.
 						reportWorkerProgressArguments = new ReportWorkerProgressArguments()
 						{
 							updateProgress = true
 						};
 
 						// Output merge report...
-						if (args.MergeFileName != null)
+						if ((args.MergeFileName != null) && (generated == true))
 						{
 							// Save as DOCX or PDF
 

@@ -58,11 +58,13 @@ namespace NoiseSafe.Tests
             Assert.Contains("/I0 Do", text);
         }
 
-        [Fact]
-        public void Missing_template_stops_the_report_with_a_message()
+        [Theory]
+        [InlineData(null)]
+        [InlineData("Merged without template")]
+        public void Missing_template_stops_the_report_with_a_message(string merge)
         {
             string template = Path.Combine(Folder, "Gone.docx"), report = null;
-            var worker = new Thread(() => report = Report(ReportWorker.EDocumentType.WordDocx, null, template, Result(85.5)));
+            var worker = new Thread(() => report = Report(ReportWorker.EDocumentType.WordDocx, merge, template, Result(85.5)));
             worker.Start();
 
             Form box = null;
