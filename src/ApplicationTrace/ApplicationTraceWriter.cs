@@ -127,9 +127,7 @@ namespace Lanrotia.NoiseSafe.ApplicationTrace
                 Trace.AutoFlush = true;
             }
 
-            // Only the day of year is compared, so an entry made exactly one year after the last
-            // one keeps writing to the old file.
-            if(logTime.DayOfYear != lastLogDate.DayOfYear)
+            if(logTime.Date != lastLogDate.Date)
             {
                 // The day has changed - remove the existing listener and create a new
                 // one for the current day.
