@@ -490,6 +490,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
                 var viewConfig = ViewConfig.Read(dlg.FileName);
+                if (viewConfig != null)
                 {
                     ViewConfig = viewConfig;
                     // A freshly read file matches the disk, so it is not flagged modified.
