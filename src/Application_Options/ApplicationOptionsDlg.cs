@@ -916,7 +916,8 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 octaves.Add(viewListItem);
             }
 
-            ViewConfig.OctaveViewList = octaves;
+            // The octave chart takes colours and legend order by position, so the list keeps its order.
+            ViewConfig.OctaveViewList = octaves.OrderBy(octave => ViewConfig.OctaveViewList.FindIndex(item => item.ParameterName == octave.ParameterName)).ToList();
         }
 
         /// <summary>

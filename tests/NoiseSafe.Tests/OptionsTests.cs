@@ -62,6 +62,18 @@ namespace NoiseSafe.Tests
             Assert.True(File.Exists(path));
         }
 
+        [Fact]
+        public void After_opening_a_file_that_is_no_view_OK_keeps_the_view_and_its_octave_order()
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(Path.Combine(Folder, "Empty.vcf"), "");
+
+            string[] run = ProgramStart.Run(TickLzeqThenOpenNoViewAndOK);
+
+            Assert.Equal("True", run[0]);
+            Assert.Equal(run.Skip(1).Take(9), run.Skip(10));
+        }
+
         private static void ChangeFolderAndResultThenOK()
         {
             ChangeFolderAndResultThen(Folder, "okButton");
@@ -107,7 +119,7 @@ namespace NoiseSafe.Tests
         {
             ProgramStart.OnDialog = dialog =>
             {
-                ProgramStart.OnDialog = SaveAs;
+                ProgramStart.OnDialog = Choose("Saved.vcf");
                 // The buttons act only while their page is shown.
                 ((RadPageView)ProgramStart.Field(dialog, "pages")).SelectedPage = (RadPageViewPage)ProgramStart.Field(dialog, "viewPage");
                 var available = (RadListControl)ProgramStart.Field(dialog, "archiveAvailableListControl");
@@ -156,17 +168,55 @@ namespace NoiseSafe.Tests
         }
 
         /// <summary>
+        /// Ticks LZeq in the view's octave list, opens Empty.vcf on the View page and presses OK.
+        /// Hands back whether OK flagged the view modified, and the octave names before and after.
+        /// </summary>
+        private static void TickLzeqThenOpenNoViewAndOK()
+        {
+            ProgramStart.OnDialog = dialog =>
+            {
+                ProgramStart.OnDialog = Choose("Empty.vcf");
+                ((RadPageView)ProgramStart.Field(dialog, "pages")).SelectedPage = (RadPageViewPage)ProgramStart.Field(dialog, "viewPage");
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    // Should Open throw, Cancel closes the dialog and the view stays unflagged.
+                    try
+                    {
+                        ((Button)ProgramStart.Field(dialog, "openViewConfigButton")).PerformClick();
+                        ((Button)ProgramStart.Field(dialog, "okButton")).PerformClick();
+                    }
+                    catch (NullReferenceException)
+                    {
+                        ((Button)ProgramStart.Field(dialog, "cancelButton")).PerformClick();
+                    }
+                }));
+            };
+            ProgramStart.Main(form =>
+            {
+                form.ViewConfig.OctaveViewList.Single(item => item.ParameterName == "Lzeq").Selected = true;
+                var before = form.ViewConfig.OctaveViewList.Select(item => item.ParameterName).ToList();
+                ProgramStart.Click(form, "optionsButton");
+                ProgramStart.Return(new[] { form.ViewConfig.GetIsModified().ToString() }.Concat(before).Concat(form.ViewConfig.OctaveViewList.Select(item => item.ParameterName)));
+                form.ViewConfig.OctaveViewList.Single(item => item.ParameterName == "Lzeq").Selected = false;
+                ProgramStart.Click(form, "exitButton");
+            });
+        }
+
+        /// <summary>
         /// Mono's file dialog keeps its controls on the dialog object that owns the form.
         /// </summary>
-        private static void SaveAs(Form form)
+        private static Action<Form> Choose(string file)
         {
-            var fileDialog = ProgramStart.Field(form, "owner") as SaveFileDialog;
-            if (fileDialog != null)
+            return form =>
             {
-                ProgramStart.OnDialog = null;
-                ((ComboBox)ProgramStart.Field(fileDialog, "fileNameComboBox")).Text = Path.Combine(Folder, "Saved.vcf");
-                ((Button)ProgramStart.Field(fileDialog, "openSaveButton")).PerformClick();
-            }
+                var fileDialog = ProgramStart.Field(form, "owner") as FileDialog;
+                if (fileDialog != null)
+                {
+                    ProgramStart.OnDialog = null;
+                    ((ComboBox)ProgramStart.Field(fileDialog, "fileNameComboBox")).Text = Path.Combine(Folder, file);
+                    ((Button)ProgramStart.Field(fileDialog, "openSaveButton")).PerformClick();
+                }
+            };
         }
     }
 }

@@ -123,8 +123,8 @@ namespace NoiseSafe.Tests
             {
                 Ui.Run(() =>
                 {
-                    // Options' OK writes the octave list with the ticked items first, then hands
-                    // the change on to the pages, the one-second chart of the earlier result too.
+                    // A view whose octave list has another item ticked and another order is
+                    // handed on to the pages, the one-second chart of the earlier result too.
                     lzeq.Selected = true;
                     view.Remove(lzeq);
                     view.Insert(0, lzeq);
