@@ -320,11 +320,6 @@ public class ViewConfig
          path = Path.Combine(ApplicationHelper.DefaultViewConfigFolder, SRGeneral.View + DEFAULT_CONFIG_EXT);
          }
 
-      // The path is stored before anything is opened or written. After a failed write, GetPath and
-      // the parameterless Write already point at the new location. When the argument was null, the
-      // default file becomes the current path.
-      SetPath(path);
-
       // Open the file for writing
       try
          {
@@ -354,6 +349,9 @@ public class ViewConfig
             serializer.Serialize(writer, this);
             }
 
+         // The path is stored only once the file is written, so a failed write keeps the current
+         // path. When the argument was null, the default file becomes the current path.
+         SetPath(path);
          // Cleared only after both using blocks have closed the file, and only on this success
          // path. An exception anywhere above skips this line, so a failed save leaves the flag as
          // it was. Nothing in this class sets the flag when a field changes; only SetIsModified
@@ -366,8 +364,7 @@ public class ViewConfig
       catch (Exception)
          {
          // Any failure returns false and drops the exception. By this point the StreamWriter may
-         // already have truncated the file, and the stored path has already changed, so GetPath no
-         // longer returns the path from before the call.
+         // already have truncated the file. The stored path is unchanged.
          return false;
          }
       }

@@ -166,6 +166,17 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void ViewWrite_KeepsThePathWhenTheFileCannotBeWritten()
+        {
+            var view = new ViewConfig();
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+            Assert.True(view.Write(path));
+
+            Assert.False(view.Write(Path.GetTempPath()));
+            Assert.Equal(path, view.GetPath());
+        }
+
+        [Fact]
         public void TextSubstitutionAndConverters_ShowValuesAsText()
         {
             Assert.Equal(SRGeneral.Yes, ApplicationHelper.TypeDependentTextSubstitution(true));
