@@ -17,10 +17,9 @@ namespace Lanrotia.NoiseSafe.View_Configuration;
 /// _isModified are never written, so a file does not record where it was saved or whether it was
 /// edited. Each field's JSON key is its name. Json.NET skips unknown members by default, so
 /// renaming a field makes existing files' values for the old name disappear silently, and the field
-/// keeps its constructor value. The view list and colour fields start out as references to the
-/// static lists below, not copies. Changing items through one ViewConfig therefore changes them for
-/// every other instance and for later constructor calls that pick the same list. DosimeterRecords
-/// is the exception: it is built fresh for each instance.
+/// keeps its constructor value. Each constructor gives the view list and colour fields copies of the
+/// static lists below, so changing items through one ViewConfig changes no other instance and no
+/// later constructor call.
 /// </summary>
 public class ViewConfig
    {
@@ -99,7 +98,7 @@ public class ViewConfig
    /// <summary>
    ///    Default Constructor
    /// </summary>
-   public ViewConfig()
+   public ViewConfig() : this(CumulativeRecord.ESetup.CUSTOM)
       {
       }
 
@@ -114,32 +113,26 @@ public class ViewConfig
       // silently. Field initializers run before this body: the CUSTOM lists are referenced and a
       // first DosimeterRecords list is built, then all of it is replaced here. The branches differ
       // only in the four view lists. Both colour lists and the three dosimeter records are the
-      // same in every branch. Two objects built with the same setup share their view list objects,
-      // while each gets its own DosimeterRecords list.
+      // same in every branch. The lists picked here are copied after the switch, so two objects
+      // built with the same setup share no list.
       switch (setup)
          {
          // The OSHA_HC profile list has four entries, LasMax, LavgQ5, LzPeak and Motion, all
          // created with true. OSHA_PEL and MSHA use the same four. In its octave list only LasMax
          // of the nine entries is created with true, the same as for OSHA_PEL, ACGIH and MSHA.
          case CumulativeRecord.ESetup.OSHA_HC:
-            // The field receives the static list itself. Adding, removing or editing items through
-            // this object changes ArchiveListOshaHc, and so changes every other ViewConfig that
-            // holds it and every OSHA_HC object built later. The same holds for each view list and
-            // colour list assigned in this switch.
             ArchiveViewList = ArchiveListOshaHc;
             SummaryViewList = SummaryListOshaHc;
             ProfileViewList = ProfileListOshaHc;
             // The colour lists are identical in every branch. Both hold nine colours and share
             // their first eight. The ninth is Green in ProfileColourListDefault and Orange in
-            // OctaveColourListDefault. Both are shared static lists, so changing one here changes
-            // it for every ViewConfig.
+            // OctaveColourListDefault.
             ProfileColourList = ProfileColourListDefault;
             OctaveViewList = OctaveListOshaHc;
             OctaveColourList = OctaveColourListDefault;
             // Each branch builds a new list of new records, so dosimeter edits on one object never
-            // reach another, unlike the shared view lists. The first record is created with true
-            // and the second and third with false. This is the same pattern the field initializer
-            // uses.
+            // reach another. The first record is created with true and the second and third with
+            // false. This is the same pattern the field initializer uses.
             DosimeterRecords = new List<DosimeterConfigRecord>
                {new DosimeterConfigRecord(true), new DosimeterConfigRecord(false), new DosimeterConfigRecord(false)};
             break;
@@ -231,7 +224,20 @@ public class ViewConfig
                {new DosimeterConfigRecord(true), new DosimeterConfigRecord(false), new DosimeterConfigRecord(false)};
             break;
          }
+      // The legends tick and recolour items in place, so this object gets its own lists and items.
+      ArchiveViewList = Copy(ArchiveViewList);
+      SummaryViewList = Copy(SummaryViewList);
+      ProfileViewList = Copy(ProfileViewList);
+      OctaveViewList = Copy(OctaveViewList);
+      ProfileColourList = new(ProfileColourList);
+      OctaveColourList = new(OctaveColourList);
       }
+
+   /// <summary>
+   ///    A new list of new items with the same values.
+   /// </summary>
+   private static List<GenericViewListItem> Copy(List<GenericViewListItem> list) =>
+      list.ConvertAll(item => new GenericViewListItem(item.ParameterName, item.Selected, item.Width));
    #endregion
 
    #region Static Utility Methods
@@ -256,13 +262,11 @@ public class ViewConfig
       try
          {
          // Json.NET builds the object through the public parameterless constructor. Before any
-         // JSON is read, every list field already points at a shared static list:
-         // ArchiveListCustom, SummaryListCustom, ProfileListCustom, OctaveListCustom,
-         // ProfileColourListDefault or OctaveColourListDefault. ObjectCreationHandling.Replace
-         // makes the serializer create a new list for each array in the file and assign it to the
-         // field. Without it, the file's items would be added onto the list already in the field.
-         // Every Read would then append into those static lists, growing the defaults that all
-         // other ViewConfig objects and all later constructor calls hand out.
+         // JSON is read, every list field already holds a copy of ArchiveListCustom,
+         // SummaryListCustom, ProfileListCustom, OctaveListCustom, ProfileColourListDefault or
+         // OctaveColourListDefault. ObjectCreationHandling.Replace makes the serializer create a
+         // new list for each array in the file and assign it to the field. Without it, the file's
+         // items would be added onto the list already in the field.
          // NullValueHandling.Ignore skips members written as null, so such a member keeps its
          // constructor value instead of becoming null.
          var serializer = new JsonSerializer
@@ -343,9 +347,7 @@ public class ViewConfig
             // Writes the eight public instance fields of this object: the four view lists, the two
             // colour lists, ProfileColor2MotionIndex and DosimeterRecords. Fields that are null
             // are left out because of NullValueHandling.Ignore. On the next Read they come back as
-            // the constructor values, not as null. Where a field still refers to a shared static
-            // list, that list's current contents are written, including any change made to it
-            // through another instance.
+            // the constructor values, not as null.
             serializer.Serialize(writer, this);
             }
 
@@ -392,7 +394,7 @@ public class ViewConfig
    /// and 11 for D3. Thirty are created with true, 15 run-level and 15 for D1. Every D2 and D3
    /// entry is created with false. The third argument is 200 for SerialNumber, StartTime and
    /// RunDuration and 150 for all others. Static readonly fixes only the reference: the list and
-   /// its items stay mutable, and every ViewConfig field assigned from it shares it.
+   /// its items stay mutable, so each ViewConfig takes a copy of it.
    /// </summary>
    public static readonly List<GenericViewListItem> ArchiveListOshaHc = new()
       {
@@ -964,7 +966,7 @@ public class ViewConfig
 
    /// <summary>
    /// The parameterless constructor, the CUSTOM and default branches, and Read for any file without
-   /// an ArchiveViewList all reference this list, so it is the one most objects share. It holds the
+   /// an ArchiveViewList all copy this list, so it is the one most objects start from. It holds the
    /// same 87 entries, flags and numbers as ArchiveListOshaHc.
    /// </summary>
    public static readonly List<GenericViewListItem> ArchiveListCustom = new()

@@ -166,6 +166,19 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void NewViews_StartFromTheDefaultsWhateverAnEarlierViewEdited()
+        {
+            // As the chart legends do: tick LZeq and recolour its octave trace in place.
+            var edited = new ViewConfig();
+            edited.OctaveViewList[6].Selected = true;
+            edited.OctaveColourList[6] = System.Drawing.Color.Black;
+
+            var made = new ViewConfig(CumulativeRecord.ESetup.CUSTOM);
+            Assert.False(made.OctaveViewList[6].Selected);
+            Assert.Equal(System.Drawing.Color.Green, made.OctaveColourList[6]);
+        }
+
+        [Fact]
         public void ViewWrite_KeepsThePathWhenTheFileCannotBeWritten()
         {
             var view = new ViewConfig();
