@@ -110,6 +110,42 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             CumulativeRecord cumulativeRecord = ammendment.CumulativeRecord;
 
             View_Configuration.ViewConfig view = MainForm.Instance.ViewConfig;
+
+            // The inverse of CumulativeRecord.UpdateTCQFromView: each dosimeter takes the result's
+            // setup, and a Custom setup also the result's settings.
+            var dosimeterRecord = view.DosimeterRecords[0];
+            dosimeterRecord.Setup = cumulativeRecord.D1Setup;
+            var dosimeterSettings = dosimeterRecord.CustomDosimeterSettings;
+            if (dosimeterRecord.Setup == CumulativeRecord.ESetup.CUSTOM)
+            {
+                dosimeterSettings.CriterionLevel = (int)cumulativeRecord.D1Criterion;
+                dosimeterSettings.ExchangeRate = cumulativeRecord.D1ExchangeRate;
+                dosimeterSettings.Threshold = (int)cumulativeRecord.D1Threshold;
+                dosimeterSettings.IsoCriterionLevel = (int)cumulativeRecord.D1IsoCriterion;
+                dosimeterSettings.ProjectedWorkTime = cumulativeRecord.ProjectedWorkDuration;
+            }
+
+            dosimeterRecord = view.DosimeterRecords[1];
+            dosimeterRecord.Setup = cumulativeRecord.D2Setup;
+            dosimeterSettings = dosimeterRecord.CustomDosimeterSettings;
+            if (dosimeterRecord.Setup == CumulativeRecord.ESetup.CUSTOM)
+            {
+                dosimeterSettings.CriterionLevel = (int)cumulativeRecord.D2Criterion;
+                dosimeterSettings.ExchangeRate = cumulativeRecord.D2ExchangeRate;
+                dosimeterSettings.Threshold = (int)cumulativeRecord.D2Threshold;
+            }
+
+            dosimeterRecord = view.DosimeterRecords[2];
+            dosimeterRecord.Setup = cumulativeRecord.D3Setup;
+            dosimeterSettings = dosimeterRecord.CustomDosimeterSettings;
+            if (dosimeterRecord.Setup == CumulativeRecord.ESetup.CUSTOM)
+            {
+                dosimeterSettings.CriterionLevel = (int)cumulativeRecord.D3Criterion;
+                dosimeterSettings.ExchangeRate = cumulativeRecord.D3ExchangeRate;
+                dosimeterSettings.Threshold = (int)cumulativeRecord.D3Threshold;
+            }
+
+            view.SetIsModified();
         }
     }   // Class ReadResultWorker
 }   // Namespace Lanrotia.NoiseSafe.Instrument_Interface

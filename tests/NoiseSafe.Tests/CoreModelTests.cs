@@ -119,6 +119,43 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void OpenResult_UpdatesTheViewToTheResultWhenAsked()
+        {
+            // Recorded with Custom settings on dosimeter 1 and ACGIH on dosimeter 2; the view is new.
+            var recorded = new ViewConfig();
+            recorded.DosimeterRecords[0].Setup = CumulativeRecord.ESetup.CUSTOM;
+            recorded.DosimeterRecords[0].CustomDosimeterSettings = new DosimeterSettingsRecord
+            {
+                Threshold = 78, CriterionLevel = 87, ExchangeRate = CumulativeRecord.EExchangeRate.Q5, IsoCriterionLevel = 83, ProjectedWorkTime = new OneDayTimeSpan(6, 0, 0)
+            };
+            recorded.DosimeterRecords[1].Setup = CumulativeRecord.ESetup.ACGIH;
+            string path = WriteResult(recorded);
+            var view = new ViewConfig();
+            ShowMainForm();
+            ViewConfig before = Ui.Run(() =>
+            {
+                ViewConfig shown = MainForm.Instance.ViewConfig;
+                MainForm.Instance.ViewConfig = view;
+                MainForm.Instance.Config.DontAskMeAgain = true;
+                MainForm.Instance.Config.UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult;
+                MainForm.Instance.ShowProfileChart(path);
+                return shown;
+            });
+            for (int i = 0; i < 300 && Ui.Run(() => MainForm.Instance.GetCurrentResultRecord()?.GetPath()) != path; i++)
+            {
+                Thread.Sleep(100);
+            }
+            ResultRecord result = Ui.Run(() => MainForm.Instance.GetCurrentResultRecord());
+            Ui.Run(() => MainForm.Instance.ViewConfig = before);
+
+            Assert.Equal(path, result.GetPath());
+            Assert.False(result.IsModified);
+            Assert.False(result.IsRecalculationRequired(view));
+            Assert.Equal(CumulativeRecord.ESetup.ACGIH, view.DosimeterRecords[1].Setup);
+            Assert.True(view.GetIsModified());
+        }
+
+        [Fact]
         public void Recalculate_FollowsTheViewSettingsPausesAndZones()
         {
             var recorded = new ViewConfig();
