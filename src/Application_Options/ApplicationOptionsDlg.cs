@@ -490,6 +490,7 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
                 var viewConfig = ViewConfig.Read(dlg.FileName);
+                if (viewConfig != null)
                 {
                     ViewConfig = viewConfig;
                     // A freshly read file matches the disk, so it is not flagged modified.
@@ -915,7 +916,8 @@ namespace Lanrotia.NoiseSafe.Application_Options
                 octaves.Add(viewListItem);
             }
 
-            ViewConfig.OctaveViewList = octaves;
+            // The octave chart takes colours and legend order by position, so the list keeps its order.
+            ViewConfig.OctaveViewList = octaves.OrderBy(octave => ViewConfig.OctaveViewList.FindIndex(item => item.ParameterName == octave.ParameterName)).ToList();
         }
 
         /// <summary>

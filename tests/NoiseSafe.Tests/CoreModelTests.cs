@@ -148,6 +148,43 @@ namespace NoiseSafe.Tests
         }
 
         [Fact]
+        public void OpenResult_UpdatesTheViewToTheResultWhenAsked()
+        {
+            // Recorded with Custom settings on dosimeter 1 and ACGIH on dosimeter 2; the view is new.
+            var recorded = new ViewConfig();
+            recorded.DosimeterRecords[0].Setup = CumulativeRecord.ESetup.CUSTOM;
+            recorded.DosimeterRecords[0].CustomDosimeterSettings = new DosimeterSettingsRecord
+            {
+                Threshold = 78, CriterionLevel = 87, ExchangeRate = CumulativeRecord.EExchangeRate.Q5, IsoCriterionLevel = 83, ProjectedWorkTime = new OneDayTimeSpan(6, 0, 0)
+            };
+            recorded.DosimeterRecords[1].Setup = CumulativeRecord.ESetup.ACGIH;
+            string path = WriteResult(recorded);
+            var view = new ViewConfig();
+            ShowMainForm();
+            ViewConfig before = Ui.Run(() =>
+            {
+                ViewConfig shown = MainForm.Instance.ViewConfig;
+                MainForm.Instance.ViewConfig = view;
+                MainForm.Instance.Config.DontAskMeAgain = true;
+                MainForm.Instance.Config.UpdateOption = OpenResultDlg.EUpdateOption.UpdateViewToResult;
+                MainForm.Instance.ShowProfileChart(path);
+                return shown;
+            });
+            for (int i = 0; i < 300 && Ui.Run(() => MainForm.Instance.GetCurrentResultRecord()?.GetPath()) != path; i++)
+            {
+                Thread.Sleep(100);
+            }
+            ResultRecord result = Ui.Run(() => MainForm.Instance.GetCurrentResultRecord());
+            Ui.Run(() => MainForm.Instance.ViewConfig = before);
+
+            Assert.Equal(path, result.GetPath());
+            Assert.False(result.IsModified);
+            Assert.False(result.IsRecalculationRequired(view));
+            Assert.Equal(CumulativeRecord.ESetup.ACGIH, view.DosimeterRecords[1].Setup);
+            Assert.True(view.GetIsModified());
+        }
+
+        [Fact]
         public void Recalculate_FollowsTheViewSettingsPausesAndZones()
         {
             var recorded = new ViewConfig();
@@ -192,6 +229,30 @@ namespace NoiseSafe.Tests
 
             result.AmmendmentRecord.RecalculationRequired = true;
             Assert.True(result.IsRecalculationRequired(view));
+        }
+
+        [Fact]
+        public void NewViews_StartFromTheDefaultsWhateverAnEarlierViewEdited()
+        {
+            // As the chart legends do: tick LZeq and recolour its octave trace in place.
+            var edited = new ViewConfig();
+            edited.OctaveViewList[6].Selected = true;
+            edited.OctaveColourList[6] = System.Drawing.Color.Black;
+
+            var made = new ViewConfig(CumulativeRecord.ESetup.CUSTOM);
+            Assert.False(made.OctaveViewList[6].Selected);
+            Assert.Equal(System.Drawing.Color.Green, made.OctaveColourList[6]);
+        }
+
+        [Fact]
+        public void ViewWrite_KeepsThePathWhenTheFileCannotBeWritten()
+        {
+            var view = new ViewConfig();
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+            Assert.True(view.Write(path));
+
+            Assert.False(view.Write(Path.GetTempPath()));
+            Assert.Equal(path, view.GetPath());
         }
 
         [Fact]
