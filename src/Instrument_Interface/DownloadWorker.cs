@@ -153,7 +153,7 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                                     break;
                                 }
 
-                                if ((lastSnapPacket != null) && (tmpWriter != null))
+                                if (tmpWriter != null)
                                 {
                                     // Full packets are written whole. The last one is cut to the
                                     // bytes still expected, so anything past totalByteCount is
