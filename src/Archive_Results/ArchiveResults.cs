@@ -598,7 +598,9 @@ namespace Lanrotia.NoiseSafe.Archive_Results
                     MessageBoxButtons.OK,
                     ImageResourceHelper.GetDialogIconExclamation());
 
-                // Cancelling on a failed move keeps the tree as it was, matching the disk.
+                // Cancelling on a failed move keeps the tree as it was, matching the disk. A
+                // cancelled drag raises no DragEnded, so the flag is cleared here.
+                treeViewFolderMoveInAction = false;
                 e.Cancel = true;
             }
         }
@@ -700,7 +702,7 @@ namespace Lanrotia.NoiseSafe.Archive_Results
         {
             // While a dragged folder is being moved on disk, the tree must not re-read
             // directories, or it would build nodes from a half-moved state. DragEnding sets the
-            // flag and DragEnded clears it.
+            // flag, and DragEnded or a failed move clears it.
             if (treeViewFolderMoveInAction)
             {
                 return;
@@ -1319,9 +1321,9 @@ namespace Lanrotia.NoiseSafe.Archive_Results
             {
                 if (e.RowIndex >= 0)
                 {
-                    // The row index from the event is used directly as the index into
-                    // _currentResultInfo.
-                    var ammendmentRecord = _currentResultInfo[e.RowIndex];
+                    // The hidden row-index column gives the place in _currentResultInfo, which
+                    // a sort of the grid does not change.
+                    var ammendmentRecord = _currentResultInfo[Convert.ToInt32(e.Row.Cells[UNBOUND_ROW_INDEX_COLUMN_NAME].Value)];
                     if (ammendmentRecord != null)
                     {
                         // A result with no profile records cannot be opened, so the user gets a

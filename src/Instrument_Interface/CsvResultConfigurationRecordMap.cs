@@ -19,9 +19,9 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
             this.Map(m => m.Dosimeter1Enabled).Name("DOSIMETER1ENABLED");
             this.Map(m => m.Dosimeter2Enabled).Name("DOSIMETER2ENABLED");
             this.Map(m => m.Dosimeter3Enabled).Name("DOSIMETER3ENABLED");
-            this.Map(m => m.ThresholdD1).Name("THRESHOLDD1");
-            this.Map(m => m.ThresholdD2).Name("THRESHOLDD2");
-            this.Map(m => m.ThresholdD3).Name("THRESHOLDD3");
+            this.Map(m => m.ThresholdD1).Name("THRESHOLD1");
+            this.Map(m => m.ThresholdD2).Name("THRESHOLD2");
+            this.Map(m => m.ThresholdD3).Name("THRESHOLD3");
             this.Map(m => m.CriterionD1).Name("CRITERIOND1");
             this.Map(m => m.CriterionD2).Name("CRITERIOND2");
             this.Map(m => m.CriterionD3).Name("CRITERIOND3");

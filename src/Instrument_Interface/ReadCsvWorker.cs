@@ -81,10 +81,11 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
 
             int totalDownloadCount = 0;
 
-            try
+            // count paths; a file that cannot be read is left out of the count, and the others are
+            // still counted
+            foreach (string path in arguments.Paths)
             {
-                // count paths
-                foreach (string path in arguments.Paths)
+                try
                 {
                     using (TextReader reader = File.OpenText(path))
                     {
@@ -95,10 +96,10 @@ namespace Lanrotia.NoiseSafe.Instrument_Interface
                         }
                     }
                 }
-            }
-            catch (Exception exception)
-            {
-                ApplicationTraceWriter.Error("ReadCsvWorker.OnDoWork()", String.Format("{0} {1}", exception.Message, exception.StackTrace));
+                catch (Exception exception)
+                {
+                    ApplicationTraceWriter.Error("ReadCsvWorker.OnDoWork()", String.Format("{0} {1}", exception.Message, exception.StackTrace));
+                }
             }
 
 

@@ -24,7 +24,7 @@ namespace Lanrotia.NoiseSafe.Parameters
             { SRDoNotTranslate.RunNumber,
                 new ParameterItem(SRParameterNames.RunNumber, 1, -1, "{0}", EParameterColumnType.DATAGRID_VIEW_TEXTBOX_COLUMN) },
             { SRDoNotTranslate.ProfileRecordCount,
-                new ParameterItem(SRParameterNames.ProfileRecordCount, 1, -1, "{0}", EParameterColumnType.DATAGRID_VIEW_NUMERIC_YES_NO_COLUMN) },
+                new ParameterItem(SRParameterNames.ProfileRecordCount, 1, -1, "{0}", EParameterColumnType.DATAGRID_VIEW_TEXTBOX_COLUMN) },
             { SRDoNotTranslate.PauseEventCount,
                 new ParameterItem(SRParameterNames.PauseEventCount, 1, -1, "{0}", EParameterColumnType.DATAGRID_VIEW_TEXTBOX_COLUMN) },
             { SRDoNotTranslate.AudioEventCount,
@@ -295,9 +295,8 @@ namespace Lanrotia.NoiseSafe.Parameters
             /// </summary>
             DATAGRID_VIEW_TEXTBOX_COLUMN,
             /// <summary>
-            /// ProfileRecordCount uses this type, so any count other than exactly 1 is shown as No.
-            /// A count of 0 or of several records both read as No; changing this mapping changes
-            /// how that header field is presented.
+            /// For a flag held as a number: only 1 reads Yes, so a count such as ProfileRecordCount
+            /// is not given this type.
             /// </summary>
             DATAGRID_VIEW_NUMERIC_YES_NO_COLUMN,   // Value is 1 for Yes and other values for No
             /// <summary>

@@ -362,6 +362,11 @@ namespace Telerik.WinControls.UI
             _row = row;
         }
 
+        public GridViewRowInfo Row
+        {
+            get { return _row; }
+        }
+
         /// <summary>
         /// The row's place in the data source; -1 without a row.
         /// </summary>

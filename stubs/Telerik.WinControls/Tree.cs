@@ -376,6 +376,9 @@ namespace Telerik.WinControls.UI
 
         public event EventHandler<RadTreeViewDragCancelEventArgs> DragEnding;
 
+        /// <summary>
+        /// Raised after a drop that DragEnding did not cancel.
+        /// </summary>
         public event EventHandler<RadTreeViewDragEventArgs> DragEnded;
 
         public event EventHandler<TreeNodeValidatingEventArgs> ValueValidating;
@@ -672,8 +675,8 @@ namespace Telerik.WinControls.UI
                     siblings.Insert(index, node);
                 }
                 SelectedNode = node;
+                DragEnded?.Invoke(this, new RadTreeViewDragEventArgs());
             }
-            DragEnded?.Invoke(this, new RadTreeViewDragEventArgs());
         }
 
         object IDragDropTarget.HitTest(Point screenPoint)

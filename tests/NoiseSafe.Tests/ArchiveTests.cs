@@ -13,6 +13,7 @@ using Lanrotia.NoiseSafe.Application_Helper;
 using Lanrotia.NoiseSafe.Archive_Results;
 using Lanrotia.NoiseSafe.Configuration;
 using Lanrotia.NoiseSafe.Instrument_Interface;
+using Lanrotia.NoiseSafe.String_Resources;
 using Lanrotia.NoiseSafe.Summary;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -95,13 +96,24 @@ namespace NoiseSafe.Tests
         {
             ArchiveResults page = ShowArchive();
             RadTreeView tree = Field<RadTreeView>(page, "treeView");
+            MethodInfo drop = typeof(RadTreeView).GetMethod("DropNode", Private);
+
+            // A folder that stands on another file system takes no move; after that failed drag
+            // the tree still reads folders from disk.
+            string far = Path.Combine("/dev/shm", Guid.NewGuid().ToString());
+            Directory.CreateDirectory(far);
+            System.Diagnostics.Process.Start("ln", $"-s \"{far}\" \"{Path.Combine(Archive, "Move", "Far")}\"").WaitForExit();
+            Ui.Run(() => { Folder(page, "Move").Nodes.Clear(); return 0; });
+            tree.BeginInvoke(new Action(() => drop.Invoke(tree, new object[] { Folder(page, "Move").Nodes.First(n => n.Text == "Src"), Folder(page, "Move").Nodes.First(n => n.Text == "Far"), DropPosition.AsChildNode })));
+            InstrumentConfigurationTests.Answer(SRGeneral.UnableToMoveFolderFormat("Src", "Far"));
+            Assert.NotEmpty(Ui.Run(() => { Folder(page, "Move").Nodes.Clear(); return Folder(page, "Move").Nodes.ToList(); }));
 
             Ui.Run(() =>
             {
                 RadTreeNode move = Folder(page, "Move");
                 RadTreeNode source = move.Nodes.First(n => n.Text == "Src"), target = move.Nodes.First(n => n.Text == "Dst");
                 // The tree's own drop, as a mouse release over the middle of the target does it.
-                typeof(RadTreeView).GetMethod("DropNode", Private).Invoke(tree, new object[] { source, target, DropPosition.AsChildNode });
+                drop.Invoke(tree, new object[] { source, target, DropPosition.AsChildNode });
                 Assert.Same(target, source.Parent);
                 return 0;
             });
@@ -164,6 +176,7 @@ namespace NoiseSafe.Tests
             ResultRecord result = ResultRecord.Read(Path.Combine(Archive, "Site A", "2024-03-07-09-00-00 - 7654321.osr"));
             Assert.Equal(new DateTime(2024, 3, 7, 9, 0, 0), result.AmmendmentRecord.CumulativeRecord.StartTime);
             Assert.Equal("Notes of R1", result.AmmendmentRecord.CumulativeRecord.Note);
+            Assert.Equal(80.0, result.AmmendmentRecord.CumulativeRecord.D1Threshold);
             Assert.Equal(5, result.ProfileRecords.Count);
             Assert.Equal(85.0, result.ProfileRecords[2].Laeq, 1);
             // The one-minute copy keeps the notes of the result and of its chart.
@@ -193,6 +206,18 @@ namespace NoiseSafe.Tests
             AmmendmentRecordJson record = AmmendmentRecordJson.Read(Path.Combine(Archive, "Site A", "2024-03-07-09-00-00 - 7654321.osr"));
             Assert.Equal(new[] { 0, 1 }, record.AudioEventRecords.Select(e => e.EventIndex));
             Assert.Equal(new[] { 0, 1 }, record.PauseRecords.Select(e => e.EventIndex));
+        }
+
+        [Fact]
+        public void Csv_import_goes_on_past_a_file_that_cannot_be_read()
+        {
+            ShowArchive();
+            var arguments = Arguments(WriteCsvSet(true));
+            arguments.Paths.Insert(0, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Export Cumulative.csv"));
+
+            var done = (ReadCsvWorkerCompletedArguments)Run(new ReadCsvWorker(), arguments);
+
+            Assert.Equal(2, done.CompletedCount);
         }
 
         [Fact]
@@ -299,7 +324,7 @@ namespace NoiseSafe.Tests
                 {
                     Add("EventPause", new() { ["ID"] = type + second, ["RESULTID"] = id, ["TYPE"] = type, ["ENABLED"] = "True", ["STARTTIME"] = day.AddHours(hour).AddSeconds(second).ToString("yyyy-MM-dd HH:mm:ss"), ["DURATION"] = "1000" });
                 }
-                Add("ResultConfiguration", new() { ["RESULTID"] = id, ["DOSIMETER1ENABLED"] = "True", ["EXCHANGERATED1"] = "3", ["CRITERIOND1"] = "85", ["PROJECTEDWORKTIMED1"] = "28800000" });
+                Add("ResultConfiguration", new() { ["RESULTID"] = id, ["DOSIMETER1ENABLED"] = "True", ["THRESHOLD1"] = "80", ["EXCHANGERATED1"] = "3", ["CRITERIOND1"] = "85", ["PROJECTEDWORKTIMED1"] = "28800000" });
                 for (int type = 1; type <= 3; type++)
                 {
                     Add("Dosimeter", new() { ["RESULTID"] = id, ["DOSIMETERTYPE"] = type.ToString(), ["STARTDATETIME"] = start, ["LAVG"] = "85" });

@@ -201,7 +201,7 @@ namespace NoiseSafe.Tests
         /// <summary>
         /// Waits for the message box that shows the text and closes it.
         /// </summary>
-        private static void Answer(string text)
+        internal static void Answer(string text)
         {
             Form box = null;
             Wait(() => (box = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => Shows(form, text)))) != null);
